@@ -1,0 +1,6 @@
+using UnityEngine;
+using AresResources;
+
+public class AssetsManager : Singleton<AssetsManager>
+{
+}

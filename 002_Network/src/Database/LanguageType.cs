@@ -1,0 +1,23 @@
+namespace Database
+{
+    public enum LanguageType : int
+    {
+        none = -1,
+        /// <summary>
+        /// _default and chs both equal 0, so they compare equal.
+        /// </summary>
+        _default,    //中文
+        chs = 0,        // 中文简体
+        cht,            // 繁体
+        eng,            // 英文
+        tha,            // 泰文
+        rus,            // 俄文
+        kor,            // 韩文
+        jpn,            // 日文
+        enu,            // 美国英文
+        /// <summary>
+        /// end equals 8 and marks the count of real languages.
+        /// </summary>
+        end             // 结束标志
+    }
+}
