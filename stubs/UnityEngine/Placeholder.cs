@@ -1,0 +1,4 @@
+// Stand-in for the Unity engine (see README). The engine's namespace; its types follow.
+namespace UnityEngine
+{
+}
