@@ -1,6 +1,6 @@
 using Xunit;
 
-namespace Client.Tests
+namespace ClientTests
 {
     // Placeholder until the first job test lands; removed by then.
     public class BuildTests
