@@ -12,36 +12,10 @@ namespace UnityEngine
         internal bool m_live;      // OnEnable called and not yet OnDisable
         internal bool m_started;
 
-        static readonly Dictionary<(Type, string), MethodInfo> s_methods = new Dictionary<(Type, string), MethodInfo>();
-
-        // The first declaration found walking up from the most-derived type, as Unity does; only that one runs.
-        internal static MethodInfo FindMessage(Type type, string name)
-        {
-            if (s_methods.TryGetValue((type, name), out var m)) return m;
-            for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-            {
-                foreach (MethodInfo mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (mi.Name == name && mi.GetParameters().Length <= 1 && !mi.IsGenericMethodDefinition) { m = mi; break; }
-                if (m != null) break;
-            }
-            s_methods[(type, name)] = m;
-            return m;
-        }
-
-        internal bool HasMessage(string name) { return FindMessage(GetType(), name) != null; }
-
         internal void CallMessage(string name, object arg = null)
         {
-            MethodInfo m = FindMessage(GetType(), name);
-            if (m == null) return;
-            try
-            {
-                object[] args = m.GetParameters().Length == 0 ? null : new[] { arg };
-                object r = m.Invoke(this, args);
-                if (r is IEnumerator e && m_gameObject.activeInHierarchy) StartCoroutine(e);
-            }
-            catch (TargetInvocationException ex) { Debug.LogException(ex.InnerException ?? ex); }
-            catch (Exception ex) { Debug.LogException(ex); }
+            object r = SendToScript(name, arg);
+            if (r is IEnumerator e && m_gameObject.activeInHierarchy) StartCoroutine(e);
         }
 
         internal void Reconcile()

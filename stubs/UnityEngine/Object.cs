@@ -52,6 +52,31 @@ namespace UnityEngine
 
         internal virtual void DestroyNow() { m_destroyed = true; }
 
+        static readonly Dictionary<(Type, string), MethodInfo> s_methods = new Dictionary<(Type, string), MethodInfo>();
+
+        // A message method (Awake, Start, Update ...): the first declaration found walking up from the
+        // most-derived script type, private ones too, as Unity does; only that one runs.
+        internal static MethodInfo FindMessage(Type type, string name)
+        {
+            if (s_methods.TryGetValue((type, name), out var m)) return m;
+            for (Type t = type; t != null && t.Assembly != typeof(Object).Assembly && m == null; t = t.BaseType)
+                foreach (MethodInfo mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (mi.Name == name && mi.GetParameters().Length <= 1 && !mi.IsGenericMethodDefinition) { m = mi; break; }
+            s_methods[(type, name)] = m;
+            return m;
+        }
+
+        // Calls a message on this script; an exception is logged, not thrown, as in Unity.
+        internal object SendToScript(string name, object arg)
+        {
+            MethodInfo m = FindMessage(GetType(), name);
+            if (m == null) return null;
+            try { return m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { arg }); }
+            catch (TargetInvocationException ex) { Debug.LogException(ex.InnerException ?? ex); }
+            catch (Exception ex) { Debug.LogException(ex); }
+            return null;
+        }
+
         public static Object Instantiate(Object original) { return Clone(original, null); }
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
@@ -110,14 +135,18 @@ namespace UnityEngine
 
         static readonly Dictionary<Type, List<FieldInfo>> s_fields = new Dictionary<Type, List<FieldInfo>>();
 
+        // Fields Instantiate copies: public and [SerializeField] ones of scripts, all state of the engine's own components.
         internal static List<FieldInfo> SerializedFields(Type type)
         {
             if (s_fields.TryGetValue(type, out var list)) return list;
             list = new List<FieldInfo>();
-            for (Type t = type; t != null && t != typeof(Object); t = t.BaseType)
+            for (Type t = type; t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
+            {
+                bool engine = t.Assembly == typeof(Object).Assembly;
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute)))
+                    if (engine || (f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute)))
                         list.Add(f);
+            }
             s_fields[type] = list;
             return list;
         }
@@ -143,6 +172,12 @@ namespace UnityEngine
             {
                 var copy = (IList)Activator.CreateInstance(v.GetType());
                 foreach (object e in l) copy.Add(CopyValue(e, map));
+                return copy;
+            }
+            if (v is IDictionary d && v.GetType().IsGenericType)
+            {
+                var copy = (IDictionary)Activator.CreateInstance(v.GetType());
+                foreach (DictionaryEntry e in d) copy[e.Key] = CopyValue(e.Value, map);
                 return copy;
             }
             return v;
