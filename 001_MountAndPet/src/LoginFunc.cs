@@ -6,6 +6,7 @@ using System.Collections;
 using SimpleJSON;
 using PlatformHelper;
 using Common;
+using Common.GameManager;
 using Common.CommonHelper;
 using System.Security.Cryptography;
 using Common.ResMgr;

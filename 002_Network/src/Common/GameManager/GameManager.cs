@@ -25,6 +25,14 @@ namespace Common.GameManager
         /// 终止状态处理，在Suspend中返回该状态则表示当前状态将进入终止状态
         /// </summary>
         Terminate = 4,                                 
+        /// <summary>
+        /// Leave the current state and unload its module before the next state starts.
+        /// </summary>
+        MODULE_UNLOAD = 5,
+        /// <summary>
+        /// Leave the current state but keep its module and data for the next entry.
+        /// </summary>
+        ExitOne = 6,
     };
 
     /// <summary>

@@ -1,0 +1,9 @@
+namespace AresResources
+{
+    // The publishing platforms a build can be made for.
+    public enum PlatformType
+    {
+        Default,
+        Liulian,
+    }
+}

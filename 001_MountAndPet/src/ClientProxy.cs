@@ -1,0 +1,40 @@
+using Common;
+using Common.GameManager;
+using UnityEngine;
+
+// The game's driver: builds the launch state machine on Awake, enters the update state, and each
+// frame ticks the current state's module and the services that run on the main thread.
+public class ClientProxy : MonoBehaviour
+{
+    public static ClientProxy sharedInstance;
+
+    void Awake()
+    {
+        sharedInstance = this;
+        ULogFile.sharedInstance.LogEx("UpdateLaunchFlow", "ClientProxy. Awake under {0}", transform.parent != null ? transform.parent.name : "none");
+
+        GameScene scene = new GameScene();
+        scene.AddState(GameStateId.Default, () => new GameUpdateModule());
+        scene.AddState(GameStateId.Login, () => new GameLoginModule());
+        scene.AddState(GameStateId.CreatePlayer, null);
+        scene.AddState(GameStateId.SelectPlayer, null);
+        scene.AddState(GameStateId.SceneLoading, null);
+        scene.AddState(GameStateId.World, null);
+        GameSceneManager.sharedInstance.SetCurrentTickScene(scene);
+        scene.ChangeToState<GameStateId>(GameStateId.Default, null, ReservedAction.MODULE_UNLOAD);
+    }
+
+    void Update()
+    {
+        GameSceneManager.sharedInstance.Tick(Time.deltaTime);
+        Singleton<LoginResSyncLoadManager>.Instance.Tick();
+    }
+
+    void OnDestroy()
+    {
+        if (sharedInstance == this)
+        {
+            sharedInstance = null;
+        }
+    }
+}

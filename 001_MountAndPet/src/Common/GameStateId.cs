@@ -1,0 +1,12 @@
+namespace Common
+{
+    public enum GameStateId
+    {
+        Default,
+        Login,
+        CreatePlayer,
+        SelectPlayer,
+        SceneLoading,
+        World,
+    }
+}
