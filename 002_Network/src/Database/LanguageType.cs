@@ -18,6 +18,16 @@ namespace Database
         /// <summary>
         /// end equals 8 and marks the count of real languages.
         /// </summary>
-        end             // 结束标志
+        end,            // 结束标志
+        // Names UpdateText switches on: aliases of the codes above; Condition carries the
+        // English text and is the default enu. Italian and French are past end.
+        Chinese_Simp = chs,
+        Chinese_Trad = cht,
+        English = eng,
+        Korean = kor,
+        Japanese = jpn,
+        Condition = enu,
+        Italian = end + 1,
+        French = end + 2
     }
 }

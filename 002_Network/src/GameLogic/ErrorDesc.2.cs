@@ -1,3 +1,4 @@
+using pbc;
 using System;
 namespace GameLogic
 {

@@ -1,3 +1,4 @@
+using pbc;
 using System.Collections.Generic;
 
 namespace GameLogic

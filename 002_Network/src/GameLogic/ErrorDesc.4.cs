@@ -1,3 +1,4 @@
+using pbc;
 namespace GameLogic
 {
 	public partial class ErrorDesc
