@@ -1,0 +1,46 @@
+using System.Collections.Generic;
+using Database;
+using GameLogic;
+using Locale;
+using pbc;
+using Xunit;
+
+namespace ClientTests
+{
+    public class TextsTests
+    {
+        // Server error text: the chosen language's table, placeholders read by their type letters.
+        [Fact]
+        public void ErrorTextIsFilledInTheChosenLanguage()
+        {
+            uint code = (uint)ErrorCode.CnTextAnswerPlayResult;
+            List<string> args = new List<string> { "3", "B" };
+            Assert.Equal("Mystery man, in question 3, selected B", ErrorDesc.GetText(code, args));
+            Assert.Equal("神秘人，第3题，选择B。", ErrorDesc.GetText(code, args, LanguageType.chs));
+            Assert.Equal("@,3번 문제,B 선택", ErrorDesc.GetText(code, args, LanguageType.Korean));
+            Assert.Equal(" Distance is too long: code = 7 x = 12.5 y = 3",
+                ErrorDesc.GetText((uint)ErrorCode.UseSkillErrorTargetDist, new List<string> { "7", "12.5", "3.0" }, LanguageType.eng));
+        }
+
+        // "NoData" or an absent code falls back to English, then Simplified Chinese.
+        [Fact]
+        public void ErrorTextFallsBackForNoDataAndAbsentCodes()
+        {
+            Assert.Equal("Fuel increases by 5",
+                ErrorDesc.GetText((uint)ErrorCode.GuildContrionSuccess, new List<string> { "5" }, LanguageType.cht));
+            Assert.Equal("没有可领取的项", ErrorDesc.GetText((uint)ErrorCode.SystemGettingFailed4NoneGet, null, LanguageType.eng));
+            Assert.Equal(ErrorDesc.DescType.Tips, ErrorDesc.GetDesc(ErrorCode.OK, LanguageType.enu).m_type);
+            Assert.Null(ErrorDesc.GetText(100000, null, LanguageType.eng));
+        }
+
+        // UI texts come from the table shipped under the asset root; a member it lacks shows its name.
+        [Fact]
+        public void TextManagerReadsTheShippedTable()
+        {
+            Assert.Equal("Connection failed", TextManager.GetText_S((TextDef)34944));
+            Assert.Equal("Cancel", Singleton<TextManager>.Instance.GetTextCancel());
+            Assert.Equal("Confirm", Singleton<TextManager>.Instance.GetTextConfirm());
+            Assert.Equal("Fashion_1", TextManager.GetText_S(TextDef.Fashion_1));
+        }
+    }
+}
