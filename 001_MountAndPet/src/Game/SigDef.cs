@@ -10,7 +10,6 @@ using UniScene;
 using Network;
 using Network.Messages;
 using JsonFx.Json;
-using GameSettingData;
 using Fashion;
 
 namespace Game
