@@ -48,7 +48,7 @@ namespace Network
 			m_stream = m_client.GetStream();
 			status = Status.Connected;
 
-			Thread thread = new Thread(Receive);
+			Thread thread = new Thread(ReceiveLoop);
 			thread.IsBackground = true;
 			thread.Start(m_stream);
 			return true;
@@ -76,10 +76,7 @@ namespace Network
 			byte[] frame = Pack(msg);
 			try
 			{
-				lock (stream)
-				{
-					stream.Write(frame, 0, frame.Length);
-				}
+				stream.Write(frame, 0, frame.Length);
 			}
 			catch (Exception e) when (e is IOException || e is ObjectDisposedException)
 			{
@@ -97,7 +94,7 @@ namespace Network
 			return m_received.TryDequeue(out msg) ? msg : null;
 		}
 
-		private void Receive(object arg)
+		private void ReceiveLoop(object arg)
 		{
 			NetworkStream stream = (NetworkStream)arg;
 			try
