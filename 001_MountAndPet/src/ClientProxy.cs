@@ -1,5 +1,6 @@
 using Common;
 using Common.GameManager;
+using Network;
 using UnityEngine;
 
 // The game's driver: builds the launch state machine on Awake, enters the update state, and each
@@ -26,6 +27,7 @@ public class ClientProxy : MonoBehaviour
 
     void Update()
     {
+        Networker.Instance.Update();
         GameSceneManager.sharedInstance.Tick(Time.deltaTime);
         Singleton<LoginResSyncLoadManager>.Instance.Tick();
     }
