@@ -51,8 +51,8 @@ namespace UnityEngine
         public static ScriptableObject CreateInstance(Type type)
         {
             var so = (ScriptableObject)Activator.CreateInstance(type, true);
-            so.SendToScript("Awake", null);
-            so.SendToScript("OnEnable", null);
+            so.SendToScript("Awake");
+            so.SendToScript("OnEnable");
             return so;
         }
     }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Camera: a plain holder of the view settings the tree sets.
+// Stand-in for UnityEngine.Camera: a plain holder of the view settings; main is found in the live scene.
 namespace UnityEngine
 {
     public class Camera : Behaviour
@@ -7,5 +7,17 @@ namespace UnityEngine
         public int cullingMask { get; set; } = -1;
         public bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 5f;
+
+        // The first enabled camera tagged "MainCamera" in the live scene.
+        public static Camera main
+        {
+            get
+            {
+                foreach (GameObject root in EngineLoop.Roots())
+                    foreach (Camera c in root.GetComponentsInChildren<Camera>())
+                        if (c.enabled && c.CompareTag("MainCamera")) return c;
+                return null;
+            }
+        }
     }
 }

@@ -30,7 +30,7 @@ namespace UnityEngine
         {
             if (m_destroyed) return;
             if (this is Transform) { m_gameObject.DestroyNow(); return; }
-            if (this is MonoBehaviour mb) mb.Teardown(m_gameObject.activeInHierarchy);
+            if (this is MonoBehaviour mb) mb.Teardown();
             m_gameObject.m_components.Remove(this);
             m_destroyed = true;
         }

@@ -19,7 +19,6 @@ namespace UnityEngine
     {
         internal readonly MonoBehaviour m_owner;
         internal readonly IEnumerator m_root;
-        internal string m_methodName;
         internal bool m_done;
         readonly Stack<IEnumerator> m_stack = new Stack<IEnumerator>();
         object m_wait;          // what the coroutine waits for: null = next frame
@@ -40,7 +39,7 @@ namespace UnityEngine
         {
             switch (m_wait)
             {
-                case WaitForSeconds _: return Time.time >= m_resumeAt;
+                case WaitForSeconds _: return Time.frameCount > m_yieldFrame && Time.time >= m_resumeAt;
                 case Coroutine c: return c.m_done;
                 case WaitForEndOfFrame _: return !m_yieldAtEnd || Time.frameCount > m_yieldFrame;
                 default: return Time.frameCount > m_yieldFrame;

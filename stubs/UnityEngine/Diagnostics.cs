@@ -1,4 +1,4 @@
-// Stand-in for Unity's small services: log types, exception text, asset cache, random numbers.
+// Stand-in for Unity's small services: log types, exception text, asset cache, random numbers, device info.
 using System;
 
 namespace UnityEngine
@@ -26,5 +26,11 @@ namespace UnityEngine
         static readonly System.Random s_random = new System.Random();
         public static int Range(int min, int max) { return max <= min ? min : s_random.Next(min, max); }
         public static float Range(float min, float max) { return min + (float)s_random.NextDouble() * (max - min); }
+    }
+
+    public static class SystemInfo
+    {
+        public static string deviceModel { get { return System.Environment.MachineName; } }
+        public static string operatingSystem { get { return System.Runtime.InteropServices.RuntimeInformation.OSDescription; } }
     }
 }

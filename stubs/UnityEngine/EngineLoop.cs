@@ -62,13 +62,19 @@ namespace UnityEngine
                 if (mb.m_started && mb.m_live && !mb.m_destroyed) mb.CallMessage(message);
         }
 
+        // Passes repeat so a coroutine waiting on another one resumes in the frame that one ends.
         static void ResumeCoroutines(bool endOfFrame)
         {
-            foreach (Coroutine c in s_coroutines.ToArray())
+            bool stepped = true;
+            while (stepped)
             {
-                if (c.m_done) continue;
-                if (c.m_owner.m_destroyed || !c.m_owner.gameObject.activeInHierarchy) { c.m_done = true; continue; }
-                if (c.waitsForEndOfFrame == endOfFrame && c.Ready()) c.Step();
+                stepped = false;
+                foreach (Coroutine c in s_coroutines.ToArray())
+                {
+                    if (c.m_done) continue;
+                    if (c.m_owner.m_destroyed || !c.m_owner.gameObject.activeInHierarchy) { c.m_done = true; continue; }
+                    if (c.waitsForEndOfFrame == endOfFrame && c.Ready()) { c.Step(); stepped = true; }
+                }
             }
             s_coroutines.RemoveAll(c => c.m_done);
         }

@@ -193,9 +193,8 @@ namespace UnityEngine
             if (m_destroyed) return;
             foreach (Transform child in m_transform.m_children.ToArray())
                 child.gameObject.DestroyNow();
-            bool wasActive = activeInHierarchy;
             foreach (Component c in m_components.ToArray())
-                if (c is MonoBehaviour mb) mb.Teardown(wasActive);
+                if (c is MonoBehaviour mb) mb.Teardown();
             foreach (Component c in m_components) c.m_destroyed = true;
             m_transform.Detach();
             EngineLoop.RemoveRoot(this);

@@ -1,8 +1,6 @@
 // Stand-in for UnityEngine.MonoBehaviour: message methods found by reflection on the most-derived type, coroutines.
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -12,9 +10,9 @@ namespace UnityEngine
         internal bool m_live;      // OnEnable called and not yet OnDisable
         internal bool m_started;
 
-        internal void CallMessage(string name, object arg = null)
+        internal void CallMessage(string name)
         {
-            object r = SendToScript(name, arg);
+            object r = SendToScript(name);
             if (r is IEnumerator e && m_gameObject.activeInHierarchy) StartCoroutine(e);
         }
 
@@ -38,7 +36,7 @@ namespace UnityEngine
             else if (!want && m_live) { m_live = false; CallMessage("OnDisable"); }
         }
 
-        internal void Teardown(bool wasActive)
+        internal void Teardown()
         {
             if (m_live) { m_live = false; CallMessage("OnDisable"); }
             EngineLoop.StopCoroutines(this);
@@ -58,21 +56,8 @@ namespace UnityEngine
             c.Step();
             return c;
         }
-        public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-        public Coroutine StartCoroutine(string methodName, object value)
-        {
-            MethodInfo m = FindMessage(GetType(), methodName);
-            var e = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
-            Coroutine c = StartCoroutine(e);
-            if (c != null) c.m_methodName = methodName;
-            return c;
-        }
         public void StopCoroutine(Coroutine routine) { if (routine != null) routine.m_done = true; }
         public void StopCoroutine(IEnumerator routine) { EngineLoop.StopCoroutines(this, c => c.m_root == routine); }
-        public void StopCoroutine(string methodName) { EngineLoop.StopCoroutines(this, c => c.m_methodName == methodName); }
         public void StopAllCoroutines() { EngineLoop.StopCoroutines(this); }
-
-
-        public static void print(object message) { Debug.Log(message); }
     }
 }

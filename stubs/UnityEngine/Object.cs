@@ -61,17 +61,17 @@ namespace UnityEngine
             if (s_methods.TryGetValue((type, name), out var m)) return m;
             for (Type t = type; t != null && t.Assembly != typeof(Object).Assembly && m == null; t = t.BaseType)
                 foreach (MethodInfo mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (mi.Name == name && mi.GetParameters().Length <= 1 && !mi.IsGenericMethodDefinition) { m = mi; break; }
+                    if (mi.Name == name && mi.GetParameters().Length == 0 && !mi.IsGenericMethodDefinition) { m = mi; break; }
             s_methods[(type, name)] = m;
             return m;
         }
 
         // Calls a message on this script; an exception is logged, not thrown, as in Unity.
-        internal object SendToScript(string name, object arg)
+        internal object SendToScript(string name)
         {
             MethodInfo m = FindMessage(GetType(), name);
             if (m == null) return null;
-            try { return m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { arg }); }
+            try { return m.Invoke(this, null); }
             catch (TargetInvocationException ex) { Debug.LogException(ex.InnerException ?? ex); }
             catch (Exception ex) { Debug.LogException(ex); }
             return null;
