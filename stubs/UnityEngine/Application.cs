@@ -11,15 +11,10 @@ namespace UnityEngine
             get { return OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer : OperatingSystem.IsMacOS() ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer; }
         }
         public static bool isPlaying { get { return true; } }
-        public static bool isEditor { get { return false; } }
-        public static bool isMobilePlatform { get { return false; } }
         public static string dataPath { get { return Path.Combine(AppContext.BaseDirectory, "Assets"); } }
         public static string streamingAssetsPath { get { return Path.Combine(dataPath, "StreamingAssets"); } }
         public static string persistentDataPath { get { return streamingAssetsPath; } }
-        public static string temporaryCachePath { get { return streamingAssetsPath; } }
         public static string loadedLevelName { get; internal set; } = "";
-        public static int targetFrameRate { get; set; } = 30;
-        public static bool runInBackground { get; set; }
 
         // Switches to an empty level at the end of the frame: every root object not kept by DontDestroyOnLoad goes.
         public static void LoadLevel(string name) { EngineLoop.s_pendingLevel = name ?? ""; }

@@ -15,7 +15,7 @@ namespace UnityEngine
             {
                 foreach (GameObject root in EngineLoop.Roots())
                     foreach (Camera c in root.GetComponentsInChildren<Camera>())
-                        if (c.enabled && c.CompareTag("MainCamera")) return c;
+                        if (c.enabled && c.gameObject.tag == "MainCamera") return c;
                 return null;
             }
         }

@@ -53,6 +53,7 @@ namespace UnityEngine
             s_pendingLevel = null;
             quitRequested = false;
             Application.loadedLevelName = "";
+            LightmapSettings.lightmaps = new LightmapData[0];
             Time.Reset();
         }
 
@@ -93,6 +94,7 @@ namespace UnityEngine
                 if (!go.m_dontDestroy) go.DestroyNow();
             s_behaviours.RemoveAll(mb => mb.m_destroyed);
             Application.loadedLevelName = s_pendingLevel;
+            LightmapSettings.lightmaps = new LightmapData[0];
             s_pendingLevel = null;
         }
 

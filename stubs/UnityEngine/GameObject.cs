@@ -14,10 +14,6 @@ namespace UnityEngine
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, true) { EngineLoop.AddRoot(this); }
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (Type t in components) AddComponent(t);
-        }
         internal GameObject(string name, bool withTransform)
         {
             m_name = name ?? "";
@@ -31,7 +27,6 @@ namespace UnityEngine
         public int layer { get; set; }
         public string tag { get; set; } = "Untagged";
         public bool activeSelf { get { return m_activeSelf; } }
-        public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
         public bool activeInHierarchy
         {
             get
@@ -41,7 +36,6 @@ namespace UnityEngine
                 return p == null || p.gameObject.activeInHierarchy;
             }
         }
-        public bool CompareTag(string t) { return tag == t; }
 
         public void SetActive(bool value)
         {
@@ -95,66 +89,32 @@ namespace UnityEngine
                 if (c.GetType().Name == type && !c.m_destroyed) return c;
             return null;
         }
-        public Component[] GetComponents(Type type)
-        {
-            var list = new List<Component>();
-            foreach (Component c in m_components)
-                if (type.IsInstanceOfType(c) && !c.m_destroyed) list.Add(c);
-            return list.ToArray();
-        }
-        public T[] GetComponents<T>() { return Collect<T>(false, true); }
 
-        public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
-        public Component GetComponentInChildren(Type type, bool includeInactive)
-        {
-            if (!includeInactive && !activeInHierarchy && !m_template) return null;
-            Component c = GetComponent(type);
-            if (c != null) return c;
-            foreach (Transform child in m_transform.m_children)
-            {
-                if (!includeInactive && !child.gameObject.m_activeSelf) continue;
-                c = child.gameObject.GetComponentInChildren(type, includeInactive);
-                if (c != null) return c;
-            }
-            return null;
-        }
-        public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T), false); }
-        public T GetComponentInChildren<T>(bool includeInactive) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
-        public T[] GetComponentsInChildren<T>() { return Collect<T>(false, false); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive) { return Collect<T>(includeInactive, false); }
+        public T[] GetComponentsInChildren<T>() { return Collect<T>(false); }
+        public T[] GetComponentsInChildren<T>(bool includeInactive) { return Collect<T>(includeInactive); }
         public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
         {
             var list = new List<Component>();
-            CollectInto(type, includeInactive, false, list);
+            CollectInto(type, includeInactive, list);
             return list.ToArray();
         }
-        public T GetComponentInParent<T>()
-        {
-            for (Transform t = m_transform; t != null; t = t.m_parent)
-            {
-                Component c = t.gameObject.GetComponent(typeof(T));
-                if (c != null) return (T)(object)c;
-            }
-            return default(T);
-        }
 
-        T[] Collect<T>(bool includeInactive, bool selfOnly)
+        T[] Collect<T>(bool includeInactive)
         {
             var list = new List<Component>();
-            CollectInto(typeof(T), includeInactive, selfOnly, list);
+            CollectInto(typeof(T), includeInactive, list);
             var result = new T[list.Count];
             for (int i = 0; i < list.Count; i++) result[i] = (T)(object)list[i];
             return result;
         }
 
-        void CollectInto(Type type, bool includeInactive, bool selfOnly, List<Component> list)
+        void CollectInto(Type type, bool includeInactive, List<Component> list)
         {
             if (!includeInactive && !m_activeSelf) return;
             foreach (Component c in m_components)
                 if (type.IsInstanceOfType(c) && !c.m_destroyed) list.Add(c);
-            if (selfOnly) return;
             foreach (Transform child in m_transform.m_children)
-                child.gameObject.CollectInto(type, includeInactive, false, list);
+                child.gameObject.CollectInto(type, includeInactive, list);
         }
 
         public static GameObject Find(string name)

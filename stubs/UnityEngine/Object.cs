@@ -15,7 +15,6 @@ namespace UnityEngine
         readonly int m_id = ++s_nextId;
 
         public virtual string name { get { return m_name; } set { m_name = value ?? ""; } }
-        public HideFlags hideFlags { get; set; }
 
         public int GetInstanceID() { return m_id; }
         public override int GetHashCode() { return m_id; }
@@ -153,7 +152,7 @@ namespace UnityEngine
 
         static void CopyFields(Object from, Object to, Dictionary<Object, Object> map)
         {
-            if (from is Transform) return;
+            if (from is Transform || from is GameObject) return;
             if (from is Behaviour b) ((Behaviour)to).m_enabled = b.m_enabled;
             foreach (FieldInfo f in SerializedFields(from.GetType()))
                 f.SetValue(to, CopyValue(f.GetValue(from), map));
@@ -183,6 +182,4 @@ namespace UnityEngine
             return v;
         }
     }
-
-    public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSave = 52, HideAndDontSave = 61 }
 }

@@ -23,8 +23,6 @@ namespace UnityEngine
         }
         public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
 
-        public static void UnloadUnusedAssets() { }
-
         // A loaded prefab is a template: it runs no lifecycle and Instantiate clones it into the scene.
         static GameObject LoadPrefab(string path)
         {
