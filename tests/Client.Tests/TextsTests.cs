@@ -7,6 +7,8 @@ using Xunit;
 
 namespace ClientTests
 {
+    // Tests that read or set Localize.language run one after another.
+    [Collection("Language")]
     public class TextsTests
     {
         // Server error text: the chosen language's table, placeholders read by their type letters.
@@ -41,6 +43,25 @@ namespace ClientTests
             Assert.Equal("Cancel", Singleton<TextManager>.Instance.GetTextCancel());
             Assert.Equal("Confirm", Singleton<TextManager>.Instance.GetTextConfirm());
             Assert.Equal("Fashion_1", TextManager.GetText_S(TextDef.Fashion_1));
+        }
+
+        // Patch-screen texts follow the language choice; the default (enu) shows the English text.
+        [Fact]
+        public void UpdateTextAnswersByTheChosenLanguage()
+        {
+            Assert.Equal("initializing resources", UpdateText.STATE_CHECK_RES);
+            try
+            {
+                Localize.SetLanguage(LanguageType.kor);
+                Assert.Equal("리소스 초기화", UpdateText.STATE_CHECK_RES);
+                Assert.Equal("@,3번 문제,B 선택", ErrorDesc.GetText((uint)ErrorCode.CnTextAnswerPlayResult, new List<string> { "3", "B" }));
+                Localize.SetLanguage(LanguageType.eng);
+                Assert.Equal("Updating game client", UpdateText.STATE_UPDATE_APP);
+            }
+            finally
+            {
+                Localize.SetLanguage(LanguageType.enu);
+            }
         }
     }
 }

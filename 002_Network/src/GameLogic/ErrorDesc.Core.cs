@@ -59,8 +59,8 @@ namespace GameLogic
             InitErrorCode_KOR();
         }
 
-        // LANGUAGE HOOK: becomes `return Database.Localize.language;` once Localize.cs is in the build.
-        public static LanguageType CurrentLanguage() { return LanguageType.enu; }
+        // The language the player chose (saved by Localize.SetLanguage).
+        public static LanguageType CurrentLanguage() { return Localize.language; }
 
         public static Dictionary<ErrorCode, Desc> GetTable(LanguageType lan)
         {
