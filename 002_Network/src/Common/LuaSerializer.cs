@@ -4,6 +4,7 @@ using UnityEngine;
 using UniLua;
 using UniLuax;
 using Table = UniLuax.LuaTinker.Table;
+using LuaTable = UniLuax.LuaTable;
 
 namespace Common
 {

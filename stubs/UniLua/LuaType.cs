@@ -1,0 +1,19 @@
+// Stand-in for UniLua's LuaType: Lua value types, numbered as in Lua.
+namespace UniLua
+{
+    public enum LuaType
+    {
+        LUA_TNONE = -1,
+        LUA_TNIL = 0,
+        LUA_TBOOLEAN = 1,
+        LUA_TLIGHTUSERDATA = 2,
+        LUA_TNUMBER = 3,
+        LUA_TSTRING = 4,
+        LUA_TTABLE = 5,
+        LUA_TFUNCTION = 6,
+        LUA_TUSERDATA = 7,
+        LUA_TTHREAD = 8,
+        // UniLua's own 64-bit integer type; Lua 5.4 numbers never report it.
+        LUA_TUINT64 = 9,
+    }
+}
