@@ -1,8 +1,6 @@
 // Stand-in for UnityEngine.MonoBehaviour: message methods found by reflection on the most-derived type, coroutines.
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -12,36 +10,10 @@ namespace UnityEngine
         internal bool m_live;      // OnEnable called and not yet OnDisable
         internal bool m_started;
 
-        static readonly Dictionary<(Type, string), MethodInfo> s_methods = new Dictionary<(Type, string), MethodInfo>();
-
-        // The first declaration found walking up from the most-derived type, as Unity does; only that one runs.
-        internal static MethodInfo FindMessage(Type type, string name)
+        internal void CallMessage(string name)
         {
-            if (s_methods.TryGetValue((type, name), out var m)) return m;
-            for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-            {
-                foreach (MethodInfo mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (mi.Name == name && mi.GetParameters().Length <= 1 && !mi.IsGenericMethodDefinition) { m = mi; break; }
-                if (m != null) break;
-            }
-            s_methods[(type, name)] = m;
-            return m;
-        }
-
-        internal bool HasMessage(string name) { return FindMessage(GetType(), name) != null; }
-
-        internal void CallMessage(string name, object arg = null)
-        {
-            MethodInfo m = FindMessage(GetType(), name);
-            if (m == null) return;
-            try
-            {
-                object[] args = m.GetParameters().Length == 0 ? null : new[] { arg };
-                object r = m.Invoke(this, args);
-                if (r is IEnumerator e && m_gameObject.activeInHierarchy) StartCoroutine(e);
-            }
-            catch (TargetInvocationException ex) { Debug.LogException(ex.InnerException ?? ex); }
-            catch (Exception ex) { Debug.LogException(ex); }
+            object r = SendToScript(name);
+            if (r is IEnumerator e && m_gameObject.activeInHierarchy) StartCoroutine(e);
         }
 
         internal void Reconcile()
@@ -64,7 +36,7 @@ namespace UnityEngine
             else if (!want && m_live) { m_live = false; CallMessage("OnDisable"); }
         }
 
-        internal void Teardown(bool wasActive)
+        internal void Teardown()
         {
             if (m_live) { m_live = false; CallMessage("OnDisable"); }
             EngineLoop.StopCoroutines(this);
@@ -84,21 +56,8 @@ namespace UnityEngine
             c.Step();
             return c;
         }
-        public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-        public Coroutine StartCoroutine(string methodName, object value)
-        {
-            MethodInfo m = FindMessage(GetType(), methodName);
-            var e = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
-            Coroutine c = StartCoroutine(e);
-            if (c != null) c.m_methodName = methodName;
-            return c;
-        }
         public void StopCoroutine(Coroutine routine) { if (routine != null) routine.m_done = true; }
         public void StopCoroutine(IEnumerator routine) { EngineLoop.StopCoroutines(this, c => c.m_root == routine); }
-        public void StopCoroutine(string methodName) { EngineLoop.StopCoroutines(this, c => c.m_methodName == methodName); }
         public void StopAllCoroutines() { EngineLoop.StopCoroutines(this); }
-
-
-        public static void print(object message) { Debug.Log(message); }
     }
 }

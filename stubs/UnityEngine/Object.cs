@@ -15,7 +15,6 @@ namespace UnityEngine
         readonly int m_id = ++s_nextId;
 
         public virtual string name { get { return m_name; } set { m_name = value ?? ""; } }
-        public HideFlags hideFlags { get; set; }
 
         public int GetInstanceID() { return m_id; }
         public override int GetHashCode() { return m_id; }
@@ -51,6 +50,31 @@ namespace UnityEngine
         }
 
         internal virtual void DestroyNow() { m_destroyed = true; }
+
+        static readonly Dictionary<(Type, string), MethodInfo> s_methods = new Dictionary<(Type, string), MethodInfo>();
+
+        // A message method (Awake, Start, Update ...): the first declaration found walking up from the
+        // most-derived script type, private ones too, as Unity does; only that one runs.
+        internal static MethodInfo FindMessage(Type type, string name)
+        {
+            if (s_methods.TryGetValue((type, name), out var m)) return m;
+            for (Type t = type; t != null && t.Assembly != typeof(Object).Assembly && m == null; t = t.BaseType)
+                foreach (MethodInfo mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (mi.Name == name && mi.GetParameters().Length == 0 && !mi.IsGenericMethodDefinition) { m = mi; break; }
+            s_methods[(type, name)] = m;
+            return m;
+        }
+
+        // Calls a message on this script; an exception is logged, not thrown, as in Unity.
+        internal object SendToScript(string name)
+        {
+            MethodInfo m = FindMessage(GetType(), name);
+            if (m == null) return null;
+            try { return m.Invoke(this, null); }
+            catch (TargetInvocationException ex) { Debug.LogException(ex.InnerException ?? ex); }
+            catch (Exception ex) { Debug.LogException(ex); }
+            return null;
+        }
 
         public static Object Instantiate(Object original) { return Clone(original, null); }
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
@@ -110,21 +134,25 @@ namespace UnityEngine
 
         static readonly Dictionary<Type, List<FieldInfo>> s_fields = new Dictionary<Type, List<FieldInfo>>();
 
+        // Fields Instantiate copies: public and [SerializeField] ones of scripts, all state of the engine's own components.
         internal static List<FieldInfo> SerializedFields(Type type)
         {
             if (s_fields.TryGetValue(type, out var list)) return list;
             list = new List<FieldInfo>();
-            for (Type t = type; t != null && t != typeof(Object); t = t.BaseType)
+            for (Type t = type; t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
+            {
+                bool engine = t.Assembly == typeof(Object).Assembly;
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute)))
+                    if (engine || (f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute)))
                         list.Add(f);
+            }
             s_fields[type] = list;
             return list;
         }
 
         static void CopyFields(Object from, Object to, Dictionary<Object, Object> map)
         {
-            if (from is Transform) return;
+            if (from is Transform || from is GameObject) return;
             if (from is Behaviour b) ((Behaviour)to).m_enabled = b.m_enabled;
             foreach (FieldInfo f in SerializedFields(from.GetType()))
                 f.SetValue(to, CopyValue(f.GetValue(from), map));
@@ -145,9 +173,13 @@ namespace UnityEngine
                 foreach (object e in l) copy.Add(CopyValue(e, map));
                 return copy;
             }
+            if (v is IDictionary d && v.GetType().IsGenericType)
+            {
+                var copy = (IDictionary)Activator.CreateInstance(v.GetType());
+                foreach (DictionaryEntry e in d) copy[e.Key] = CopyValue(e.Value, map);
+                return copy;
+            }
             return v;
         }
     }
-
-    public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSave = 52, HideAndDontSave = 61 }
 }
