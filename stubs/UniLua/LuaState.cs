@@ -135,6 +135,13 @@ namespace UniLua
             return id;
         }
 
+        // Native Lua leaves stack room to the caller; the tree pushes freely (and leaves values behind)
+        // as UniLua's growing stack allowed, so every push makes room first.
+        private void Room()
+        {
+            m_lua.CheckStack(4);
+        }
+
         private static ThreadStatus ToStatus(LuaStatus status)
         {
             switch (status)
@@ -173,6 +180,7 @@ namespace UniLua
 
         public void PushLightUserData(object o)
         {
+            Room();
             IntPtr block = m_lua.NewUserData(IntPtr.Size);
             Marshal.WriteIntPtr(block, GCHandle.ToIntPtr(GCHandle.Alloc(o)));
             s_objectBlocks.Add(block);
@@ -210,6 +218,7 @@ namespace UniLua
                         return table;
                     }
                 case KeraLua.LuaType.Function:
+                    Room();
                     if (m_lua.IsCFunction(index) && m_lua.ToCFunction(index) == s_trampoline)
                     {
                         m_lua.GetUpValue(index, 1);
@@ -232,7 +241,7 @@ namespace UniLua
         public void SetTop(int index) { m_lua.SetTop(index); }
         public void Pop(int n) { m_lua.Pop(n); }
         public void Remove(int index) { m_lua.Remove(index); }
-        public void PushValue(int index) { m_lua.PushCopy(index); }
+        public void PushValue(int index) { Room(); m_lua.PushCopy(index); }
 
         // The first upvalue of a C# closure holds its function id, so the tree's upvalues start at 2.
         public int UpvalueIndex(int i) { return Lua.UpValueIndex(i + 1); }
@@ -286,15 +295,16 @@ namespace UniLua
 
         #region pushes
 
-        public void PushNil() { m_lua.PushNil(); }
-        public void PushBoolean(bool b) { m_lua.PushBoolean(b); }
-        public void PushNumber(double n) { m_lua.PushNumber(n); }
-        public void PushInteger(int n) { m_lua.PushInteger(n); }
-        public void PushUnsigned(uint n) { m_lua.PushInteger(n); }
-        public void PushUInt64(ulong n) { m_lua.PushInteger((long)n); }
+        public void PushNil() { Room(); m_lua.PushNil(); }
+        public void PushBoolean(bool b) { Room(); m_lua.PushBoolean(b); }
+        public void PushNumber(double n) { Room(); m_lua.PushNumber(n); }
+        public void PushInteger(int n) { Room(); m_lua.PushInteger(n); }
+        public void PushUnsigned(uint n) { Room(); m_lua.PushInteger(n); }
+        public void PushUInt64(ulong n) { Room(); m_lua.PushInteger((long)n); }
 
         public void PushString(string s)
         {
+            Room();
             if (s == null)
             {
                 m_lua.PushNil();
@@ -312,6 +322,7 @@ namespace UniLua
 
         public void PushCSharpClosure(CSharpFunctionDelegate f, int n)
         {
+            Room();
             m_lua.PushInteger(FunctionId(f));
             m_lua.Rotate(-(n + 1), 1);
             m_lua.PushCClosure(s_trampoline, n + 1);
@@ -321,24 +332,25 @@ namespace UniLua
 
         #region tables
 
-        public void NewTable() { m_lua.NewTable(); }
-        public void GetField(int index, string key) { m_lua.GetField(index, key); }
+        public void NewTable() { Room(); m_lua.NewTable(); }
+        public void GetField(int index, string key) { Room(); m_lua.GetField(index, key); }
         public void SetField(int index, string key) { m_lua.SetField(index, key); }
-        public void GetGlobal(string name) { m_lua.GetGlobal(name); }
+        public void GetGlobal(string name) { Room(); m_lua.GetGlobal(name); }
         public void SetGlobal(string name) { m_lua.SetGlobal(name); }
         public void GetTable(int index) { m_lua.GetTable(index); }
         public void SetTable(int index) { m_lua.SetTable(index); }
         public void RawGet(int index) { m_lua.RawGet(index); }
         public void RawSet(int index) { m_lua.RawSet(index); }
-        public void RawGetI(int index, int n) { m_lua.RawGetInteger(index, n); }
+        public void RawGetI(int index, int n) { Room(); m_lua.RawGetInteger(index, n); }
         public void RawSetI(int index, int n) { m_lua.RawSetInteger(index, n); }
         public int RawLen(int index) { return (int)m_lua.RawLen(index); }
-        public bool Next(int index) { return m_lua.Next(index); }
-        public bool GetMetaTable(int index) { return m_lua.GetMetaTable(index); }
+        public bool Next(int index) { Room(); return m_lua.Next(index); }
+        public bool GetMetaTable(int index) { Room(); return m_lua.GetMetaTable(index); }
 
         // An object given a class metatable keeps its __gc: the metatable gets one if it lacks it.
         public void SetMetaTable(int index)
         {
+            Room();
             if (m_lua.IsTable(-1) && IsObject(index))
             {
                 m_lua.PushString("__gc");
@@ -355,7 +367,7 @@ namespace UniLua
             m_lua.SetMetaTable(index);
         }
 
-        public string GetUpvalue(int funcIndex, int n) { return m_lua.GetUpValue(funcIndex, n); }
+        public string GetUpvalue(int funcIndex, int n) { Room(); return m_lua.GetUpValue(funcIndex, n); }
         public string SetUpvalue(int funcIndex, int n) { return m_lua.SetUpValue(funcIndex, n); }
 
         #endregion
@@ -402,6 +414,7 @@ namespace UniLua
 
         public ILuaState NewThread()
         {
+            Room();
             return new LuaState(m_lua.NewThread(), m_main);
         }
 
@@ -425,6 +438,7 @@ namespace UniLua
 
         public ThreadStatus Load(Stream info, string name, string mode)
         {
+            Room();
             MemoryStream bytes = new MemoryStream();
             info.CopyTo(bytes);
             return ToStatus(m_lua.LoadBuffer(bytes.ToArray(), name, mode));
@@ -466,13 +480,16 @@ namespace UniLua
             return 0;
         }
 
+        // The chunk is named by its text, as luaL_loadstring does.
         public ThreadStatus L_LoadString(string s)
         {
-            return ToStatus(m_lua.LoadString(s));
+            Room();
+            return ToStatus(m_lua.LoadString(s, s));
         }
 
         public ThreadStatus L_LoadFile(string filename)
         {
+            Room();
             string path = Path.IsPathRooted(filename) ? filename : Path.Combine(s_scriptRoot, filename);
             return ToStatus(m_lua.LoadFile(path));
         }
@@ -495,19 +512,21 @@ namespace UniLua
         // As luaL_tolstring: the string is also left on the stack.
         public string L_ToString(int index)
         {
+            Room();
             string s = m_lua.ToString(index, true);
             m_lua.PushString(s);
             return s;
         }
 
         public int L_Len(int index) { return (int)m_lua.Length(index); }
-        public bool L_GetSubTable(int index, string name) { return m_lua.GetSubTable(index, name); }
+        public bool L_GetSubTable(int index, string name) { Room(); return m_lua.GetSubTable(index, name); }
         public int L_Ref(int t) { return m_lua.Ref((LuaRegistry)t); }
         public void L_Unref(int t, int reference) { m_lua.Unref((LuaRegistry)t, reference); }
 
         // As luaL_requiref, with the module opened by a C# function.
         public void L_RequireF(string moduleName, CSharpFunctionDelegate openFunc, bool global)
         {
+            Room();
             m_lua.GetSubTable((int)LuaRegistry.Index, "_LOADED");
             m_lua.GetField(-1, moduleName);
             if (!m_lua.ToBoolean(-1))
@@ -529,6 +548,7 @@ namespace UniLua
 
         public void L_NewLib(NameFuncPair[] define)
         {
+            Room();
             m_lua.CreateTable(0, define.Length);
             for (int i = 0; i < define.Length; ++i)
             {
@@ -540,6 +560,7 @@ namespace UniLua
         // The message is placed like luaL_error's, after the position of the calling Lua code.
         public int L_Error(string fmt, params object[] args)
         {
+            Room();
             m_lua.Where(1);
             string where = m_lua.ToString(-1, false);
             m_lua.Pop(1);

@@ -14,6 +14,10 @@ namespace Common
 
         public LuaSourceFileWatchDog()
         {
+            m_watcher = new FileSystemWatcher(FileUtils.LUAFILE_LUA_ROOT);
+            m_watcher.IncludeSubdirectories = true;
+            m_watcher.Changed += _OnFileChanged;
+            m_watcher.EnableRaisingEvents = true;
         }
 
 		~LuaSourceFileWatchDog()

@@ -1870,6 +1870,7 @@ namespace UniLuax
 
         public static void LogError(object o)
         {
+            ULDebug.LogError(o);
         }
 
         [Conditional("DEBUG"), Conditional("UNITY_EDITOR")]
@@ -1879,6 +1880,7 @@ namespace UniLuax
 
         public static void LogError(string format, params object[] args)
         {
+            ULDebug.LogError(args.Length == 0 ? format : string.Format(format, args));
         }
 
         #endregion debug

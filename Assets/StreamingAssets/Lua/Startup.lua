@@ -1,0 +1,2 @@
+-- Run once by LuaStartup when the script engine starts.
+print("Startup.lua: Lua VM started (" .. _VERSION .. ")")
