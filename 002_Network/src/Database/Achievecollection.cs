@@ -112,7 +112,7 @@ namespace Database
                     L,
                     (ILuaState _L, int id) =>
             {
-                using (LuaDatabase.Query q = db.CreateQuery())
+                using (LuaDatabase.Query q = db.CreateQuery(-1))
                 {
                     Achievecollection tbl = Achievecollection.ReadOne(q, id);
                     if (tbl != null)

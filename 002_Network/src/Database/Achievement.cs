@@ -106,7 +106,7 @@ namespace Database
                     L,
                     (ILuaState _L, int id) =>
             {
-                using (LuaDatabase.Query q = db.CreateQuery())
+                using (LuaDatabase.Query q = db.CreateQuery(-1))
                 {
                     Achievement tbl = Achievement.ReadOne(q, id);
                     if (tbl != null)

@@ -108,7 +108,7 @@ namespace Database
                     L,
                     (ILuaState _L, int id) =>
             {
-                using (LuaDatabase.Query q = db.CreateQuery())
+                using (LuaDatabase.Query q = db.CreateQuery(-1))
                 {
                     Activitylist tbl = Activitylist.ReadOne(q, id);
                     if (tbl != null)

@@ -113,7 +113,7 @@ namespace Database
                     L,
                     (ILuaState _L, int id) =>
             {
-                using (LuaDatabase.Query q = db.CreateQuery())
+                using (LuaDatabase.Query q = db.CreateQuery(-1))
                 {
                     BattlePropInfo tbl = BattlePropInfo.ReadOne(q, id);
                     if (tbl != null)

@@ -246,7 +246,7 @@ namespace Database
 			
 			CopyReward obj = null;;
 			// A hit returns the cached instance, so callers share one object per id.
-			if (m_idCache.TryGetValue(id, ref obj, true))
+			if (m_idCache.TryGetValue(id, out obj, true))
 			{
 				return obj;
 			}

@@ -174,7 +174,7 @@ namespace Database
 				return null;
 
 			MainMenu ret = null;
-			if (m_idCache.TryGetValue(id, ref ret))
+			if (m_idCache.TryGetValue(id, out ret))
 				return ret;
 
 			var db = LuaDatabase.sharedInstance;

@@ -174,7 +174,7 @@ namespace Database
                 return null;
 
             TierBonus ret = null;
-            if (m_idCache.TryGetValue(id, ref ret, true))
+            if (m_idCache.TryGetValue(id, out ret, true))
                 return ret;
 
             var db = LuaDatabase.sharedInstance;

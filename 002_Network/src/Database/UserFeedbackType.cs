@@ -201,7 +201,7 @@ namespace Database
             UserFeedbackType data = null;
             // The extra true argument goes to DataCacheLit.TryGetValue. A miss falls through to a
             // fresh read from the dataset.
-            if (m_idCache.TryGetValue(id, ref data, true))
+            if (m_idCache.TryGetValue(id, out data, true))
             {
                 return data;
             }

@@ -103,7 +103,7 @@ namespace Database
                 return null;
             }
             Welfare data = null;
-            if (m_idCache.TryGetValue(id, ref data, true))
+            if (m_idCache.TryGetValue(id, out data, true))
             {
                 return data;
             }

@@ -1,0 +1,4 @@
+// Imported by SigninAward; nothing of it is called.
+namespace UniLuax.LuaDB.Serializer
+{
+}
