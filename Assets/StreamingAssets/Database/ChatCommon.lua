@@ -1,0 +1,6 @@
+-- Quick chat sentences: id -> { sentence }
+return {
+	[1] = { sentence = "Hello!" },
+	[2] = { sentence = "Team up?" },
+	[3] = { sentence = "Thanks!" },
+}

@@ -1,0 +1,6 @@
+-- Daily top-up tiers: tier id -> row; day is DayOfWeek (0 = Sunday); reward = { { item id, count, career, effect } }
+return {
+	[1] = { day = 1, diamond = 60, reward = { { 10001, 1, 0 } } },
+	[2] = { day = 1, diamond = 300, reward = { { 10001, 3, 0 }, { 10002, 1, 1, true } } },
+	[3] = { day = 2, diamond = 60, reward = { { 10003, 2, 0 } } },
+}

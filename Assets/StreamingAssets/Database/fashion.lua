@@ -1,0 +1,5 @@
+-- Fashions: fashion id -> row
+return {
+	[1] = {},
+	[2] = {},
+}

@@ -1,0 +1,13 @@
+-- Global settings: name -> { setpara = { values } }
+return {
+	npc_soundrange_load = { setpara = { 30 } },
+	npc_soundrange_play = { setpara = { 15 } },
+	npc_soundplay_time = { setpara = { 8 } },
+	pet_stronger = { setpara = { { 10001, 1 }, { 10001, 2 }, { 10001, 4 } } },
+	pet_skill = { setpara = { 10002, 100 } },
+	petskillroll = { setpara = { 0.5 } },
+	pet_warspeed = { setpara = { 1.5 } },
+	push_buylevel = { setpara = { 20 } },
+	pre_recharge = { setpara = { 30001 } },
+	trans_shake_add = { setpara = { 0.2 } },
+}

@@ -1,0 +1,6 @@
+-- Recharge activity pages: page id -> { name }
+return {
+	[1] = { name = "New player" },
+	[2] = { name = "New player gift" },
+	[3] = { name = "Suggested" },
+}
