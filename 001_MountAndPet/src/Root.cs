@@ -1,7 +1,9 @@
+using UniLuax;
 using UnityEngine;
 
 // The object that lives for the whole run: the program's other lasting objects hang under it, and
-// its component runs the coroutines that no panel owns.
+// its component runs the coroutines that no panel owns. It starts the Lua VM (before any Database
+// table is touched) and steps the Lua scripts each frame.
 public class Root : MonoBehaviour
 {
     public static Transform root;
@@ -17,5 +19,11 @@ public class Root : MonoBehaviour
         Object.DontDestroyOnLoad(go);
         root = go.transform;
         coro = go.AddComponent<Root>();
+        LuaStartup.Initialize();
+    }
+
+    void Update()
+    {
+        LuaTasker.Run((int)(Time.deltaTime * 1000));
     }
 }
