@@ -42,3 +42,7 @@ public class DictPairUIAtlasString : Dictionary<UIAtlas, string>
 public class ListKeyPairString : List<KeyValuePair<string, string>>
 {
 }
+
+public class AssetStructure
+{
+}

@@ -19,7 +19,7 @@ using Mono.Xml;
 
 public class ResourcesUtils
 {
-    private static DateTime m_preTime;
+    private static DateTime m_preTime = DateTime.Now;
 
     public static StringHashGen m_currHashGen = new StringHashGen(2147483647u, null);
 
@@ -70,10 +70,8 @@ public class ResourcesUtils
                 stream.WriteLine(assetHash);
 
                 string ext = Path.GetFileName(file.Value.m_originPath);
-                // Replace removes every occurrence of the file name, not just the trailing one, so
-                // a folder whose name contains the file name is also cut; root plus name must
-                // rebuild m_originPath when loaded.
-                string root = file.Value.m_originPath.Replace(ext, string.Empty);
+                // Only the trailing file name is cut, so root plus name rebuild m_originPath when loaded.
+                string root = file.Value.m_originPath.Remove(file.Value.m_originPath.Length - ext.Length);
                 stream.WriteLine(root);
                 stream.WriteLine(ext);
             }
@@ -624,7 +622,6 @@ public class ResourcesUtils
         if (m_bTestLog)
         {
             DateTime currTime = System.DateTime.Now;
-            // The first call measures from DateTime.MinValue because m_preTime starts unset.
             TimeSpan durTime = currTime - m_preTime;
             {
                 ULogFile.sharedInstance.LogEx(ULogChannels.MemoryLog, 
