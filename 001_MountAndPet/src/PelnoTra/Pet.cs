@@ -1,0 +1,7 @@
+namespace PelnoTra
+{
+    // The entity model fills in its members.
+    public class Pet : Character
+    {
+    }
+}
