@@ -6,5 +6,6 @@ public static class LeveledMessageBox
     public static void LogMessageBox(string msg)
     {
         ULogFile.sharedInstance.LogWarningEx("MessageBox", msg);
+        Singleton<SinglePanelMgr>.Instance.MessagePanel(MsgType.SystemPrompt, msg);
     }
 }

@@ -11,6 +11,7 @@ namespace UnityEngine
 
     public sealed class Texture2D : Texture
     {
+        Texture2D() { }     // a texture loaded from Resources: blank
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
     }
 

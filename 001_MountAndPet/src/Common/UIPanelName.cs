@@ -1,0 +1,10 @@
+namespace Common
+{
+    // Panels an item-jump can lead to.
+    public enum UIPanelName
+    {
+        ImprovePanel,
+        MAndPPanel,
+        RideablePetSkillUpPanel,
+    }
+}

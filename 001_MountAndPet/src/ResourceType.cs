@@ -1,0 +1,7 @@
+// The atlases UI sprites come from.
+public enum ResourceType
+{
+    Public,
+    Item,
+    Skill,
+}

@@ -1,0 +1,9 @@
+// The kinds of effect ShowEffectUIController plays one after another.
+public enum ShowType
+{
+    NPCDialogBoxPanel,
+    TaskCompleted,
+    LevelUp,
+    ChapterCompleted,
+    ForceChange,
+}
