@@ -6,6 +6,8 @@ namespace Common.CommonHelper
 {
     public static class UIHelps
     {
+        public const string ItemViewRoot = "UI/Item/";
+
         public static void CloseOpenedUIPanel<T>() where T : UIScene
         {
             T panel = UIManager.Instance.FindUISceneByType<T>();
@@ -64,6 +66,28 @@ namespace Common.CommonHelper
         public static void SetUIEventVoidDelegate(GameObject go, UIEventListener.VoidDelegate onClick)
         {
             UIEventListener.Get(go).onClick = onClick;
+        }
+
+        // Puts the item's view (viewName under UI/Item/, e.g. "Inventory") into container with the
+        // item's icon and, when showCount and more than one, its count; false for an unknown item.
+        public static bool AttachItemToContainer(Transform container, int itemID, int itemCount, bool showCount, string viewName)
+        {
+            Database.Item item = Database.Item.Get(itemID);
+            if (container == null || item == null)
+            {
+                return false;
+            }
+            GameObject view = ResourcesManager.sharedInstance.SyncLoadUIAsset<GameObject>(ItemViewRoot + viewName);
+            GameObject go = NGUITools.AddChild(container.gameObject, view);
+            go.name = viewName;
+            UIResourPath.SetAllIcon(ResourceType.Item, GetComponentInChild<UISprite>(go.transform, "Icon"), item.iconPath.ToString());
+            UILabel count = GetComponentInChild<UILabel>(go.transform, "Count");
+            if (count != null)
+            {
+                count.text = itemCount.ToString();
+                count.gameObject.SetActive(showCount && itemCount > 1);
+            }
+            return true;
         }
 
         // The world position under toCamera, depth in front of it, that shows where go is seen by
