@@ -10,3 +10,19 @@ namespace NewResourceSolution
 namespace UniScene
 {
 }
+
+namespace Effect
+{
+}
+
+namespace Common.States
+{
+}
+
+namespace Common.Utils
+{
+}
+
+namespace Common.ResMgr
+{
+}

@@ -1,7 +1,6 @@
 using KXSGCodec;
 using Common;
 using UnityEngine;
-using Client;
 using AresResources;
 using NewResourceSolution;
 using ProtoBuf;
