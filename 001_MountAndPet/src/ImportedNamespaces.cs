@@ -26,3 +26,31 @@ namespace Common.Utils
 namespace Common.ResMgr
 {
 }
+
+namespace Platform
+{
+}
+
+namespace Fentarel
+{
+}
+
+namespace Utils
+{
+}
+
+namespace Define
+{
+}
+
+namespace DGame
+{
+}
+
+namespace Common.Xml
+{
+}
+
+namespace UIWidgets
+{
+}

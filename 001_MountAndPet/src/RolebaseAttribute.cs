@@ -1,4 +1,11 @@
 // The base attributes of a character (carried by the AttributeChange signals); the entity model fills in its members.
 public enum RolebaseAttribute
 {
+    Name,
+    Career,
+    Level,
+    Diamond,
+    PriProp_PlayerForce,
+    PriProp_PreRecharge,
+    PriProp_RoleCreateTime,
 }

@@ -32,5 +32,10 @@ namespace Common
                 SetLayer(child.gameObject, layer);
             }
         }
+
+        public static void SetLayer(Transform t, int layer)
+        {
+            SetLayer(t.gameObject, layer);
+        }
     }
 }
