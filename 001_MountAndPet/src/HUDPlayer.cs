@@ -17,7 +17,6 @@ using Stage.Skill;
 using Database;
 using Common.ResMgr;
 using Config;
-using Component.UiCustom;
 using MissionManager = NewMission.MissionManager;
 
 public class HUDPlayer : MonoBehaviour

@@ -10,3 +10,11 @@ namespace NewResourceSolution
 namespace UniScene
 {
 }
+
+namespace ECS
+{
+}
+
+namespace Skill.Data
+{
+}

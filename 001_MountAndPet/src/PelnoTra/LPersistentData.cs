@@ -3,7 +3,7 @@ using UnityEngine;
 using Network.Messages;
 using System.Collections.Generic;
 using Random = System.Random;
-using Game.Sig;
+using static Game.Sig;
 
 namespace PelnoTra
 {

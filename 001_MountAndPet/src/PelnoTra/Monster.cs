@@ -1,7 +1,17 @@
+using UnityEngine;
+
 namespace PelnoTra
 {
-    // The entity model fills in its members.
     public class Monster : Character
     {
+        // Made ready once loaded: monsters animate off screen too.
+        public static void PostLoadModelInit(GameObject model, object userData)
+        {
+            Animation anim = model.GetComponent<Animation>();
+            if (anim != null)
+            {
+                anim.cullingType = AnimationCullingType.AlwaysAnimate;
+            }
+        }
     }
 }

@@ -1,7 +1,102 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UniScene;
+
 namespace PelnoTra
 {
-    // The world scene holding the entities; the entity model fills in its members.
+    // The world scene of a map: its entities by code, ticked each frame.
     public class Scene
     {
+        private Dictionary<uint, Entity> m_entities = new Dictionary<uint, Entity>();
+        private LocalPlayer m_localPlayer;
+
+        public int mapId;
+
+        public Scene(int mapId)
+        {
+            this.mapId = mapId;
+        }
+
+        // Starts loading the model of the entity; each model made from the returned holder is
+        // passed to onLoaded with userData first. A model not shipped loads as a blank one.
+        public static ResHolder LoadModelAsyncEx(EntityInitInfo info, object userData, Action<GameObject, object> onLoaded, ModelLODLevel lod, AssetLoadOption option)
+        {
+            string path = info.GetModelPath();
+            GameObject prefab = path != null ? Resources.Load(path) as GameObject : null;
+            return new ResHolder(prefab, userData, onLoaded);
+        }
+
+        public void AddEntity(Entity entity)
+        {
+            m_entities[entity.code] = entity;
+            if (entity is LocalPlayer)
+            {
+                m_localPlayer = (LocalPlayer)entity;
+            }
+        }
+
+        public void RemoveEntity(Entity entity)
+        {
+            Entity found;
+            if (m_entities.TryGetValue(entity.code, out found) && found == entity)
+            {
+                m_entities.Remove(entity.code);
+            }
+            if (m_localPlayer == entity)
+            {
+                m_localPlayer = null;
+            }
+        }
+
+        public Entity FindEntity(uint code)
+        {
+            Entity entity;
+            return m_entities.TryGetValue(code, out entity) ? entity : null;
+        }
+
+        public T Find<T>(uint code) where T : Entity
+        {
+            return FindEntity(code) as T;
+        }
+
+        public List<T> FindAll<T>() where T : Entity
+        {
+            List<T> found = new List<T>();
+            foreach (Entity entity in m_entities.Values)
+            {
+                T t = entity as T;
+                if (t != null)
+                {
+                    found.Add(t);
+                }
+            }
+            return found;
+        }
+
+        public LocalPlayer GetLocalPlayer()
+        {
+            return m_localPlayer;
+        }
+
+        // Ticks every character.
+        public void Update(float deltaTime)
+        {
+            foreach (Character character in FindAll<Character>())
+            {
+                character.Update(deltaTime);
+            }
+        }
+
+        // Takes every entity out of the scene.
+        public void Destroy()
+        {
+            foreach (Character character in FindAll<Character>())
+            {
+                character.Uninitialize();
+            }
+            m_entities.Clear();
+            m_localPlayer = null;
+        }
     }
 }

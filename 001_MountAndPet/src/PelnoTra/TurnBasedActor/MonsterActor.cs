@@ -30,7 +30,7 @@ namespace PelnoTra.TurnBasedActor
             {
                 ResHolder resource = Scene.LoadModelAsyncEx(scene,
                                                                 null,
-                                                                Monster.PostLoadModelInit,
+                                                                PelnoTra.Monster.PostLoadModelInit,
                                                                 ModelLODLevel.Default,
                                                                 AssetLoadOption.AsyncLoadPrefabOnly);
                 if (resource)

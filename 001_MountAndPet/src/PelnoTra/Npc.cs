@@ -1,0 +1,7 @@
+namespace PelnoTra
+{
+    // A character the player talks to.
+    public class Npc : Character
+    {
+    }
+}

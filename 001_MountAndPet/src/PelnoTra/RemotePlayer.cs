@@ -1,0 +1,7 @@
+namespace PelnoTra
+{
+    // A player of another client.
+    public class RemotePlayer : Player
+    {
+    }
+}

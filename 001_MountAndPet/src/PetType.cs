@@ -1,0 +1,5 @@
+// Kinds of pet a player has out.
+public enum PetType
+{
+    SystemPet,
+}

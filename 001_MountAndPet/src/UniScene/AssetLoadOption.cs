@@ -1,0 +1,7 @@
+namespace UniScene
+{
+    public enum AssetLoadOption
+    {
+        AsyncLoadPrefabOnly,
+    }
+}

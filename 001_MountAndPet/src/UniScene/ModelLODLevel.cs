@@ -1,0 +1,7 @@
+namespace UniScene
+{
+    public enum ModelLODLevel
+    {
+        Default,
+    }
+}
