@@ -109,7 +109,7 @@ namespace WellFired
                                 propertyInfo.baseBool = table.Get<bool>("baseBool");
                                 break;
                             case PropertyTypeInfo.Colour:
-                                propertyInfo.baseColour = table.Get<Color>("baseColour");
+                                propertyInfo.baseColour = LuaSerializer.ReadTableValue<Color>(table, "baseColour");
                                 break;
                             case PropertyTypeInfo.Double:
                                 propertyInfo.baseDouble = table.Get<double>("baseDouble");
