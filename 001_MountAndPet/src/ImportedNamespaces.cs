@@ -11,6 +11,22 @@ namespace UniScene
 {
 }
 
+namespace Effect
+{
+}
+
+namespace Common.States
+{
+}
+
+namespace Common.Utils
+{
+}
+
+namespace Common.ResMgr
+{
+}
+
 namespace ECS
 {
 }
