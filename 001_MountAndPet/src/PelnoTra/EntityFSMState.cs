@@ -61,11 +61,16 @@ namespace PelnoTra
             OnDisable();
         }
 
+        // The state runs on while it stays.
         internal uint Tick(float dt)
         {
-            m_time += dt;
-            OnUpdate(dt);
-            return CheckTransImp(dt);
+            uint next = CheckTransImp(dt);
+            if (next == m_id)
+            {
+                m_time += dt;
+                OnUpdate(dt);
+            }
+            return next;
         }
     }
 }
