@@ -54,3 +54,11 @@ namespace Common.Xml
 namespace UIWidgets
 {
 }
+
+namespace ECS
+{
+}
+
+namespace Skill.Data
+{
+}
