@@ -1,0 +1,49 @@
+// Stand-in for SimpleJSON's JSONNode: one node of a parsed text; a missing key reads as null.
+using System.Text.Json.Nodes;
+
+namespace SimpleJSON
+{
+    public class JSONNode
+    {
+        private JsonNode m_node;
+
+        private JSONNode(JsonNode node)
+        {
+            m_node = node;
+        }
+
+        public static JSONNode Parse(string aJSON)
+        {
+            return Wrap(JsonNode.Parse(aJSON));
+        }
+
+        public JSONNode this[string aKey]
+        {
+            get
+            {
+                JsonObject obj = m_node as JsonObject;
+                JsonNode child;
+                return obj != null && obj.TryGetPropertyValue(aKey, out child) ? Wrap(child) : null;
+            }
+        }
+
+        // The text of a value node (a number or bool as written); an object or array as JSON.
+        public string Value
+        {
+            get
+            {
+                if (m_node is JsonValue)
+                {
+                    string text;
+                    return m_node.AsValue().TryGetValue(out text) ? text : m_node.ToJsonString();
+                }
+                return m_node.ToJsonString();
+            }
+        }
+
+        private static JSONNode Wrap(JsonNode node)
+        {
+            return node == null ? null : new JSONNode(node);
+        }
+    }
+}
