@@ -10,3 +10,11 @@ namespace NewResourceSolution
 namespace UniScene
 {
 }
+
+namespace LogManager
+{
+}
+
+namespace Common.ResMgr
+{
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+namespace PelnoTra
+{
+    // The game world's scene.
+    public class Scene
+    {
+        // The camera rig following the player, if the world has made one.
+        public static CameraControl GetCameraControl()
+        {
+            GameObject go = GameObject.Find("CameraControl");
+            return go != null ? go.GetComponent<CameraControl>() : null;
+        }
+    }
+}
