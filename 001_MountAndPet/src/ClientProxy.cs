@@ -1,5 +1,6 @@
 using Common;
 using Common.GameManager;
+using PelnoTra.SceneStateCharacterSelect;
 using Network;
 using UnityEngine;
 
@@ -17,10 +18,10 @@ public class ClientProxy : MonoBehaviour
         GameScene scene = new GameScene();
         scene.AddState(GameStateId.Default, () => new GameUpdateModule());
         scene.AddState(GameStateId.Login, () => new GameLoginModule());
-        scene.AddState(GameStateId.CreatePlayer, null);
-        scene.AddState(GameStateId.SelectPlayer, null);
-        scene.AddState(GameStateId.SceneLoading, null);
-        scene.AddState(GameStateId.World, null);
+        scene.AddState(GameStateId.CreatePlayer, () => new CreatePlayerState());
+        scene.AddState(GameStateId.SelectPlayer, () => new SelectPlayerState());
+        scene.AddState(GameStateId.SceneLoading, () => new SceneLoadingState());
+        scene.AddState(GameStateId.World, () => new WorldState());
         GameSceneManager.sharedInstance.SetCurrentTickScene(scene);
         scene.ChangeToState<GameStateId>(GameStateId.Default, null, ReservedAction.MODULE_UNLOAD);
     }
