@@ -1,0 +1,113 @@
+using System;
+using System.Diagnostics;
+using System.Threading;
+using Common;
+using Locale;
+using Network;
+using Network.Messages;
+using PelnoTra.SceneStateCharacterSelect;
+using UnityEngine;
+using Xunit;
+
+namespace ClientTests
+{
+    // The login against the GameServer stand-in, driven frame by frame from ClientProxy, with the
+    // saved settings of a player who logged in to the listed login server before.
+    public class LoginTests : IDisposable
+    {
+        private readonly GameServer m_server;
+
+        public LoginTests()
+        {
+            EngineLoop.Reset();
+            m_server = new GameServer(GameServer.DefaultLoginServerPort, GameServer.DefaultGameServerPort);
+            m_server.Start();
+        }
+
+        public void Dispose()
+        {
+            Networker.Instance.Close();
+            EngineLoop.Reset();
+            m_server.Stop();
+        }
+
+        private void Boot(string account)
+        {
+            PlayerSetting.SavePlayerSettings(GamePlayerSettings.Player_string_Account, account);
+            PlayerSetting.SavePlayerSettings(GamePlayerSettings.Player_string_LastLoginLSIP, new Uri(ClientSettings.Get("serverListURL")).Host);
+            PlayerSetting.SavePlayerSettings(GamePlayerSettings.Player_string_LastLoginLSID, "1");
+            Singleton<LoginLogic>.Instance.loginInfo = new LoginInfo();
+            Singleton<LoginLogic>.Instance.InitPlatformLoginMethod();
+            Root.Initialize();
+            new GameObject("[ClientProxy]").AddComponent<ClientProxy>();
+        }
+
+        // Frames run, a few milliseconds apart for the HTTP and socket threads, until done says so.
+        private static bool RunUntil(Func<bool> done)
+        {
+            Stopwatch clock = Stopwatch.StartNew();
+            while (!done())
+            {
+                if (clock.ElapsedMilliseconds > 20000)
+                {
+                    return false;
+                }
+                EngineLoop.RunFrame();
+                Thread.Sleep(2);
+            }
+            return true;
+        }
+
+        [Fact]
+        public void EmptyAccountCreatesAPlayerAndEntersTheWorld()
+        {
+            Boot("hero");
+
+            Assert.True(RunUntil(() => LoginLogic.getCurrentGameStateID == GameStateId.World));
+
+            UserPlayerData created = Singleton<LoginLogic>.Instance.loginInfo.tempUserPlayerList.m_info[0];
+            Assert.Equal("hero", created.m_name);
+            Assert.Equal(CreatePlayerState.DefaultCareer, created.m_career);
+            Assert.Equal("hero", SceneLoadingState.playerBaseInfo.m_baseInfo.m_name);
+            Assert.Equal(created.m_roleID, SceneLoadingState.playerBaseInfo.m_baseInfo.m_roleID);
+        }
+
+        // The login server refuses an account name with a space: the login stops in the login
+        // state with the authentication-failed box, and the link is closed.
+        [Fact]
+        public void RefusedLoginServerReplyStopsWithTheFailedBox()
+        {
+            Boot("no such hero");
+
+            string failed = TextManager.GetText_S(TextDef.login_authenticateFailed);
+            Assert.True(RunUntil(() => MessageBoxText() == failed));
+
+            Assert.Equal(GameStateId.Login, LoginLogic.getCurrentGameStateID);
+            Assert.False(Networker.Instance.SendMessage(new U2LS_RequestGSLine()));
+        }
+
+        // From the world, quitting to login drops the link and re-enters the login state; the saved
+        // login then runs again and this time selects the player made before.
+        [Fact]
+        public void QuitToLoginLogsInAgainAndSelectsThePlayer()
+        {
+            Boot("traveller");
+            Assert.True(RunUntil(() => LoginLogic.getCurrentGameStateID == GameStateId.World));
+            ulong roleID = SceneLoadingState.playerBaseInfo.m_baseInfo.m_roleID;
+
+            LoginLogic.QuitToStartGame(null, true);
+
+            Assert.True(RunUntil(() => LoginLogic.getCurrentGameStateID == GameStateId.Login));
+            Assert.True(RunUntil(() => LoginLogic.getCurrentGameStateID == GameStateId.SelectPlayer));
+            Assert.True(RunUntil(() => LoginLogic.getCurrentGameStateID == GameStateId.World));
+            Assert.Equal(roleID, SceneLoadingState.playerBaseInfo.m_baseInfo.m_roleID);
+        }
+
+        private static string MessageBoxText()
+        {
+            GameObject go = GameObject.Find("MessageBox");
+            MessageBoxPanel box = go != null ? go.GetComponent<MessageBoxPanel>() : null;
+            return box != null ? box.content : null;
+        }
+    }
+}
