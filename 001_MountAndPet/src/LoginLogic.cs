@@ -78,6 +78,7 @@ public class LoginLogic : Singleton<LoginLogic>
     /// </summary>
     public void OnPlatformLoginResult(string result)
     {
+        ClearStopLoginStepBox();
         if (string.IsNullOrEmpty(result))
         {
             LogToFile("Platform login cancelled");

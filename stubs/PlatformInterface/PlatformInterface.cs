@@ -1,6 +1,7 @@
 // Stand-in for the platform SDK's sign-in side: signs in the account it is given and answers the
 // game's login callback with the SDK's JSON reply. Compiled into Client, since it calls LoginLogic.
 using System;
+using System.Collections;
 using System.Security.Cryptography;
 using System.Text;
 
@@ -14,10 +15,16 @@ public static class PlatformInterface
         UnityEngine.Debug.Log("[Sdk] PlatformInterface initialised");
     }
 
-    // Answers {"username", "token", "userID"} for the given account; an empty account is a
-    // cancelled sign-in and answers an empty reply.
+    // Answers {"username", "token", "userID"} for the given account on the next frame, as the SDK
+    // answers after its own view; an empty account is a cancelled sign-in and answers empty.
     public static void Login()
     {
+        Root.coro.StartCoroutine(Answer());
+    }
+
+    private static IEnumerator Answer()
+    {
+        yield return null;
         string result = string.Empty;
         if (!string.IsNullOrEmpty(account))
         {
