@@ -28,7 +28,7 @@ public class LoginLogic : Singleton<LoginLogic>
     private Coroutine m_loginTicker;
 
     // The step box on screen, if any.
-    private static UIScene ms_stepBox;
+    private static MessageBoxPanel ms_stepBox;
 
     /// <summary>
     /// The current state of the tick scene; Default before the scene exists.
@@ -350,7 +350,7 @@ public class LoginLogic : Singleton<LoginLogic>
 
     /// <summary>
     /// The box of a stopped login step: content with one button, captioned title, that takes the
-    /// player back to the start screen. Only one is shown at a time.
+    /// player back to the start screen. Only one is shown at a time, over any other box.
     /// </summary>
     public static void StopLoginStepBox(string title, string content = "")
     {
@@ -358,8 +358,9 @@ public class LoginLogic : Singleton<LoginLogic>
         LogToFile(string.Format("Login step box: [{0}] {1}", title, content));
         ButtonInformation button = new ButtonInformation();
         button.buttonName = title;
-        button.buttonDelegate = _go => { ClearStopLoginStepBox(); QuitToStartGame(null, true); };
-        ms_stepBox = Singleton<SinglePanelMgr>.Instance.MessagePanel(MsgType.SystemMsg, content, button, null, 0, MsgPriority.Low, true);
+        button.buttonDelegate = _go => { ms_stepBox = null; QuitToStartGame(null, true); };
+        ms_stepBox = Singleton<UIManager>.Instance.OpenScene<MessageBoxPanel>(MessageBoxPanel.Path, true, true);
+        ms_stepBox.Show(MsgType.SystemMsg, content, button, null, 0);
     }
 
     /// <summary>

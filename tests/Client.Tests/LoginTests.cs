@@ -105,7 +105,7 @@ namespace ClientTests
 
         private static string MessageBoxText()
         {
-            GameObject go = GameObject.Find("MessageBox");
+            GameObject go = GameObject.Find("MessageBoxPanel");
             MessageBoxPanel box = go != null ? go.GetComponent<MessageBoxPanel>() : null;
             return box != null ? box.content : null;
         }
