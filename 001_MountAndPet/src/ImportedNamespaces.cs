@@ -11,10 +11,22 @@ namespace UniScene
 {
 }
 
-namespace LogManager
+namespace Effect
+{
+}
+
+namespace Common.States
+{
+}
+
+namespace Common.Utils
 {
 }
 
 namespace Common.ResMgr
+{
+}
+
+namespace LogManager
 {
 }

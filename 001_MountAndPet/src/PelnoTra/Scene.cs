@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace PelnoTra
 {
-    // The game world's scene.
+    // The world scene holding the entities; the entity model fills in its members.
     public class Scene
     {
         // The camera rig following the player, if the world has made one.
