@@ -67,4 +67,20 @@ public class SinglePanelMgr : Singleton<SinglePanelMgr>
     {
         get { return UIManager.Instance.OpenScene<NpcShowOnePanel>(NpcShowOnePanel.Path, true, true); }
     }
+
+    // The login panels, opened from their views when not open yet.
+    public StartGamePanel startGamePanel { get { return LoginPanelOf<StartGamePanel>(); } }
+    public StartGameNoticePanel startGameNoticePanel { get { return LoginPanelOf<StartGameNoticePanel>(); } }
+    public LoginPanel loginPanel { get { return LoginPanelOf<LoginPanel>(); } }
+    public LoginServerListPanel loginServerListPanel { get { return LoginPanelOf<LoginServerListPanel>(); } }
+
+    T LoginPanelOf<T>() where T : UIScene
+    {
+        T panel = UIManager.Instance.FindUISceneByType<T>();
+        if (panel == null)
+        {
+            panel = UIManager.Instance.OpenScene<T>(PelnoTra.EquipTool.MakeLoginPanelPath(typeof(T).Name));
+        }
+        return panel;
+    }
 }

@@ -11,8 +11,15 @@ using Xunit;
 
 namespace ClientTests
 {
-    // The login against the GameServer stand-in, driven frame by frame from ClientProxy, with the
+    // The login tests drive the one engine loop and the Networker, so they run alone.
+    [CollectionDefinition("Login", DisableParallelization = true)]
+    public class LoginCollection
+    {
+    }
+
+    // The login against the GameServer stand-in, driven frame by frame from the boot, with the
     // saved settings of a player who logged in to the listed login server before.
+    [Collection("Login")]
     public class LoginTests : IDisposable
     {
         private readonly GameServer m_server;
@@ -37,9 +44,7 @@ namespace ClientTests
             PlayerSetting.SavePlayerSettings(GamePlayerSettings.Player_string_LastLoginLSIP, new Uri(ClientSettings.Get("serverListURL")).Host);
             PlayerSetting.SavePlayerSettings(GamePlayerSettings.Player_string_LastLoginLSID, "1");
             Singleton<LoginLogic>.Instance.loginInfo = new LoginInfo();
-            Singleton<LoginLogic>.Instance.InitPlatformLoginMethod();
-            Root.Initialize();
-            new GameObject("[ClientProxy]").AddComponent<ClientProxy>();
+            new GameObject("Start").AddComponent<Start>();
         }
 
         // Frames run, a few milliseconds apart for the HTTP and socket threads, until done says so.
@@ -105,9 +110,8 @@ namespace ClientTests
 
         private static string MessageBoxText()
         {
-            GameObject go = GameObject.Find("MessageBoxPanel");
-            MessageBoxPanel box = go != null ? go.GetComponent<MessageBoxPanel>() : null;
-            return box != null ? box.content : null;
+            MessageBoxPanel box = UIManager.Instance.FindUISceneByType<MessageBoxPanel>();
+            return box != null ? box.GetChildComponent<UILabel>("Anchor/Offset/InformationText/Text").text : null;
         }
     }
 }

@@ -17,11 +17,14 @@ namespace Common.CommonHelper
             }
         }
 
-        // Coroutine: runs first, waits the seconds, then runs then.
-        public static IEnumerator DoFuncAfterFunc(Action first, float seconds, Action then)
+        // Coroutine: runs first, waits the frames, then runs then.
+        public static IEnumerator DoFuncAfterFunc(Action first, int frames, Action then)
         {
             first();
-            yield return new WaitForSeconds(seconds);
+            for (int i = 0; i < frames; i++)
+            {
+                yield return null;
+            }
             then();
         }
 
