@@ -68,7 +68,8 @@ public class SinglePanelMgr : Singleton<SinglePanelMgr>
         get { return UIManager.Instance.OpenScene<NpcShowOnePanel>(NpcShowOnePanel.Path, true, true); }
     }
 
-    // The login panels, opened from their views when not open yet.
+    // The login panels, opened from their views when not open yet; the start screen stays visible
+    // under them.
     public StartGamePanel startGamePanel { get { return LoginPanelOf<StartGamePanel>(); } }
     public StartGameNoticePanel startGameNoticePanel { get { return LoginPanelOf<StartGameNoticePanel>(); } }
     public LoginPanel loginPanel { get { return LoginPanelOf<LoginPanel>(); } }
@@ -79,7 +80,7 @@ public class SinglePanelMgr : Singleton<SinglePanelMgr>
         T panel = UIManager.Instance.FindUISceneByType<T>();
         if (panel == null)
         {
-            panel = UIManager.Instance.OpenScene<T>(PelnoTra.EquipTool.MakeLoginPanelPath(typeof(T).Name));
+            panel = UIManager.Instance.OpenScene<T>(PelnoTra.EquipTool.MakeLoginPanelPath(typeof(T).Name), false, true);
         }
         return panel;
     }
