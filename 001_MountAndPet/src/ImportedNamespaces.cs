@@ -27,6 +27,10 @@ namespace Common.ResMgr
 {
 }
 
+namespace LogManager
+{
+}
+
 namespace ECS
 {
 }

@@ -18,6 +18,13 @@ namespace PelnoTra
             this.mapId = mapId;
         }
 
+        // The camera rig following the player, if the world has made one.
+        public static CameraControl GetCameraControl()
+        {
+            GameObject go = GameObject.Find("CameraControl");
+            return go != null ? go.GetComponent<CameraControl>() : null;
+        }
+
         // Starts loading the model of the entity; each model made from the returned holder is
         // passed to onLoaded with userData first. A model not shipped loads as a blank one.
         public static ResHolder LoadModelAsyncEx(EntityInitInfo info, object userData, Action<GameObject, object> onLoaded, ModelLODLevel lod, AssetLoadOption option)
