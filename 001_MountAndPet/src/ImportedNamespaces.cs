@@ -55,6 +55,10 @@ namespace UIWidgets
 {
 }
 
+namespace LogManager
+{
+}
+
 namespace ECS
 {
 }
