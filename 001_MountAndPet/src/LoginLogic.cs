@@ -1,11 +1,9 @@
 using System.Collections;
-using System.Collections.Generic;
 using Common;
 using Common.GameManager;
 using Locale;
 using Network;
 using Network.Messages;
-using PelnoTra.SceneStateCharacterSelect;
 using UnityEngine;
 
 /// <summary>
