@@ -5,4 +5,5 @@ public enum GamePlayerSettings
     Player_string_LastLoginLSID,
     Player_string_LastLoginLSPort,
     Player_string_Account,
+    Player_enterWorld_Promotion,    // 1: the promotion popup is not shown on entering the world
 }

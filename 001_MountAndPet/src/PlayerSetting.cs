@@ -13,4 +13,15 @@ public static class PlayerSetting
         PlayerPrefs.SetString(setting.ToString(), value);
         PlayerPrefs.Save();
     }
+
+    public static int GetPlayerSettings_int(GamePlayerSettings setting)
+    {
+        return PlayerPrefs.GetInt(setting.ToString(), 0);
+    }
+
+    public static void SavePlayerSettings(GamePlayerSettings setting, int value)
+    {
+        PlayerPrefs.SetInt(setting.ToString(), value);
+        PlayerPrefs.Save();
+    }
 }

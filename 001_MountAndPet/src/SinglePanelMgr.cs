@@ -57,6 +57,12 @@ public class SinglePanelMgr : Singleton<SinglePanelMgr>
         box.Show(msg.type, msg.text, msg.first, msg.second, msg.closeTime);
     }
 
+    // The welfare panel when it is open, else null.
+    public WelfarePanel TryWelfarePanel()
+    {
+        return UIManager.Instance.FindUISceneByType<WelfarePanel>();
+    }
+
     public NpcShowOnePanel GetShowOnePanel()
     {
         return UIManager.Instance.FindUISceneByType<NpcShowOnePanel>();

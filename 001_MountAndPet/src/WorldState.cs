@@ -7,6 +7,9 @@ using Network.Messages;
 /// </summary>
 public class WorldState : LoginModule
 {
+    // The scene of the map the player is in; null outside the world.
+    public static PelnoTra.Scene activeScene;
+
     public override void InitModule(IGameScene gamescene, object arg)
     {
         base.InitModule(gamescene, arg);

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+// The main screen of the game world.
+public class MainPanel : UIScene
+{
+    public const string Path = "UI/Panel/Main/MainPanel";
+
+    public ActivityPanel m_activity;
+    public MainRoleAttribute m_roleAttribute;
+
+    void Awake()
+    {
+        Transform activity = transform.Find("Anchor/Activity");
+        if (activity != null)
+        {
+            m_activity = Common.UnityUtils.RequireComponent<ActivityPanel>(activity.gameObject);
+        }
+        Transform role = transform.Find("Anchor/RoleAttribute");
+        if (role != null)
+        {
+            m_roleAttribute = Common.UnityUtils.RequireComponent<MainRoleAttribute>(role.gameObject);
+        }
+    }
+}

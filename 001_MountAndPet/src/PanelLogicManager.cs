@@ -1,0 +1,56 @@
+using Network;
+using Network.Messages;
+using Welfare;
+
+// The logic behind the game world's panels, alive while the player is in the world: it binds the
+// server messages that panels handle statically and starts the managers the panels read.
+public class PanelLogicManager : Singleton<PanelLogicManager>
+{
+    public LuckyCoinLogic luckyCoinLogic = new LuckyCoinLogic();
+    private NetMessageReg m_msgReg = null;
+
+    // Run when the player enters the world; entering again (another map) finds it running.
+    public override void Initialize()
+    {
+        if (m_msgReg != null)
+        {
+            return;
+        }
+        Singleton<GameSettingData>.Instance.Initialize();
+        m_msgReg = new NetMessageReg(
+            NetMessageReg.Bind<GS2U_RequestRechargeAck>(RechargeData.OnResponseRechargeAck),
+            NetMessageReg.Bind<GS2U_RequestRechargeHasGiftIDListAck>(RechargeData.OnRespRechargeHasGiftIDList),
+            NetMessageReg.Bind<GS2U_RequestChargeOrUseListAck>(RechargeActivityPanel.OnRecv),
+            NetMessageReg.Bind<GS2U_IconLight>(RechargeActivityPanel.OnRecv),
+            NetMessageReg.Bind<GS2U_GetChargeOrUseGiftAck>(RechargeActivityPanel.OnRecv),
+            NetMessageReg.Bind<GS2U_RequestForeverLimitIDAck>(PreferentialPushPanel.OnRecvPushPayData),
+            NetMessageReg.Bind<GS2U_MonthCardEndTips>(msg => RechargeMonthCard.s_remainDays = msg.m_remainDays),
+            NetMessageReg.Bind<Any_UpdateBitVariant>(OnUpdateBitVariant));
+        Singleton<Goods.BackpackInfoManager>.Instance.Initialize();
+        luckyCoinLogic.Initialize();
+        Singleton<WelfareManager>.Instance.Initialize();
+    }
+
+    public override void Uninitialize()
+    {
+        if (m_msgReg == null)
+        {
+            return;
+        }
+        m_msgReg.Dispose();
+        m_msgReg = null;
+        Singleton<WelfareManager>.Instance.Uninitialize();
+        luckyCoinLogic.Uninitialize();
+        Singleton<Goods.BackpackInfoManager>.Instance.Uninitialize();
+        Singleton<GameSettingData>.Instance.Uninitialize();
+    }
+
+    // When the server turns the discount push on (switch 1673631), the push is asked for.
+    private void OnUpdateBitVariant(Any_UpdateBitVariant msg)
+    {
+        if (msg.m_updateVariantList != null && msg.m_updateVariantList.Exists(o => o.m_bitIndex == 1673631u && o.m_bitValue))
+        {
+            PreferentialPushPanel.QueryPushPayData();
+        }
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// The privilege-card page of the recharge activity hub.
+public class RechargePrivilegePanel : MonoBehaviour
+{
+}
