@@ -7,7 +7,7 @@ namespace Welfare
         public WelfareType type;
         public int param;
         public WelfareShowType showType;
-        public bool needVfx = true;
+        public bool needVfx = true;         // every entry may light the main screen's welfare button
         public int sortId;
         public string name = string.Empty;
         public CheckIsValid ckeckDel;
