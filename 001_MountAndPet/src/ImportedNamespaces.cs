@@ -34,3 +34,7 @@ namespace ECS
 namespace Skill.Data
 {
 }
+
+namespace DGame
+{
+}

@@ -57,6 +57,12 @@ public class SinglePanelMgr : Singleton<SinglePanelMgr>
         box.Show(msg.type, msg.text, msg.first, msg.second, msg.closeTime);
     }
 
+    // The king's profile screen when it is open.
+    public KingAttributePanel TryGetKingAttributePanel
+    {
+        get { return UIManager.Instance.FindUISceneByType<KingAttributePanel>(); }
+    }
+
     public NpcShowOnePanel GetShowOnePanel()
     {
         return UIManager.Instance.FindUISceneByType<NpcShowOnePanel>();

@@ -1,7 +1,9 @@
 namespace Goods
 {
-    // A piece of equipment in a container; the item area fills in its members.
-    public class EquipInfo
+    // A piece of equipment in a container.
+    public class EquipInfo : GoodsInfoBase
     {
+        public bool isBind;
+        public int m_quality;
     }
 }

@@ -1,0 +1,13 @@
+// How attribute values are written on screen.
+public static class UIData
+{
+    /// <summary>
+    /// display is the BattlePropInfo display kind: 2 is a rate shown as a percentage (0.05 gives
+    /// "5%"), anything else a whole number. withPlus puts "+" before it.
+    /// </summary>
+    public static string GetAttributrInfo(int display, float value, bool withPlus)
+    {
+        string text = display == 2 ? (value * 100f).ToString("0.##") + "%" : ((int)value).ToString();
+        return withPlus ? "+" + text : text;
+    }
+}
