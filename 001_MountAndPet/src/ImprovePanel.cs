@@ -33,7 +33,6 @@ public class ImprovePanel : UIScene
             UIManager.Instance.CloseScene(this);
         };
         m_msgReg = new NetMessageReg(NetMessageReg.Bind<GS2U_EquipRefineResult>(OnNetMessage));
-        Game.Sig.property.slot_AttributeChange_int += OnAttributeChange;
     }
 
     new void Start()
@@ -46,7 +45,6 @@ public class ImprovePanel : UIScene
 
     protected override void OnPreDestroy()
     {
-        Game.Sig.property.slot_AttributeChange_int -= OnAttributeChange;
         if (m_msgReg != null)
         {
             m_msgReg.Dispose();
@@ -63,17 +61,5 @@ public class ImprovePanel : UIScene
             return;
         }
         Singleton<EquipRefiningManager>.Instance.OnRefiningResult(msg.m_type, msg.m_level);
-    }
-
-    void OnAttributeChange(PelnoTra.Character owner, RolebaseAttribute type, int value, bool relativeValue)
-    {
-        if (type == RolebaseAttribute.Gold)
-        {
-            m_equipRefining.SetGold((uint)value);
-        }
-        else if (type == RolebaseAttribute.BindGold)
-        {
-            m_equipRefining.SetBindGold((uint)value);
-        }
     }
 }

@@ -10,4 +10,6 @@ return {
 	push_buylevel = { setpara = { 20 } },
 	pre_recharge = { setpara = { 30001 } },
 	trans_shake_add = { setpara = { 0.2 } },
+	sweeplv = { setpara = { 35 } },
+	sweep_level = { setpara = { 8 } },
 }

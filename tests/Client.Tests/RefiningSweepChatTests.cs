@@ -1,0 +1,395 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Common;
+using Daily;
+using Goods;
+using Network;
+using Network.Messages;
+using UnityEngine;
+using Xunit;
+
+namespace ClientTests
+{
+    // A loopback game server for these screens: the client's requests go to answer, whose frames
+    // go back; Push sends a frame at any time, as the server does with its own updates.
+    sealed class ServerPeer : IDisposable
+    {
+        readonly TcpListener m_listener = new TcpListener(IPAddress.Loopback, 0);
+        readonly Func<MessageType, BinaryReader, IEnumerable<byte[]>> m_answer;
+        readonly List<MessageType> m_requests = new List<MessageType>();
+        NetworkStream m_stream;
+
+        public ServerPeer(Func<MessageType, BinaryReader, IEnumerable<byte[]>> answer)
+        {
+            m_answer = answer;
+            m_listener.Start();
+            new Thread(Serve) { IsBackground = true }.Start();
+            Networker.Instance.m_ip = "127.0.0.1";
+            Networker.Instance.m_port = ((IPEndPoint)m_listener.LocalEndpoint).Port;
+            Assert.True(Networker.Instance.Connect());
+            while (m_stream == null)
+            {
+                Thread.Sleep(1);
+            }
+        }
+
+        public List<MessageType> requests
+        {
+            get { lock (m_requests) { return new List<MessageType>(m_requests); } }
+        }
+
+        void Serve()
+        {
+            try
+            {
+                using (TcpClient client = m_listener.AcceptTcpClient())
+                {
+                    m_stream = client.GetStream();
+                    while (true)
+                    {
+                        BinaryReader req = new BinaryReader(new MemoryStream(SocketClient.ReadFrame(m_stream)));
+                        MessageType id = (MessageType)req.ReadUInt16();
+                        lock (m_requests)
+                        {
+                            m_requests.Add(id);
+                        }
+                        foreach (byte[] frame in m_answer(id, req))
+                        {
+                            Push(frame);
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+                // the client closed
+            }
+        }
+
+        public void Push(byte[] frame)
+        {
+            lock (m_listener)
+            {
+                m_stream.Write(frame, 0, frame.Length);
+            }
+        }
+
+        public void Dispose()
+        {
+            Networker.Instance.Close();
+            m_listener.Stop();
+        }
+    }
+
+    [Collection("Lua")]
+    public class RefiningSweepChatTests
+    {
+        static RefiningSweepChatTests()
+        {
+            Singleton<BackpackInfoManager>.Instance.Initialize();
+            Singleton<DailyManager>.Instance.Initialize();
+            Singleton<EquipRefiningManager>.Instance.Initialize();
+            Singleton<LookInfoRPAttribute>.Instance.Initialize();
+        }
+
+        // A fresh UI and a local player of career 1, level 50 with 1000 gold.
+        public RefiningSweepChatTests()
+        {
+            EngineLoop.Reset();
+            UIManager.Instance.Initialize();
+            Singleton<BackpackInfoManager>.Instance.Reset();
+            Singleton<DailyManager>.Instance.Reset();
+            Singleton<EquipRefiningManager>.Instance.Reset();
+            PelnoTra.LPersistentData.props = new PelnoTra.RolePropertyComponent(null);
+            SetProp(RolebaseAttribute.Career, 1);
+            SetProp(RolebaseAttribute.Level, 50);
+            SetProp(RolebaseAttribute.Gold, 1000);
+        }
+
+        static void SetProp(RolebaseAttribute type, int value)
+        {
+            PelnoTra.LPersistentData.props.SetBaseProp(type, value);
+        }
+
+        static byte[] Frame(MessageType id, Action<BinaryWriter> body)
+        {
+            MemoryStream stream = new MemoryStream();
+            body(new BinaryWriter(stream));
+            return SocketClient.Pack(id, stream.ToArray());
+        }
+
+        // Bag, equipment bag and gem bag with these slot counts.
+        static byte[] Slots(byte bag, byte equipBag, byte gemBag)
+        {
+            return Frame(MessageType.MSG_GS2U_InitSlot, w => MessageSerializer.WriteList_BagSlot(w, new List<BagSlot>
+            {
+                new BagSlot { m_max = bag }, new BagSlot { m_max = equipBag }, new BagSlot { m_max = gemBag },
+            }));
+        }
+
+        static byte[] Bag(uint itemId, ushort count)
+        {
+            return Frame(MessageType.MSG_GS2U_InitItem, w =>
+            {
+                MessageSerializer.Write_Byte(w, (byte)ContainerType.Item_Location_Bag);
+                MessageSerializer.WriteList_NormalItemInfo(w, new List<NormalItemInfo> { new NormalItemInfo { m_itemID = itemId, m_itemUID = 500 + itemId, m_itemSum = count } });
+            });
+        }
+
+        static byte[] MapEntries(int mapId, uint count)
+        {
+            return Frame(MessageType.MSG_GS2U_SendPlayerDailyCountList, w => MessageSerializer.WriteList_PlayerDailyCount(w, new List<PlayerDailyCount>
+            {
+                new PlayerDailyCount { m_dailyType = DailyManager.MapEnterType, m_dailyID = (uint)mapId, m_dailyValue = count },
+            }));
+        }
+
+        // Frames run, with the network pumped, until done says so.
+        static void RunUntil(Func<bool> done)
+        {
+            Stopwatch clock = Stopwatch.StartNew();
+            while (!done())
+            {
+                Assert.True(clock.ElapsedMilliseconds < 5000, "timed out");
+                EngineLoop.RunFrame();
+                Networker.Instance.Update();
+                Thread.Sleep(1);
+            }
+        }
+
+        static void Click(GameObject go)
+        {
+            UICamera.Notify(go, "OnClick", null);
+        }
+
+        static string Text(UIScene scene, string path)
+        {
+            return scene.GetChildComponent<UILabel>(path).text;
+        }
+
+        // The text of the message box on screen, which is then closed.
+        static string TakePrompt()
+        {
+            MessageBoxPanel box = UIManager.Instance.FindUISceneByType<MessageBoxPanel>();
+            Assert.NotNull(box);
+            string text = Text(box, "Anchor/Offset/InformationText/Text");
+            Click(box.GetChild("Anchor/Offset/Buttons/OK"));
+            EngineLoop.RunFrame();
+            return text;
+        }
+
+        // The refining tab shows the weapon slot's cost and stats; Improve refines it to +1; the
+        // next level is short of stones, so Improve leads to where the stone comes from.
+        [Fact]
+        public void RefiningImprovesTheSlotThenJumpsToTheMissingMaterial()
+        {
+            using (ServerPeer server = new ServerPeer((id, req) => id != MessageType.MSG_U2GS_EquipRefine ? new byte[0][] : new[]
+                {
+                    Frame(MessageType.MSG_GS2U_EquipRefineResult, w =>
+                    {
+                        MessageSerializer.Write_UInt32(w, 0);
+                        MessageSerializer.Write_Byte(w, MessageSerializer.Read_Byte(req));
+                        MessageSerializer.Write_Byte(w, 1);
+                    }),
+                }))
+            {
+                server.Push(Bag(10003, 1));
+                RunUntil(() => Singleton<BackpackInfoManager>.Instance.GetItemCountInBag(10003) == 1);
+                ImprovePanel panel = ImprovePanel.Open();
+                RunUntil(() => Text(panel, "Anchor/EquipRefining/ImproveInfo/Top/Name") != string.Empty);
+                string info = "Anchor/EquipRefining/ImproveInfo/";
+                Assert.Equal("Weapon refining", Text(panel, info + "Top/Name"));
+                Assert.Equal("+0", Text(panel, info + "Top/CurrentLevel"));
+                Assert.Equal("1/1", Text(panel, "Anchor/EquipRefining/Cost/MaterialOne/Num"));
+                Transform row = panel.GetChild(info + "PropertyInfo/Panel/Grid").transform.GetChild(0);
+                Assert.Equal("Attack bonus", row.Find("Name").GetComponent<UILabel>().text);
+                Assert.Equal("15", row.Find("AfterValue").GetComponent<UILabel>().text);
+
+                Click(panel.GetChild("Anchor/EquipRefining/ImproveBtn"));
+                RunUntil(() => Text(panel, info + "Top/CurrentLevel") == "+1");
+                Assert.Equal("+1", Text(panel, "Anchor/EquipRefining/Parts/ScrollView/Grid/0/Level"));
+                Assert.Equal("1/2", Text(panel, "Anchor/EquipRefining/Cost/MaterialOne/Num"));
+
+                Click(panel.GetChild("Anchor/EquipRefining/ImproveBtn"));
+                ItemJumpPanel jump = UIManager.Instance.FindUISceneByType<ItemJumpPanel>();
+                Assert.Equal("Refining stone", Text(jump, "Anchor/Name"));
+                Assert.Single(server.requests, MessageType.MSG_U2GS_EquipRefine);
+            }
+        }
+
+        // One sweep, then sweep-all until the day's three entries are spent.
+        [Fact]
+        public void SweepOnceThenSweepAllUntilNoEntriesLeft()
+        {
+            uint entered = 0;
+            using (ServerPeer server = new ServerPeer((id, req) => id != MessageType.MSG_U2GS_RequestAutoDeal ? new byte[0][] : new[]
+                {
+                    MapEntries(MessageSerializer.Read_UInt16(req), ++entered),
+                    Frame(MessageType.MSG_GS2U_RequestAutoDealAck, w =>
+                    {
+                        MessageSerializer.Write_Boolean(w, true);
+                        MessageSerializer.Write_UInt16(w, 2001);
+                        MessageSerializer.WriteList_CoinData(w, new List<CoinData> { new CoinData { m_coinType = (byte)WealthType.Gold, m_value = 100 } });
+                        MessageSerializer.Write_UInt64(w, 200);
+                        MessageSerializer.WriteList_CopyMapDropItem(w, new List<CopyMapDropItem> { new CopyMapDropItem { m_itemUID = 7, m_itemID = 10001, m_number = 2 } });
+                    }),
+                }))
+            {
+                server.Push(Slots(10, 10, 10));
+                RunUntil(() => Singleton<BackpackInfoManager>.Instance.GetBackpackLaveNumByType(ContainerType.Item_Location_Gem_Bag) == 10);
+                CopyClearPanel panel = CopyClearPanel.Open(Database.Mapsetting.Get(2001));
+                Assert.Equal("Dragon cave", Text(panel, "Anchor/Offset/Title"));
+                Assert.Equal("3", Text(panel, "Anchor/Offset/Prompt/TimesDesc/RestTimes"));
+                Assert.Equal("500", Text(panel, "Anchor/Offset/Prompt/TimesDesc/CostGold"));
+
+                Click(panel.GetChild("Anchor/Offset/ClearOne"));
+                RunUntil(() => Text(panel, "Anchor/Offset/Prompt/TimesDesc/RestTimes") == "2");
+                Transform batch = panel.GetChild("Anchor/Offset/Items/DropItem").transform.GetChild(1);
+                Assert.Equal("200", batch.Find("Exp").GetComponent<UILabel>().text);
+                Assert.NotNull(batch.Find("Items/Gold"));
+                Assert.NotNull(batch.Find("Items/10001"));
+
+                Click(panel.GetChild("Anchor/Offset/ClearAll"));
+                Assert.Equal("Stop", Text(panel, "Anchor/Offset/ClearAll"));
+                RunUntil(() => UIManager.Instance.FindUISceneByType<MessageBoxPanel>() != null);
+                Assert.Equal("No entries left today.", TakePrompt());
+                Assert.Equal("0", Text(panel, "Anchor/Offset/Prompt/TimesDesc/RestTimes"));
+                Assert.Equal("Sweep all", Text(panel, "Anchor/Offset/ClearAll"));
+                Assert.Equal(3, server.requests.FindAll(id => id == MessageType.MSG_U2GS_RequestAutoDeal).Count);
+            }
+        }
+
+        // Each gate refuses with its prompt and sends nothing: the level (the global minimum, then
+        // the map's entry level plus sweep_level), entries left, gold, then free slots per bag.
+        [Fact]
+        public void SweepRefusals()
+        {
+            using (ServerPeer server = new ServerPeer((id, req) => new byte[0][]))
+            {
+                SetProp(RolebaseAttribute.Level, 30);
+                Assert.Null(CopyClearPanel.Open(Database.Mapsetting.Get(2001)));
+                Assert.Equal("Sweeping needs level 35", TakePrompt());
+                SetProp(RolebaseAttribute.Level, 40);
+                Assert.Null(CopyClearPanel.Open(Database.Mapsetting.Get(2002)));
+                Assert.Equal("Sweeping needs level 48", TakePrompt());
+
+                SetProp(RolebaseAttribute.Level, 50);
+                server.Push(MapEntries(2001, 3));
+                server.Push(Slots(10, 4, 10));
+                RunUntil(() => Singleton<DailyManager>.Instance.GetMapEnterCount(2001) == 3);
+                CopyClearPanel panel = CopyClearPanel.Open(Database.Mapsetting.Get(2001));
+                Click(panel.GetChild("Anchor/Offset/ClearOne"));
+                Assert.Equal("No entries left today.", TakePrompt());
+
+                CopyClearPanel.Open(Database.Mapsetting.Get(2002));
+                SetProp(RolebaseAttribute.Gold, 799);
+                Click(panel.GetChild("Anchor/Offset/ClearOne"));
+                Assert.Equal("Not enough gold.", TakePrompt());
+
+                SetProp(RolebaseAttribute.Gold, 800);
+                Click(panel.GetChild("Anchor/Offset/ClearOne"));
+                Assert.Equal("Your equipment bag needs at least 5 free slots.", TakePrompt());
+                server.Push(Slots(10, 10, 4));
+                RunUntil(() => Singleton<BackpackInfoManager>.Instance.GetBackpackLaveNumByType(ContainerType.Item_Location_Gem_Bag) == 4);
+                Click(panel.GetChild("Anchor/Offset/ClearOne"));
+                Assert.Equal("Your gem bag needs at least 5 free slots.", TakePrompt());
+                EngineLoop.RunFrame();
+                Assert.DoesNotContain(MessageType.MSG_U2GS_RequestAutoDeal, server.requests);
+            }
+        }
+
+        // The picker lists the sent messages newest first; a click hands the chosen one back.
+        [Fact]
+        public void ChatHistoryPickerReturnsTheChosenMessage()
+        {
+            List<List<CNode>> history = ChatPanel.GetHistory();
+            history.Clear();
+            history.Add(new List<CNode> { new CNode("Team "), new CNode("up?") });
+            history.Add(new List<CNode> { new CNode("Thanks!") });
+            List<CNode> chosen = null;
+            HistoryPanel panel = HistoryPanel.Open(msg => chosen = msg, null);
+            EngineLoop.RunFrame();
+
+            Transform grid = panel.GetChild("Anchor/List/Grid").transform;
+            Assert.Equal("history_1", grid.GetChild(0).name);
+            Assert.Equal("Team up?", grid.GetChild(1).Find("text").GetComponent<UILabel>().text);
+            Click(grid.GetChild(1).gameObject);
+            Assert.Same(history[0], chosen);
+            Assert.Null(UIManager.Instance.FindUISceneByType<HistoryPanel>());
+        }
+
+        // Faces, phrases and bag goods of the chat's insert panel reach the delegates its owner set.
+        [Fact]
+        public void InsertPanelHandsFacesPhrasesAndGoodsToTheOwner()
+        {
+            using (ServerPeer server = new ServerPeer((id, req) => new byte[0][]))
+            {
+                server.Push(Bag(10002, 3));
+                RunUntil(() => Singleton<BackpackInfoManager>.Instance.GetItemCountInBag(10002) == 3);
+                ChatPanel chat = UIManager.Instance.OpenScene<ChatPanel>(ChatPanel.Path);
+                InsertPanel insert = chat.GetChildComponent<InsertPanel>("Anchor/InsertPanel");
+                List<string> got = new List<string>();
+                insert.voidDelegateFace = go => got.Add("face " + go.name + " " + go.GetComponent<UIEventListener>().parameter);
+                insert.voidDelegateUseful = go => got.Add("phrase " + go.name);
+                insert.voidDelegateItem = go => got.Add("item " + go.name);
+                EngineLoop.RunFrame();
+
+                Click(insert.transform.Find("Anchor/FaceLoopFrames/Child/l01_0").gameObject);
+                Transform phrases = insert.transform.Find("Anchor/CommonPanel/Child");
+                Assert.Equal(3, phrases.childCount);
+                Transform phrase = phrases.Find("001");
+                Click(phrase.gameObject);
+                Transform cells = insert.transform.Find("Anchor/ItemsPanel/Child");
+                Assert.Equal(24, cells.childCount);
+                Click(cells.GetChild(0).gameObject);
+                Assert.Equal(new[] { "face l01_0 LoopFrames", "phrase 001", "item 10002" }, got);
+                Assert.Contains(phrase.Find("Label").GetComponent<UILabel>().text, new[] { "Hello!", "Team up?", "Thanks!" });
+            }
+        }
+
+        // Looking at a player asks the server for the profile; the reply fills the profile screen.
+        [Fact]
+        public void ProfileShowsTheLookedUpPlayer()
+        {
+            using (ServerPeer server = new ServerPeer((id, req) => id != MessageType.MSG_U2GS_LookRPInfo_Request ? new byte[0][] : new[]
+                {
+                    Frame(MessageType.MSG_GS2U_LookRPInfo_Result, w =>
+                    {
+                        MessageSerializer.Write_UInt64(w, MessageSerializer.Read_UInt64(req));
+                        MessageSerializer.Write_Byte(w, 2);
+                        MessageSerializer.Write_Byte(w, 45);
+                        MessageSerializer.Write_UInt32(w, 12345);
+                        MessageSerializer.Write_Byte(w, 0);
+                        MessageSerializer.Write_Byte(w, 0);
+                        MessageSerializer.Write_String(w, "Dragons");
+                        MessageSerializer.Write_Byte(w, 3);
+                        MessageSerializer.Write_Int16(w, 4);
+                        MessageSerializer.Write_Int32(w, 0);
+                        MessageSerializer.Write_Int32(w, 0);
+                        for (int i = 0; i < 7; i++)
+                        {
+                            w.Write((short)0);
+                        }
+                        MessageSerializer.Write_LookPetInfo(w, new LookPetInfo());
+                        w.Write((short)0);
+                        w.Write((short)0);
+                        MessageSerializer.Write_PlayerPersonalityInfo(w, new PlayerPersonalityInfo { m_praiseNum = 9 });
+                    }),
+                }))
+            {
+                Singleton<LookInfoRPAttribute>.Instance.LookRPInfoByCode(42, "Alice");
+                RunUntil(() => UIManager.Instance.FindUISceneByType<RPAttribute>() != null);
+                RPAttribute panel = UIManager.Instance.FindUISceneByType<RPAttribute>();
+                Assert.Equal("Alice", Text(panel, "Anchor/Name"));
+                Assert.Equal("45", Text(panel, "Anchor/Level"));
+                Assert.Equal("Dragons", Text(panel, "Anchor/Guild"));
+                Assert.Equal("9", Text(panel, "Anchor/Praise"));
+            }
+        }
+    }
+}
