@@ -1,8 +1,8 @@
 // The player's currencies; the number is the coin type byte of the reward messages.
 public enum WealthType
 {
-    Gold = 0,
-    BindGold = 1,
-    Diamond = 2,
-    MagicCrystal = 3,
+    Gold = 1,
+    BindGold = 2,
+    Diamond = 3,
+    MagicCrystal = 4,
 }

@@ -123,12 +123,12 @@ namespace ClientTests
             return SocketClient.Pack(id, stream.ToArray());
         }
 
-        // Bag, equipment bag and gem bag with these slot counts.
+        // Bag, worn gear (8), equipment bag and gem bag with these slot counts.
         static byte[] Slots(byte bag, byte equipBag, byte gemBag)
         {
             return Frame(MessageType.MSG_GS2U_InitSlot, w => MessageSerializer.WriteList_BagSlot(w, new List<BagSlot>
             {
-                new BagSlot { m_max = bag }, new BagSlot { m_max = equipBag }, new BagSlot { m_max = gemBag },
+                new BagSlot { m_max = bag }, new BagSlot { m_max = 8 }, new BagSlot { m_max = equipBag }, new BagSlot { m_max = gemBag },
             }));
         }
 

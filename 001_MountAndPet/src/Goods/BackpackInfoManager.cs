@@ -51,7 +51,7 @@ namespace Goods
             return info;
         }
 
-        // The slot list is indexed by container.
+        // The slot list runs in container order from the bag (1).
         void OnNetMessage(GS2U_InitSlot msg)
         {
             if (msg.m_slots == null)
@@ -60,7 +60,7 @@ namespace Goods
             }
             for (int i = 0; i < msg.m_slots.Count; i++)
             {
-                GetBackpack((ContainerType)i).m_maxNum = msg.m_slots[i].m_max;
+                GetBackpack((ContainerType)(i + 1)).m_maxNum = msg.m_slots[i].m_max;
             }
         }
 
