@@ -66,3 +66,7 @@ namespace ECS
 namespace Skill.Data
 {
 }
+
+namespace DGame
+{
+}

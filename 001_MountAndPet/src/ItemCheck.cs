@@ -1,11 +1,19 @@
-using PelnoTra;
-
-// Checks of goods against the local player.
+// Quick reads of the local player's state that item and reward screens check against.
 public static class ItemCheck
 {
-    // The local player's career (0 before the player's data has come).
+    public static int GetLevel
+    {
+        get { return GetProp(RolebaseAttribute.Level); }
+    }
+
     public static int GetCareer
     {
-        get { return LPersistentData.props != null ? LPersistentData.props.GetBaseProp<int>(RolebaseAttribute.Career) : 0; }
+        get { return GetProp(RolebaseAttribute.Career); }
+    }
+
+    // 0 before the player's data has come.
+    static int GetProp(RolebaseAttribute type)
+    {
+        return PelnoTra.LPersistentData.props == null ? 0 : PelnoTra.LPersistentData.props.GetBaseProp<int>(type);
     }
 }

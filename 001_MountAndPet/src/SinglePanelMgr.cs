@@ -63,6 +63,12 @@ public class SinglePanelMgr : Singleton<SinglePanelMgr>
         return UIManager.Instance.FindUISceneByType<WelfarePanel>();
     }
 
+    // The king's profile screen when it is open.
+    public KingAttributePanel TryGetKingAttributePanel
+    {
+        get { return UIManager.Instance.FindUISceneByType<KingAttributePanel>(); }
+    }
+
     public NpcShowOnePanel GetShowOnePanel()
     {
         return UIManager.Instance.FindUISceneByType<NpcShowOnePanel>();

@@ -1,4 +1,4 @@
-// The currencies a reward or price can be in (each stands as an item row of the same id).
+// The player's currencies; the number is the coin type byte of the reward messages.
 public enum WealthType
 {
     Gold = 1,

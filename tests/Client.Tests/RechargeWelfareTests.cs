@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using Common;
 using Network;
 using Network.Messages;
@@ -17,78 +14,6 @@ using Xunit;
 
 namespace ClientTests
 {
-    // Plays the game server on a loopback socket: keeps what the client sends, sends what a test writes.
-    public class ServerPeer : IDisposable
-    {
-        private TcpListener m_listener = new TcpListener(IPAddress.Loopback, 0);
-        private TcpClient m_client;
-        private List<byte[]> m_got = new List<byte[]>();
-
-        public ServerPeer()
-        {
-            m_listener.Start();
-            Networker.Instance.m_ip = "127.0.0.1";
-            Networker.Instance.m_port = ((IPEndPoint)m_listener.LocalEndpoint).Port;
-            var accept = m_listener.AcceptTcpClientAsync();
-            Assert.True(Networker.Instance.Connect());
-            m_client = accept.Result;
-            new Thread(() =>
-            {
-                byte[] frame;
-                try
-                {
-                    while ((frame = SocketClient.ReadFrame(m_client.GetStream())) != null)
-                    {
-                        lock (m_got) { m_got.Add(frame); }
-                    }
-                }
-                catch (Exception) { }
-            }) { IsBackground = true }.Start();
-        }
-
-        // The bodies of every message id the client has sent so far (after a short wait for the socket).
-        public List<BinaryReader> Got(MessageType id)
-        {
-            Thread.Sleep(100);
-            List<BinaryReader> found = new List<BinaryReader>();
-            lock (m_got)
-            {
-                foreach (byte[] frame in m_got)
-                {
-                    if (BitConverter.ToUInt16(frame, 0) == (ushort)id)
-                    {
-                        found.Add(new BinaryReader(new MemoryStream(frame, 2, frame.Length - 2)));
-                    }
-                }
-            }
-            return found;
-        }
-
-        // Sends a message and lets the client's frame hand it to its handlers.
-        public void Send(MessageType id, Action<BinaryWriter> body)
-        {
-            MemoryStream ms = new MemoryStream();
-            body(new BinaryWriter(ms));
-            byte[] frame = SocketClient.Pack(id, ms.ToArray());
-            m_client.GetStream().Write(frame, 0, frame.Length);
-            Thread.Sleep(100);
-            Networker.Instance.Update();
-        }
-
-        public void SendSwitch(uint bitIndex, bool on)
-        {
-            Send(MessageType.MSG_Any_UpdateBitVariant, w => MessageSerializer.WriteList_SwitchVariantInfo(w,
-                new List<SwitchVariantInfo> { new SwitchVariantInfo { m_bitIndex = bitIndex, m_bitValue = on } }));
-        }
-
-        public void Dispose()
-        {
-            Networker.Instance.Close();
-            m_client.Close();
-            m_listener.Stop();
-        }
-    }
-
     [Collection("Lua")]
     public class RechargeWelfareTests : IDisposable
     {

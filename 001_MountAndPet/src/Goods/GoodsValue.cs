@@ -1,8 +1,21 @@
+using Database;
+
 namespace Goods
 {
-    // Display values of goods.
+    // Values of goods: game-wide tuning values by name (GlobalSetup) and display colours.
     public static class GoodsValue
     {
+        // The named value, or def when the table has no such row.
+        public static T GetValue<T>(string name, T def)
+        {
+            GlobalSetup data = GlobalSetup.Get(name);
+            if (data == null || data.setpara == null || data.setpara.GetArrayCount() == 0)
+            {
+                return def;
+            }
+            return data.setpara.Get<T>(0);
+        }
+
         // NGUI colour code ("rrggbb") of an item quality, white (0) to orange (5).
         static readonly string[] s_qualityColors = { "ffffff", "1eff00", "0070dd", "a335ee", "ff8000", "e6cc80" };
 

@@ -1,9 +1,8 @@
 namespace Goods
 {
-    // A stack of an ordinary item.
+    // A plain (stackable) item.
     public class ItemInfo : GoodsInfoBase
     {
-        public int m_count = 1;
-        public bool isBind = false;
+        public bool isBind;
     }
 }
