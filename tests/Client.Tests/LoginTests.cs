@@ -11,15 +11,10 @@ using Xunit;
 
 namespace ClientTests
 {
-    // The login tests drive the one engine loop and the Networker, so they run alone.
-    [CollectionDefinition("Login", DisableParallelization = true)]
-    public class LoginCollection
-    {
-    }
-
     // The login against the GameServer stand-in, driven frame by frame from the boot, with the
-    // saved settings of a player who logged in to the listed login server before.
-    [Collection("Login")]
+    // saved settings of a player who logged in to the listed login server before. The boot starts
+    // the one Lua VM, so these tests join the Lua collection.
+    [Collection("Lua")]
     public class LoginTests : IDisposable
     {
         private readonly GameServer m_server;
