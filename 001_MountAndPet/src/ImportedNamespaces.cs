@@ -27,6 +27,18 @@ namespace Common.ResMgr
 {
 }
 
+namespace ECS
+{
+}
+
+namespace Skill.Data
+{
+}
+
+namespace DGame
+{
+}
+
 namespace LogManager
 {
 }

@@ -1,8 +1,22 @@
+using UnityEngine;
+
 namespace PelnoTra
 {
-    // Resource paths of the panels and models.
+    // Puts the equips of a model together; the resource paths of the panels.
     public static class EquipTool
     {
+        // What a model is shown for, and the layer it goes on.
+        public enum Usage
+        {
+            Player = 0,
+        }
+
+        // Puts the model and its parts on the layer of its usage.
+        public static void MakeSuit(GameObject root, Usage usage)
+        {
+            Common.UnityUtils.SetLayer(root, (int)usage);
+        }
+
         // The view of a login panel under Resources.
         public static string MakeLoginPanelPath(string panelName)
         {
