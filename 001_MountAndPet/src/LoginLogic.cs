@@ -199,7 +199,9 @@ public class LoginLogic : Singleton<LoginLogic>
                 NetMessageReg.Bind<GS2U_SessionKey>(OnSessionKey),
                 NetMessageReg.Bind<GS2U_UserPlayerList>(OnUserPlayerList),
                 NetMessageReg.Bind<GS2U_CreatePlayerResult>(OnCreatePlayerResult),
-                NetMessageReg.Bind<GS2U_SelPlayerResult>(OnSelPlayerResult));
+                NetMessageReg.Bind<GS2U_SelPlayerResult>(OnSelPlayerResult),
+                NetMessageReg.Bind<GS2U_Error>(GameLogic.ErrorDesc.OnGS2U_Error),
+                NetMessageReg.Bind<GS2U_TipsError>(GameLogic.ErrorDesc.OnGS2U_TipsError));
         }
 
         U2GS_RequestLogin req = new U2GS_RequestLogin();

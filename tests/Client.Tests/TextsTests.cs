@@ -2,7 +2,9 @@ using System.Collections.Generic;
 using Database;
 using GameLogic;
 using Locale;
+using Network.Messages;
 using pbc;
+using UnityEngine;
 using Xunit;
 
 namespace ClientTests
@@ -33,6 +35,23 @@ namespace ClientTests
             Assert.Equal("没有可领取的项", ErrorDesc.GetText((uint)ErrorCode.SystemGettingFailed4NoneGet, null, LanguageType.eng));
             Assert.Equal(ErrorDesc.DescType.Tips, ErrorDesc.GetDesc(ErrorCode.OK, LanguageType.enu).m_type);
             Assert.Null(ErrorDesc.GetText(100000, null, LanguageType.eng));
+        }
+
+        // The program's GS2U_Error handler shows a tip entry, filled, in a message box; a chat entry
+        // opens no box.
+        [Fact]
+        public void ServerErrorIsShownAsItsFlagsSay()
+        {
+            EngineLoop.Reset();
+            Common.UIManager.Instance.Initialize();
+            GS2U_Error chat = new GS2U_Error { m_errorCode = (uint)ErrorCode.CnTextAnswerPlayResult, m_params = new List<string> { "3", "B" } };
+            ErrorDesc.OnGS2U_Error(chat);
+            Assert.Null(Common.UIManager.Instance.FindUISceneByType<MessageBoxPanel>());
+
+            ErrorDesc.OnGS2U_Error(new GS2U_Error { m_errorCode = (uint)ErrorCode.ChatErrorDailyCount, m_params = new List<string> { "30" } });
+            MessageBoxPanel box = Common.UIManager.Instance.FindUISceneByType<MessageBoxPanel>();
+            Assert.Equal("Chatting times has reached the limit. Upgrade to Lv.30 or open nobility to remove the limit.",
+                box.GetChildComponent<UILabel>("Anchor/Offset/InformationText/Text").text);
         }
 
         // UI texts come from the table shipped under the asset root; a member it lacks shows its name.

@@ -119,5 +119,29 @@ namespace GameLogic
             }
             return string.Format(CultureInfo.InvariantCulture, desc.m_text, values);
         }
+
+        // Handlers of the game server's error messages: the text goes where its flags say;
+        // hidden wins, then a tip in a message box, then a line in the log's chat channel.
+        public static void OnGS2U_Error(Network.Messages.GS2U_Error msg)
+        {
+            Show(msg.m_errorCode, msg.m_params);
+        }
+
+        public static void OnGS2U_TipsError(Network.Messages.GS2U_TipsError msg)
+        {
+            Show(msg.m_errorCode, null);
+        }
+
+        private static void Show(uint errorCode, List<string> args)
+        {
+            Desc desc = GetDesc((ErrorCode)errorCode, CurrentLanguage());
+            string text = GetText(errorCode, args);
+            if (desc == null || text == null || (desc.m_type & (DescType.Hide | DescType.HideTips)) != 0)
+                return;
+            if ((desc.m_type & (DescType.Tips | DescType.Prompt | DescType.Warning)) != 0)
+                Singleton<SinglePanelMgr>.Instance.MessagePanel(MsgType.SystemPrompt, text);
+            else if ((desc.m_type & DescType.Chat) != 0)
+                Common.ULogFile.sharedInstance.LogEx("Chat", text);
+        }
     }
 }
