@@ -27,6 +27,10 @@ public class GameServer
 
     public const int MaxNameLength = 16;
 
+    // Where a player enters the game (a map of the shipped map table), and how fast players walk.
+    public const uint MainCityMapId = 1001;
+    public const float MoveSpeed = 6f;
+
     private class Account
     {
         public ulong id;
@@ -34,6 +38,8 @@ public class GameServer
         public string identity = string.Empty;
         public string sessionKey = string.Empty;
         public List<UserPlayerData> players = new List<UserPlayerData>();
+        // the player in the game, once selected
+        public UserPlayerData playing;
     }
 
     private readonly string m_host;
@@ -460,8 +466,14 @@ public class GameServer
                 });
                 return account;
             case U2GS_LoadedMap.ID:
+                Log("GS {0} from account {1}", id, account != null ? account.id : 0);
+                return account;
             case U2GS_EnteredMap.ID:
                 Log("GS {0} from account {1}", id, account != null ? account.id : 0);
+                if (account != null && account.playing != null)
+                {
+                    SendBattleProps(stream, account.playing);
+                }
                 return account;
             default:
                 Log("GS ignores message {0}", id);
@@ -573,6 +585,7 @@ public class GameServer
             return;
         }
 
+        account.playing = player;
         RoleBaseInfo info = new RoleBaseInfo();
         info.m_code = (uint)player.m_roleID;
         info.m_roleID = player.m_roleID;
@@ -590,10 +603,28 @@ public class GameServer
         Send(stream, GS2U_PlayerBaseInfo.ID, w => MessageSerializer.Write_RoleBaseInfo(w, info));
 
         Any_ChangeMap map = new Any_ChangeMap();
-        map.m_mapId = 1;
+        map.m_mapId = MainCityMapId;
         map.m_x = info.m_x;
         map.m_y = info.m_y;
         Send(stream, map);
+    }
+
+    // The player's battle properties once it stands on the map, every one in order from Maxhp
+    // (the hp the base info gives) to Movespeed (the same for everyone).
+    private static void SendBattleProps(Stream stream, UserPlayerData player)
+    {
+        List<float> props = new List<float>();
+        for (AllBattleProp prop = AllBattleProp.Maxhp; prop <= AllBattleProp.Movespeed; ++prop)
+        {
+            props.Add(0f);
+        }
+        props[0] = 100f * player.m_level;
+        props[AllBattleProp.Movespeed - AllBattleProp.Maxhp] = MoveSpeed;
+        Send(stream, GS2U_AllBattleProp.ID, w =>
+        {
+            MessageSerializer.Write_UInt32(w, (uint)player.m_roleID);
+            MessageSerializer.WriteList_Single(w, props);
+        });
     }
 
     #endregion GS

@@ -1,4 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Threading;
+using Common;
 using Network;
 using Network.Messages;
 using PelnoTra;
@@ -190,6 +194,118 @@ namespace ClientTests
             Assert.Equal(2002u, skills.CheckComboSkill(2001, true));
             Assert.Contains(skills.randomGeneralSkillId, new uint[] { 1001, 2001 });
             Assert.Equal(0u, skills.CheckComboSkill(3001, true));
+        }
+    }
+
+    // The world after login against the GameServer stand-in: the world state makes the local
+    // player from the game server's pushes and ticks the scene each frame.
+    [Collection("Login")]
+    public class WorldEntityTests : IDisposable
+    {
+        private readonly GameServer m_server;
+
+        public WorldEntityTests()
+        {
+            EngineLoop.Reset();
+            m_server = new GameServer(GameServer.DefaultLoginServerPort, GameServer.DefaultGameServerPort);
+            m_server.Start();
+        }
+
+        public void Dispose()
+        {
+            Networker.Instance.Close();
+            EngineLoop.Reset();
+            m_server.Stop();
+        }
+
+        private static LocalPlayer EnterWorld(string account)
+        {
+            PlayerSetting.SavePlayerSettings(GamePlayerSettings.Player_string_Account, account);
+            PlayerSetting.SavePlayerSettings(GamePlayerSettings.Player_string_LastLoginLSIP, new Uri(ClientSettings.Get("serverListURL")).Host);
+            PlayerSetting.SavePlayerSettings(GamePlayerSettings.Player_string_LastLoginLSID, "1");
+            Singleton<LoginLogic>.Instance.loginInfo = new LoginInfo();
+            new GameObject("Start").AddComponent<Start>();
+            Assert.True(RunUntil(() => LocalPlayer() != null && LocalPlayer().GetProp_Name() == account
+                && LocalPlayer().props.GetBattleProp(AllBattleProp.Movespeed) > 0f));
+            return LocalPlayer();
+        }
+
+        private static LocalPlayer LocalPlayer()
+        {
+            return WorldState.activeScene != null ? WorldState.activeScene.GetLocalPlayer() : null;
+        }
+
+        private static bool RunUntil(Func<bool> done)
+        {
+            Stopwatch clock = Stopwatch.StartNew();
+            while (!done())
+            {
+                if (clock.ElapsedMilliseconds > 20000)
+                {
+                    return false;
+                }
+                EngineLoop.RunFrame();
+                Thread.Sleep(2);
+            }
+            return true;
+        }
+
+        // The player has the name and properties the game server sent, stands where the map
+        // change put it, is what LPersistentData holds, and walks as the frames run.
+        [Fact]
+        public void LocalPlayerIsMadeFromTheServersPushesAndWalksEachFrame()
+        {
+            LocalPlayer lp = EnterWorld("wanderer");
+            RoleBaseInfo info = SceneLoadingState.playerBaseInfo.m_baseInfo;
+            Assert.Equal("wanderer", lp.GetProp_Name());
+            Assert.Equal(info.m_roleID, lp.GetProp_RoleID());
+            Assert.Equal((uint)info.m_roleID, lp.code);
+            Assert.Equal((int)info.m_level, lp.GetProp_Level());
+            Assert.Equal((Career)info.m_career, lp.GetProp_Career());
+            Assert.Equal((int)info.m_cur_hp, lp.props.GetBaseProp<int>(RolebaseAttribute.Hp));
+            Assert.Equal(100f * info.m_level, lp.props.GetBattleProp(AllBattleProp.Maxhp));
+            Assert.Equal(GameServer.MoveSpeed, lp.props.GetBattleProp(AllBattleProp.Movespeed));
+            Assert.Equal((int)GameServer.MainCityMapId, WorldState.activeScene.mapId);
+            Assert.Equal(new Vector3(10f, 0f, 10f), lp.transform.position);
+            Assert.Same(lp.props, LPersistentData.props);
+            Assert.Equal(lp.code, LPersistentData.playerCode);
+            Assert.Same(lp.skillComponent, LPersistentData.skillStatus);
+            Assert.Equal(LPersistentData.PetMaxCount, LPersistentData.petPosIndexList.Count);
+
+            ActionCmd moveTo = new ActionCmd(ActionCmdId.MoveTo) { position = new Vector3(13f, 0f, 14f) };
+            lp.actionCmdController.QueueAction(moveTo);
+            EngineLoop.Run(15);
+            Assert.Equal(EntityState.Move, lp.fsm.currentStateId);
+            Assert.True(RunUntil(() => moveTo.finished));
+            Assert.Equal(new Vector3(13f, 0f, 14f), lp.transform.position);
+        }
+
+        // Leaving the world clears LPersistentData, which then signals it, and drops the scene.
+        [Fact]
+        public void LeavingTheWorldClearsLPersistentDataAndSignals()
+        {
+            LocalPlayer lp = EnterWorld("leaver");
+            int cleared = 0;
+            Game.SigDef.LPersistentData_Cleared onCleared = () => cleared++;
+            Game.Sig.GameData.slot_LPersistentData_Cleared += onCleared;
+            try
+            {
+                LoginLogic.QuitToStartGame(null, true);
+                Assert.True(RunUntil(() => LoginLogic.getCurrentGameStateID == GameStateId.Login));
+            }
+            finally
+            {
+                Game.Sig.GameData.slot_LPersistentData_Cleared -= onCleared;
+            }
+            Assert.Equal(1, cleared);
+            Assert.Null(LPersistentData.props);
+            Assert.Equal(0u, LPersistentData.playerCode);
+            Assert.Null(LPersistentData.skillStatus);
+            Assert.Null(LPersistentData.buffCache);
+            Assert.Empty(LPersistentData.petPosIndexList);
+            Assert.NotNull(LPersistentData.backboard);
+            Assert.Null(WorldState.activeScene);
+            Assert.False(lp.gameObject);
         }
     }
 }

@@ -86,12 +86,16 @@ namespace PelnoTra
             return m_localPlayer;
         }
 
-        // Ticks every character.
+        // Ticks every character whose object is still there (a level switch destroys them
+        // before the world is left).
         public void Update(float deltaTime)
         {
             foreach (Character character in FindAll<Character>())
             {
-                character.Update(deltaTime);
+                if (character.gameObject != null)
+                {
+                    character.Update(deltaTime);
+                }
             }
         }
 
