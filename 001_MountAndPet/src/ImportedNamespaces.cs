@@ -27,6 +27,34 @@ namespace Common.ResMgr
 {
 }
 
+namespace Platform
+{
+}
+
+namespace Fentarel
+{
+}
+
+namespace Utils
+{
+}
+
+namespace Define
+{
+}
+
+namespace DGame
+{
+}
+
+namespace Common.Xml
+{
+}
+
+namespace UIWidgets
+{
+}
+
 namespace LogManager
 {
 }
@@ -36,5 +64,9 @@ namespace ECS
 }
 
 namespace Skill.Data
+{
+}
+
+namespace DGame
 {
 }

@@ -10,6 +10,7 @@ using PelnoTra;
 /// </summary>
 public class WorldState : LoginModule
 {
+    // The scene of the map the player is in; null outside the world.
     public static Scene activeScene;
 
     // Static like the scene loading's, so a world never left (a second boot in the same

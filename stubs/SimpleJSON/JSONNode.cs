@@ -27,6 +27,33 @@ namespace SimpleJSON
             }
         }
 
+        // The element at aIndex of an array node; null past its end or on any other node.
+        public JSONNode this[int aIndex]
+        {
+            get
+            {
+                JsonArray arr = m_node as JsonArray;
+                return arr != null && aIndex >= 0 && aIndex < arr.Count ? Wrap(arr[aIndex]) : null;
+            }
+        }
+
+        // The number of elements of an array or members of an object; 0 for a value.
+        public int Count
+        {
+            get
+            {
+                if (m_node is JsonArray)
+                {
+                    return m_node.AsArray().Count;
+                }
+                if (m_node is JsonObject)
+                {
+                    return m_node.AsObject().Count;
+                }
+                return 0;
+            }
+        }
+
         // The text of a value node (a number or bool as written); an object or array as JSON.
         public string Value
         {
