@@ -198,8 +198,9 @@ namespace ClientTests
     }
 
     // The world after login against the GameServer stand-in: the world state makes the local
-    // player from the game server's pushes and ticks the scene each frame.
-    [Collection("Login")]
+    // player from the game server's pushes and ticks the scene each frame. The boot starts the
+    // one Lua VM, so these tests join the Lua collection.
+    [Collection("Lua")]
     public class WorldEntityTests : IDisposable
     {
         private readonly GameServer m_server;
