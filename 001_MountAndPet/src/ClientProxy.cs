@@ -31,6 +31,7 @@ public class ClientProxy : MonoBehaviour
         Networker.Instance.Update();
         GameSceneManager.sharedInstance.Tick(Time.deltaTime);
         Singleton<LoginResSyncLoadManager>.Instance.Tick();
+        Singleton<MountAndPet.PetActivityManager>.Instance.Tick(Time.deltaTime);
     }
 
     void OnDestroy()

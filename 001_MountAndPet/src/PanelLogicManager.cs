@@ -7,6 +7,7 @@ using Welfare;
 public class PanelLogicManager : Singleton<PanelLogicManager>
 {
     public LuckyCoinLogic luckyCoinLogic = new LuckyCoinLogic();
+    public CountDownPanelLogic countDownPanelLogic = new CountDownPanelLogic();
     private NetMessageReg m_msgReg = null;
 
     // Run when the player enters the world; entering again (another map) finds it running.
@@ -29,6 +30,7 @@ public class PanelLogicManager : Singleton<PanelLogicManager>
         Singleton<Goods.BackpackInfoManager>.Instance.Initialize();
         luckyCoinLogic.Initialize();
         Singleton<WelfareManager>.Instance.Initialize();
+        Singleton<MountAndPet.PetActivityManager>.Instance.Initialize();
     }
 
     public override void Uninitialize()
@@ -39,6 +41,7 @@ public class PanelLogicManager : Singleton<PanelLogicManager>
         }
         m_msgReg.Dispose();
         m_msgReg = null;
+        Singleton<MountAndPet.PetActivityManager>.Instance.Uninitialize();
         Singleton<WelfareManager>.Instance.Uninitialize();
         luckyCoinLogic.Uninitialize();
         Singleton<Goods.BackpackInfoManager>.Instance.Uninitialize();

@@ -57,6 +57,18 @@ public class SinglePanelMgr : Singleton<SinglePanelMgr>
         box.Show(msg.type, msg.text, msg.first, msg.second, msg.closeTime);
     }
 
+    // Closes the open panel of type T, if any.
+    public static void ClosePanel<T>() where T : UIScene
+    {
+        UIManager.Instance.CloseScene(UIManager.Instance.FindUISceneByType<T>());
+    }
+
+    // The countdown panel when it is open, else null.
+    public CountDownPanel TryGetCountDownPanel()
+    {
+        return UIManager.Instance.FindUISceneByType<CountDownPanel>();
+    }
+
     // The welfare panel when it is open, else null.
     public WelfarePanel TryWelfarePanel()
     {

@@ -10,6 +10,8 @@ namespace PelnoTra
         public float time;
         public string clip;
         public bool finished;
+        // SimpleMove: once there, face again the way the character faced when the move began
+        public bool resetDirection;
 
         public ActionCmd(ActionCmdId id)
         {

@@ -122,6 +122,56 @@ namespace PelnoTra
             }
         }
 
+        // Runs one line of the actor script a turn-based battle writes (numbers as the current
+        // culture writes them):
+        // "simplemove x z reset" goes straight to (x, z); with reset 1 it then faces the way it
+        // faced before the move.
+        // "animeffect 1 target skill code$hp&code$hp&..." turns to the target entity and plays the
+        // skill's clip; each listed entity of the scene is left with that hp and dies at 0 or
+        // less, else plays its hit.
+        public void RunASMCmd(string cmd)
+        {
+            string[] args = cmd.Split(' ');
+            if (args[0] == "simplemove")
+            {
+                ActionCmd move = new ActionCmd(ActionCmdId.SimpleMove);
+                move.position = BaseScene.GetTerrainPosition(float.Parse(args[1]), float.Parse(args[2]));
+                move.resetDirection = args[3] == "1";
+                m_controller.QueueAction(move);
+            }
+            else if (args[0] == "animeffect")
+            {
+                Character target = FindCharacter(uint.Parse(args[2]));
+                if (target != null)
+                {
+                    LookAtPosition(target.transform.position, true);
+                }
+                SkillProtoClient proto = Singleton<SkillManager>.Instance.GetSkillProto(uint.Parse(args[3]));
+                ActionCmd cast = new ActionCmd(ActionCmdId.AnimPlay);
+                cast.clip = proto != null ? proto.m_action : null;
+                m_controller.QueueAction(cast);
+
+                string rets = args.Length > 4 ? args[4] : string.Empty;
+                foreach (string ret in rets.Split(new string[] { TurnBasedMultiplayerController.BetweenSkillRetMark }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    string[] pair = ret.Split(new string[] { TurnBasedMultiplayerController.inSkillRetMark }, StringSplitOptions.None);
+                    Character hit = FindCharacter(uint.Parse(pair[0]));
+                    if (hit == null || hit.actionCmdController == null)
+                    {
+                        continue;
+                    }
+                    int hp = int.Parse(pair[1]);
+                    hit.props.SetBaseProp(RolebaseAttribute.Hp, hp);
+                    hit.actionCmdController.QueuePassiveAction(new ActionCmd(hp <= 0 ? ActionCmdId.Dead : ActionCmdId.BeAttacked));
+                }
+            }
+        }
+
+        private Character FindCharacter(uint code)
+        {
+            return m_scene != null ? m_scene.Find<Character>(code) : null;
+        }
+
         // Turns to face the position (on the ground plane).
         public void LookAtPosition(Vector3 position, bool immediately)
         {
