@@ -66,7 +66,3 @@ namespace ECS
 namespace Skill.Data
 {
 }
-
-namespace DGame
-{
-}
