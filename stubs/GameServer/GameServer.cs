@@ -13,7 +13,7 @@ using System.Threading;
 using Network;
 using Network.Messages;
 
-public class GameServer
+public partial class GameServer
 {
     public const int DefaultLoginServerPort = 17001;
     public const int DefaultGameServerPort = 17002;
@@ -473,10 +473,14 @@ public class GameServer
                 if (account != null && account.playing != null)
                 {
                     SendBattleProps(stream, account.playing);
+                    SendWorldData(stream, account.playing);
                 }
                 return account;
             default:
-                Log("GS ignores message {0}", id);
+                if (account == null || account.playing == null || !OnScreenRequest(stream, id, r, account.playing))
+                {
+                    Log("GS ignores message {0}", id);
+                }
                 return account;
         }
     }

@@ -1,0 +1,207 @@
+// Stand-in for the game server's equipment refining, dungeon sweep and player profile answers.
+using System.Collections.Generic;
+using System.IO;
+using Network;
+using Network.Messages;
+
+public partial class GameServer
+{
+    // Gear slots 0..7 are refined; the daily type under which copy map entries are counted.
+    private const int GearSlots = 8;
+    private const uint MapEnterDaily = 1;
+
+    private class SweepMap
+    {
+        public ushort map;
+        public uint entries;
+        public uint gold;
+        public ulong exp;
+        public List<ItemCount> drops;
+    }
+
+    // What each copy map gives a sweep and how often a day it may be entered (sweep.json).
+    private class SweepSetup
+    {
+        public List<SweepMap> maps;
+    }
+
+    private class MapEntries
+    {
+        public System.DateTime day;
+        public Dictionary<ushort, uint> counts = new Dictionary<ushort, uint>();
+    }
+
+    private SweepSetup m_sweep;
+    private readonly Dictionary<ulong, byte[]> m_refineLevels = new Dictionary<ulong, byte[]>();
+    private readonly Dictionary<ulong, MapEntries> m_mapEntries = new Dictionary<ulong, MapEntries>();
+
+    private byte[] RefineLevels(ulong roleID)
+    {
+        byte[] levels;
+        if (!m_refineLevels.TryGetValue(roleID, out levels))
+        {
+            levels = new byte[GearSlots];
+            m_refineLevels[roleID] = levels;
+        }
+        return levels;
+    }
+
+    private static List<EquipRefineLevel> RefineLevelList(byte[] levels)
+    {
+        List<EquipRefineLevel> list = new List<EquipRefineLevel>();
+        for (int slot = 0; slot < levels.Length; ++slot)
+        {
+            list.Add(new EquipRefineLevel { m_type = (byte)slot, m_level = levels[slot] });
+        }
+        return list;
+    }
+
+    // Today's entries; a new game day starts them again.
+    private MapEntries TodaysEntries(UserPlayerData player)
+    {
+        MapEntries entries;
+        if (!m_mapEntries.TryGetValue(player.m_roleID, out entries) || entries.day != GameDay())
+        {
+            entries = new MapEntries { day = GameDay() };
+            m_mapEntries[player.m_roleID] = entries;
+        }
+        return entries;
+    }
+
+    private void SendRefiningData(Stream stream, UserPlayerData player)
+    {
+        List<EquipRefineLevel> levels = RefineLevelList(RefineLevels(player.m_roleID));
+        Send(stream, GS2U_EquipRefineLevel.ID, w => MessageSerializer.WriteList_EquipRefineLevel(w, levels));
+        List<PlayerDailyCount> counts = new List<PlayerDailyCount>();
+        foreach (KeyValuePair<ushort, uint> count in TodaysEntries(player).counts)
+        {
+            counts.Add(new PlayerDailyCount { m_dailyType = MapEnterDaily, m_dailyID = count.Key, m_dailyValue = count.Value });
+        }
+        Send(stream, GS2U_SendPlayerDailyCountList.ID, w => MessageSerializer.WriteList_PlayerDailyCount(w, counts));
+    }
+
+    private bool OnRefiningRequest(Stream stream, MessageType id, BinaryReader r, UserPlayerData player)
+    {
+        switch (id)
+        {
+            case U2GS_EquipRefine.ID:
+                OnEquipRefine(stream, MessageSerializer.Read_Byte(r), player);
+                return true;
+            case U2GS_RequestAutoDeal.ID:
+                OnSweep(stream, MessageSerializer.Read_UInt16(r), player);
+                return true;
+            case U2GS_LookRPInfo_Request.ID:
+                OnLookPlayer(stream, MessageSerializer.Read_UInt64(r));
+                return true;
+            default:
+                return false;
+        }
+    }
+
+    // The slot goes one level up (the client checks the cost before it asks).
+    private void OnEquipRefine(Stream stream, byte slot, UserPlayerData player)
+    {
+        uint code = (uint)pbc.ErrorCode.BagEquipRefineTypeNotExist;
+        byte level = 0;
+        if (slot < GearSlots)
+        {
+            byte[] levels = RefineLevels(player.m_roleID);
+            level = ++levels[slot];
+            code = 0;
+            Log("GS player {0} refined gear slot {1} to +{2}", player.m_roleID, slot, level);
+        }
+        Send(stream, GS2U_EquipRefineResult.ID, w =>
+        {
+            MessageSerializer.Write_UInt32(w, code);
+            MessageSerializer.Write_Byte(w, slot);
+            MessageSerializer.Write_Byte(w, level);
+        });
+    }
+
+    // A sweep counts as an entry of the day; its drops go into the bag, then the new count and the
+    // rewards go to the client.
+    private void OnSweep(Stream stream, ushort mapID, UserPlayerData player)
+    {
+        if (m_sweep == null)
+        {
+            m_sweep = LoadData<SweepSetup>("sweep.json");
+        }
+        SweepMap map = m_sweep.maps.Find(m => m.map == mapID);
+        MapEntries entries = TodaysEntries(player);
+        uint entered;
+        entries.counts.TryGetValue(mapID, out entered);
+        if (map == null || entered >= map.entries)
+        {
+            Log("GS sweep of map {0} by player {1} refused: {2}", mapID, player.m_roleID, map == null ? "no such map" : "no entries left");
+            Send(stream, GS2U_RequestAutoDealAck.ID, w =>
+            {
+                MessageSerializer.Write_Boolean(w, false);
+                MessageSerializer.Write_UInt16(w, mapID);
+                MessageSerializer.WriteList_CoinData(w, null);
+                MessageSerializer.Write_UInt64(w, 0);
+                MessageSerializer.WriteList_CopyMapDropItem(w, null);
+            });
+            return;
+        }
+
+        entries.counts[mapID] = ++entered;
+        List<CopyMapDropItem> drops = new List<CopyMapDropItem>();
+        foreach (ItemCount drop in map.drops)
+        {
+            GiveItem(stream, player, drop.id, drop.count);
+            drops.Add(new CopyMapDropItem { m_itemUID = Bag(player).Find(i => i.m_itemID == drop.id).m_itemUID, m_itemID = (ushort)drop.id, m_number = drop.count });
+        }
+        Log("GS player {0} swept map {1} ({2}/{3})", player.m_roleID, mapID, entered, map.entries);
+        List<PlayerDailyCount> counts = new List<PlayerDailyCount> { new PlayerDailyCount { m_dailyType = MapEnterDaily, m_dailyID = mapID, m_dailyValue = entered } };
+        Send(stream, GS2U_SendPlayerDailyCountList.ID, w => MessageSerializer.WriteList_PlayerDailyCount(w, counts));
+        Send(stream, GS2U_RequestAutoDealAck.ID, w =>
+        {
+            MessageSerializer.Write_Boolean(w, true);
+            MessageSerializer.Write_UInt16(w, mapID);
+            MessageSerializer.WriteList_CoinData(w, new List<CoinData> { new CoinData { m_coinType = (byte)WealthType.Gold, m_value = map.gold } });
+            MessageSerializer.Write_UInt64(w, map.exp);
+            MessageSerializer.WriteList_CopyMapDropItem(w, drops);
+        });
+    }
+
+    // Any player the server knows, in the field order GS2U_LookRPInfo_Result reads.
+    private void OnLookPlayer(Stream stream, ulong roleID)
+    {
+        UserPlayerData found = null;
+        foreach (Account a in m_accounts.Values)
+        {
+            found = found ?? a.players.Find(p => p.m_roleID == roleID);
+        }
+        if (found == null)
+        {
+            Log("GS profile of role {0}: no such player", roleID);
+            return;
+        }
+        List<EquipRefineLevel> levels = RefineLevelList(RefineLevels(roleID));
+        Send(stream, GS2U_LookRPInfo_Result.ID, w =>
+        {
+            MessageSerializer.Write_UInt64(w, roleID);
+            MessageSerializer.Write_Byte(w, (byte)found.m_career);
+            MessageSerializer.Write_Byte(w, (byte)found.m_level);
+            MessageSerializer.Write_UInt32(w, 0);         // force
+            MessageSerializer.Write_Byte(w, 0);           // equipment honour level
+            MessageSerializer.Write_Byte(w, 0);           // active part
+            MessageSerializer.Write_String(w, string.Empty); // no guild
+            MessageSerializer.Write_Byte(w, 0);
+            MessageSerializer.Write_Int16(w, 0);          // vip
+            MessageSerializer.Write_Int32(w, 0);          // pk value
+            MessageSerializer.Write_Int32(w, 0);          // wing level
+            MessageSerializer.WriteList_UInt32(w, null);  // titles
+            MessageSerializer.WriteList_Single(w, null);  // props
+            MessageSerializer.WriteList_EquipItemInfo(w, null);
+            MessageSerializer.WriteList_LookGemInfo(w, null);
+            MessageSerializer.WriteList_UInt32(w, null);  // fashions
+            MessageSerializer.WriteList_LookWakeInfo(w, null);
+            MessageSerializer.WriteList_LookGodWeaponInfo(w, null);
+            MessageSerializer.Write_LookPetInfo(w, new LookPetInfo());
+            MessageSerializer.WriteList_EquipRefineLevel(w, levels);
+            MessageSerializer.WriteList_EquipStarLevel(w, null);
+            MessageSerializer.Write_PlayerPersonalityInfo(w, new PlayerPersonalityInfo());
+        });
+    }
+}
