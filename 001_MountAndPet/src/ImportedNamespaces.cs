@@ -70,3 +70,23 @@ namespace Skill.Data
 namespace DGame
 {
 }
+
+namespace Engine.Utility
+{
+}
+
+namespace Common.Health
+{
+}
+
+namespace ProtocGen
+{
+}
+
+namespace Stage.Skill
+{
+}
+
+namespace Config
+{
+}

@@ -7,6 +7,7 @@ using Welfare;
 public class PanelLogicManager : Singleton<PanelLogicManager>
 {
     public LuckyCoinLogic luckyCoinLogic = new LuckyCoinLogic();
+    public DarkLandLogic darkLandLogic = new DarkLandLogic();
     private NetMessageReg m_msgReg = null;
 
     // Run when the player enters the world; entering again (another map) finds it running.
@@ -28,6 +29,7 @@ public class PanelLogicManager : Singleton<PanelLogicManager>
             NetMessageReg.Bind<Any_UpdateBitVariant>(OnUpdateBitVariant));
         Singleton<Goods.BackpackInfoManager>.Instance.Initialize();
         luckyCoinLogic.Initialize();
+        darkLandLogic.Initialize();
         Singleton<WelfareManager>.Instance.Initialize();
     }
 
@@ -41,6 +43,7 @@ public class PanelLogicManager : Singleton<PanelLogicManager>
         m_msgReg = null;
         Singleton<WelfareManager>.Instance.Uninitialize();
         luckyCoinLogic.Uninitialize();
+        darkLandLogic.Uninitialize();
         Singleton<Goods.BackpackInfoManager>.Instance.Uninitialize();
         Singleton<GameSettingData>.Instance.Uninitialize();
     }

@@ -7,6 +7,8 @@ namespace PelnoTra
         public PetType petType;
         // rate of its run clip against its speed
         public float moveSpeedScale = 1f;
+        // not called out by its owner
+        public bool isSleep;
 
         // A pet of the local player's.
         public override bool IsLocal()

@@ -13,6 +13,9 @@ namespace PelnoTra
 
         public int mapId;
 
+        // Scales every camera shake.
+        public static float cameraShakeGlobalPowerScale = 1f;
+
         public Scene(int mapId)
         {
             this.mapId = mapId;

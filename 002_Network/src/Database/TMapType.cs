@@ -29,5 +29,6 @@ namespace Database
         /// 帮派副本
         /// </summary>
         GuildCopy = 5,
+        TMT_PLAY = PlayMap,
     }
 }

@@ -17,5 +17,8 @@ namespace Database
         CrossServerBattle = 15,	// 跨服PVP
         GuildTest = 16,		// 帮派活动本
         CrossArena  = 17, // 跨服竞技场
+        TPST_DarkLand_0 = DarkLand,
+        TPST_DarkLand_1 = DarkLandPrePare,
+        TPST_Realm_Travel = CrossServerBattle,
     }
 }

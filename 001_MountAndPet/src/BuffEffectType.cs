@@ -1,0 +1,5 @@
+// What a buff does.
+public enum BuffEffectType
+{
+    BuffEffectPKProtect,
+}
