@@ -18,6 +18,8 @@ public class SceneLoadingState : LoginModule
     public override void InitModule(IGameScene gamescene, object arg)
     {
         base.InitModule(gamescene, arg);
+        // The HUD is made while the map loads, so it hears the world's first map signals.
+        Singleton<HUD.HUDTextMonoBehaviour>.Instance.CreateHUD();
         StopStep(null);
         ms_reg = new NetMessageReg(
             NetMessageReg.Bind<GS2U_PlayerBaseInfo>(OnPlayerBaseInfo),

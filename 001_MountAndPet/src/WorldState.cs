@@ -46,6 +46,7 @@ public class WorldState : LoginModule
             activeScene = null;
         }
         LPersistentData.Clear();
+        Singleton<HUD.HUDTextMonoBehaviour>.Instance.DestroyHUD();
         base.UnLoadModule();
     }
 

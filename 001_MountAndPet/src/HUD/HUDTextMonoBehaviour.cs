@@ -35,6 +35,7 @@ namespace HUD
             {
                 return;
             }
+            m_deActiveFlags.Clear();
             UIManager.sharedInstance.Initialize();
             GameObject prefab = ResourcesManager.sharedInstance.SyncLoadUIAsset<GameObject>(HUDViewPath);
             GameObject go = NGUITools.AddChild(UIManager.sharedInstance.root, prefab);

@@ -70,6 +70,7 @@ namespace PelnoTra
             if (m_scene != null)
             {
                 m_scene.AddEntity(this);
+                Singleton<HUD.HUDTextMonoBehaviour>.Instance.ShowHead(this);
             }
             return true;
         }

@@ -1,0 +1,237 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Threading;
+using Common;
+using HUD;
+using Network;
+using Network.Messages;
+using PelnoTra;
+using UnityEngine;
+using Xunit;
+
+namespace ClientTests
+{
+    // The HUD in the world after login against the GameServer stand-in: it is made while the map
+    // loads and ticked each frame; pushes of another game server come through a ServerPeer.
+    [Collection("Lua")]
+    public class HudWorldTests : IDisposable
+    {
+        private readonly GameServer m_server;
+
+        public HudWorldTests()
+        {
+            EngineLoop.Reset();
+            m_server = new GameServer(GameServer.DefaultLoginServerPort, GameServer.DefaultGameServerPort);
+            m_server.Start();
+        }
+
+        public void Dispose()
+        {
+            Networker.Instance.Close();
+            EngineLoop.Reset();
+            m_server.Stop();
+        }
+
+        static LocalPlayer EnterWorld(string account)
+        {
+            PlayerSetting.SavePlayerSettings(GamePlayerSettings.Player_string_Account, account);
+            PlayerSetting.SavePlayerSettings(GamePlayerSettings.Player_string_LastLoginLSIP, new Uri(ClientSettings.Get("serverListURL")).Host);
+            PlayerSetting.SavePlayerSettings(GamePlayerSettings.Player_string_LastLoginLSID, "1");
+            Singleton<LoginLogic>.Instance.loginInfo = new LoginInfo();
+            new GameObject("Start").AddComponent<Start>();
+            Stopwatch clock = Stopwatch.StartNew();
+            while (WorldState.activeScene == null || WorldState.activeScene.GetLocalPlayer() == null
+                || WorldState.activeScene.GetLocalPlayer().GetProp_Name() != account)
+            {
+                Assert.True(clock.ElapsedMilliseconds < 20000);
+                EngineLoop.RunFrame();
+                Thread.Sleep(2);
+            }
+            EngineLoop.RunFrame();
+            return WorldState.activeScene.GetLocalPlayer();
+        }
+
+        internal static RemotePlayer AddRemotePlayer(uint code, string name, uint hp, float x, float z)
+        {
+            RoleLoader.PlayerInitInfo info = new RoleLoader.PlayerInitInfo();
+            info.m_code = code;
+            info.m_x = x;
+            info.m_z = z;
+            info.m_baseInfo = new RoleBaseInfo { m_code = code, m_name = name, m_level = 1, m_cur_hp = hp, m_max_hp = 100 };
+            RemotePlayer rp = new RemotePlayer();
+            Assert.True(rp.Initialize(WorldState.activeScene, info));
+            return rp;
+        }
+
+        internal static EntryGens Entry(uint code)
+        {
+            return Singleton<HUDTextMonoBehaviour>.Instance.JS.TryGetEntryGens(code);
+        }
+
+        // The local player and a player entering the scene get an entry with name and hp over
+        // their heads that moves with them; one that leaves is freed, then destroyed.
+        [Fact]
+        public void EntitiesInTheWorldGetNameAndHpThatFollowThemAndAreFreedWhenTheyLeave()
+        {
+            LocalPlayer lp = EnterWorld("herald");
+            Assert.Equal("herald", Entry(lp.code).nameLabel.text);
+            Assert.True(Entry(lp.code).root.activeSelf);
+
+            RemotePlayer rp = AddRemotePlayer(900, "Brom", 40, 12f, 15f);
+            EngineLoop.RunFrame();
+            EntryGens gen = Entry(900);
+            Assert.Equal("Brom", gen.nameLabel.text);
+            Assert.True(gen.nameLabel.gameObject.activeSelf);
+            Assert.Equal(0.4f, gen.hpBar.value, 3);
+            Vector3 before = gen.root.transform.localPosition;
+            rp.transform.position = new Vector3(8f, 0f, 15f);
+            EngineLoop.RunFrame();
+            Assert.True(gen.root.transform.localPosition.x < before.x);
+
+            rp.Uninitialize();
+            EngineLoop.RunFrame();
+            Assert.True(gen.isFree);
+            Assert.False(gen.root.activeSelf);
+            EngineLoop.Run(200);
+            Assert.Null(Entry(900));
+            Assert.False(gen.root);
+            Assert.NotNull(Entry(lp.code));
+        }
+
+        // On a dark-land map, with the server putting the player in a camp, player names hide
+        // and their hp bars stay; back in the main city the names show again.
+        [Fact]
+        public void DarkLandMapHidesPlayerNames()
+        {
+            LocalPlayer lp = EnterWorld("shade");
+            AddRemotePlayer(901, "Vex", 100, 12f, 15f);
+            Singleton<PanelLogicManager>.Instance.Uninitialize();
+            Singleton<PanelLogicManager>.Instance.Initialize();
+            using (ServerPeer peer = new ServerPeer())
+            {
+                DarknessPlayerRank self = new DarknessPlayerRank { m_camp = 2, m_roleName = "shade" };
+                peer.Send(MessageType.MSG_GS2U_SelfDarkness, w =>
+                {
+                    self.Serialize(w);
+                    MessageSerializer.Write_Boolean(w, false);
+                    MessageSerializer.Write_UInt32(w, 0);
+                    MessageSerializer.Write_UInt32(w, 0);
+                });
+                Assert.Equal(2, HUDPlayer.lpDarknessCamp);
+                peer.Send(MessageType.MSG_Any_ChangeMap, w => new Any_ChangeMap { m_mapId = 3001, m_x = 10f, m_y = 10f }.Serialize(w));
+                EngineLoop.RunFrame();
+                Assert.Equal(HUDShowType.DarkLand, HUDPlayer.ms_hudShowType);
+                Assert.False(Entry(lp.code).nameLabel.gameObject.activeSelf);
+                Assert.False(Entry(901).nameLabel.gameObject.activeSelf);
+                Assert.True(Entry(901).hpBar.gameObject.activeSelf);
+
+                peer.Send(MessageType.MSG_Any_ChangeMap, w => new Any_ChangeMap { m_mapId = GameServer.MainCityMapId, m_x = 10f, m_y = 10f }.Serialize(w));
+                EngineLoop.RunFrame();
+                Assert.True(Entry(901).nameLabel.gameObject.activeSelf);
+            }
+            Singleton<PanelLogicManager>.Instance.Uninitialize();
+        }
+    }
+
+    // Combat numbers and the skill-exchange feedback, on a world scene with the HUD made as the
+    // map loading makes it.
+    [Collection("Lua")]
+    public class HudCombatTests
+    {
+        readonly LocalPlayer m_lp;
+        readonly RemotePlayer m_rp;
+
+        public HudCombatTests(LuaBoot boot)
+        {
+            EngineLoop.Reset();
+            WorldState.activeScene = new Scene((int)GameServer.MainCityMapId);
+            Singleton<HUDTextMonoBehaviour>.Instance.CreateHUD();
+            EngineLoop.RunFrame();
+            Game.Sig.scene.emit_EnterScene((int)GameServer.MainCityMapId);
+            RoleLoader.PlayerInitInfo info = new RoleLoader.PlayerInitInfo();
+            info.m_code = 800;
+            info.m_x = 10f;
+            info.m_z = 10f;
+            info.m_baseInfo = new RoleBaseInfo { m_code = 800, m_name = "Me", m_level = 1, m_cur_hp = 100, m_max_hp = 100 };
+            m_lp = new LocalPlayer();
+            Assert.True(m_lp.Initialize(WorldState.activeScene, info));
+            m_rp = HudWorldTests.AddRemotePlayer(801, "Foe", 100, 12f, 15f);
+        }
+
+        static List<HUDPlayer.CombatMsg> Batch(UniScene.Entity user, UniScene.Entity target, uint result, int hp, int damageBack = 0)
+        {
+            HUDPlayer.SetCombatMsg_AttackResult(user, target, new List<uint> { result }, new List<int> { hp }, damageBack);
+            List<List<HUDPlayer.CombatMsg>> all = HudWorldTests.Entry(target.code).m_allCombatMsgs;
+            return all[all.Count - 1];
+        }
+
+        // A hit on the foe flies its number in yellow over the foe; the damage reflected onto the
+        // local attacker flies in orange over it, the other way.
+        [Fact]
+        public void AttackResultFliesNumbersOverTargetAndReflectedDamageOverAttacker()
+        {
+            Batch(m_lp, m_rp, HUDHelper.AttackResult_Hit, -120, -30);
+            EngineLoop.RunFrame();
+            List<Entry_CombatMsg> shown = HudWorldTests.Entry(m_rp.code).m_playingMsgs;
+            Assert.Equal(2, shown.Count);
+            Assert.Equal(new[] { "ab", "1", "2", "0" }, shown[0].sprites.ConvertAll(s => s.spriteName).ToArray());
+            Color tint = shown[0].sprites[0].color;
+            Assert.Equal(Color.yellow, new Color(tint.r, tint.g, tint.b, 1f));
+            Assert.Equal(EntryGens.subPanel.transform, shown[0].gameObject.transform.parent);
+            Assert.Equal("30", shown[1].picNames);
+            Assert.Equal(HUDHelper.HUDColorType.COLOR_ORANGE, shown[1].colorType);
+            Assert.NotEqual(shown[0].dir, shown[1].dir);
+            Entry_CombatMsg first = shown[0];
+
+            EngineLoop.Run(40);
+            Assert.Empty(HudWorldTests.Entry(m_rp.code).m_playingMsgs);
+            Assert.False(first.gameObject.activeSelf);
+        }
+
+        // Damage is green on the local player and yellow on others, a heal orange, and hits of
+        // the local system pet orange with the "op" prefix; a miss drops the hit letters, which
+        // leaves nothing to show; reflected healing is green on a local attacker and yellow on another.
+        [Fact]
+        public void CombatColourFollowsTargetSignAndUser()
+        {
+            Assert.Equal(HUDHelper.HUDColorType.COLOR_GREEN, Batch(m_rp, m_lp, HUDHelper.AttackResult_Hit, -50)[0].m_combatAlphaColorType);
+            Assert.Equal(HUDHelper.HUDColorType.COLOR_YELLOW, Batch(m_lp, m_rp, HUDHelper.AttackResult_Hit, -50)[0].m_combatAlphaColorType);
+            HUDPlayer.CombatMsg heal = Batch(m_lp, m_lp, 0, 70)[0];
+            Assert.Equal(HUDHelper.HUDColorType.COLOR_ORANGE, heal.m_combatAlphaColorType);
+            Assert.Equal("70", heal.m_combatResultPicNames);
+
+            Pet pet = new Pet { ownerCode = m_lp.code, petType = PetType.SystemPet };
+            Assert.True(pet.Initialize(WorldState.activeScene, new RoleLoader.PetInitInfo { m_code = 802, m_id = 1 }));
+            HUDPlayer.CombatMsg petHit = Batch(pet, m_rp, HUDHelper.AttackResult_Hit, -9)[0];
+            Assert.Equal("opab9", petHit.m_combatResultPicNames);
+            Assert.Equal(HUDHelper.HUDColorType.COLOR_ORANGE, petHit.m_combatAlphaColorType);
+
+            int batches = HudWorldTests.Entry(m_rp.code).m_allCombatMsgs.Count;
+            HUDPlayer.SetCombatMsg_AttackResult(m_lp, m_rp, new List<uint> { HUDHelper.AttackResult_Hit }, new List<int> { 0 }, 0);
+            Assert.Equal(batches, HudWorldTests.Entry(m_rp.code).m_allCombatMsgs.Count);
+
+            Batch(m_lp, m_rp, HUDHelper.AttackResult_Hit, -5, 12);
+            Batch(m_rp, m_lp, HUDHelper.AttackResult_Hit, -5, 12);
+            EngineLoop.Run(12);
+            Assert.Equal(HUDHelper.HUDColorType.COLOR_GREEN, HudWorldTests.Entry(m_rp.code).m_playingMsgs.Find(m => m.picNames == "12").colorType);
+            Assert.Equal(HUDHelper.HUDColorType.COLOR_YELLOW, HudWorldTests.Entry(m_lp.code).m_playingMsgs.Find(m => m.picNames == "12").colorType);
+        }
+
+        // Switching to the substitute skill quickens the numbers, makes them start large and
+        // scales camera shakes by the configured value; clearing the player's data undoes it.
+        [Fact]
+        public void SkillExchangeQuickensNumbersUntilPlayerDataIsCleared()
+        {
+            Game.Sig.skill.emit_ExchangeSkill(true);
+            Assert.Equal(0.5f, HUDHelper.curveTime);
+            Assert.True(EntryGens.overPower);
+            Assert.Equal(0.2f, Scene.cameraShakeGlobalPowerScale, 4);
+
+            Game.Sig.GameData.emit_LPersistentData_Cleared();
+            Assert.Equal(1f, HUDHelper.curveTime);
+            Assert.False(EntryGens.overPower);
+            Assert.Equal(1f, Scene.cameraShakeGlobalPowerScale);
+        }
+    }
+}
