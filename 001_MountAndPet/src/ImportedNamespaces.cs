@@ -67,10 +67,6 @@ namespace Skill.Data
 {
 }
 
-namespace DGame
-{
-}
-
 namespace Engine.Utility
 {
 }

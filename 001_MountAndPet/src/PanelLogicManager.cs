@@ -8,6 +8,7 @@ public class PanelLogicManager : Singleton<PanelLogicManager>
 {
     public LuckyCoinLogic luckyCoinLogic = new LuckyCoinLogic();
     public DarkLandLogic darkLandLogic = new DarkLandLogic();
+    public CountDownPanelLogic countDownPanelLogic = new CountDownPanelLogic();
     private NetMessageReg m_msgReg = null;
 
     // Run when the player enters the world; entering again (another map) finds it running.
@@ -31,6 +32,7 @@ public class PanelLogicManager : Singleton<PanelLogicManager>
         luckyCoinLogic.Initialize();
         darkLandLogic.Initialize();
         Singleton<WelfareManager>.Instance.Initialize();
+        Singleton<MountAndPet.PetActivityManager>.Instance.Initialize();
     }
 
     public override void Uninitialize()
@@ -41,6 +43,7 @@ public class PanelLogicManager : Singleton<PanelLogicManager>
         }
         m_msgReg.Dispose();
         m_msgReg = null;
+        Singleton<MountAndPet.PetActivityManager>.Instance.Uninitialize();
         Singleton<WelfareManager>.Instance.Uninitialize();
         luckyCoinLogic.Uninitialize();
         darkLandLogic.Uninitialize();

@@ -106,8 +106,6 @@ namespace ClientTests
         {
             LocalPlayer lp = EnterWorld("shade");
             AddRemotePlayer(901, "Vex", 100, 12f, 15f);
-            Singleton<PanelLogicManager>.Instance.Uninitialize();
-            Singleton<PanelLogicManager>.Instance.Initialize();
             using (ServerPeer peer = new ServerPeer())
             {
                 DarknessPlayerRank self = new DarknessPlayerRank { m_camp = 2, m_roleName = "shade" };
@@ -130,7 +128,6 @@ namespace ClientTests
                 EngineLoop.RunFrame();
                 Assert.True(Entry(901).nameLabel.gameObject.activeSelf);
             }
-            Singleton<PanelLogicManager>.Instance.Uninitialize();
         }
     }
 
