@@ -163,32 +163,30 @@ namespace ClientTests
             return all[all.Count - 1];
         }
 
-        // A hit on the foe flies its number in yellow over the foe; the damage reflected onto the
-        // local attacker flies in orange over it, the other way.
+        // An attack result of the battle's animeffect command leaves the foe with its hp and
+        // flies the hp it lost, in yellow, over it.
         [Fact]
-        public void AttackResultFliesNumbersOverTargetAndReflectedDamageOverAttacker()
+        public void AnimEffectResultFliesTheLostHpOverTheTarget()
         {
-            Batch(m_lp, m_rp, HUDHelper.AttackResult_Hit, -120, -30);
+            m_lp.RunASMCmd(string.Format("animeffect 1 {0} 601 {0}$60", m_rp.code));
+            Assert.Equal(60, m_rp.props.GetBaseProp<int>(RolebaseAttribute.Hp));
             EngineLoop.RunFrame();
             List<Entry_CombatMsg> shown = HudWorldTests.Entry(m_rp.code).m_playingMsgs;
-            Assert.Equal(2, shown.Count);
-            Assert.Equal(new[] { "ab", "1", "2", "0" }, shown[0].sprites.ConvertAll(s => s.spriteName).ToArray());
-            Color tint = shown[0].sprites[0].color;
+            Entry_CombatMsg number = Assert.Single(shown);
+            Assert.Equal(new[] { "ab", "4", "0" }, number.sprites.ConvertAll(s => s.spriteName).ToArray());
+            Color tint = number.sprites[0].color;
             Assert.Equal(Color.yellow, new Color(tint.r, tint.g, tint.b, 1f));
-            Assert.Equal(EntryGens.subPanel.transform, shown[0].gameObject.transform.parent);
-            Assert.Equal("30", shown[1].picNames);
-            Assert.Equal(HUDHelper.HUDColorType.COLOR_ORANGE, shown[1].colorType);
-            Assert.NotEqual(shown[0].dir, shown[1].dir);
-            Entry_CombatMsg first = shown[0];
+            Assert.Equal(EntryGens.subPanel.transform, number.gameObject.transform.parent);
 
             EngineLoop.Run(40);
-            Assert.Empty(HudWorldTests.Entry(m_rp.code).m_playingMsgs);
-            Assert.False(first.gameObject.activeSelf);
+            Assert.Empty(shown);
+            Assert.False(number.gameObject.activeSelf);
         }
 
         // Damage is green on the local player and yellow on others, a heal orange, and hits of
         // the local system pet orange with the "op" prefix; a miss drops the hit letters, which
-        // leaves nothing to show; reflected healing is green on a local attacker and yellow on another.
+        // leaves nothing to show. Reflected damage flies over the attacker the other way, orange;
+        // reflected healing is green on a local attacker and yellow on another.
         [Fact]
         public void CombatColourFollowsTargetSignAndUser()
         {
@@ -208,10 +206,16 @@ namespace ClientTests
             HUDPlayer.SetCombatMsg_AttackResult(m_lp, m_rp, new List<uint> { HUDHelper.AttackResult_Hit }, new List<int> { 0 }, 0);
             Assert.Equal(batches, HudWorldTests.Entry(m_rp.code).m_allCombatMsgs.Count);
 
+            Batch(m_lp, m_rp, HUDHelper.AttackResult_Hit, -5, -30);
             Batch(m_lp, m_rp, HUDHelper.AttackResult_Hit, -5, 12);
             Batch(m_rp, m_lp, HUDHelper.AttackResult_Hit, -5, 12);
-            EngineLoop.Run(12);
-            Assert.Equal(HUDHelper.HUDColorType.COLOR_GREEN, HudWorldTests.Entry(m_rp.code).m_playingMsgs.Find(m => m.picNames == "12").colorType);
+            EngineLoop.Run(20);
+            List<Entry_CombatMsg> overFoe = HudWorldTests.Entry(m_rp.code).m_playingMsgs;
+            Entry_CombatMsg hit = overFoe.Find(m => m.picNames == "ab5");
+            Entry_CombatMsg back = overFoe.Find(m => m.picNames == "30");
+            Assert.Equal(HUDHelper.HUDColorType.COLOR_ORANGE, back.colorType);
+            Assert.NotEqual(hit.dir, back.dir);
+            Assert.Equal(HUDHelper.HUDColorType.COLOR_GREEN, overFoe.Find(m => m.picNames == "12").colorType);
             Assert.Equal(HUDHelper.HUDColorType.COLOR_YELLOW, HudWorldTests.Entry(m_lp.code).m_playingMsgs.Find(m => m.picNames == "12").colorType);
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using UniScene;
 
@@ -128,8 +129,8 @@ namespace PelnoTra
         // "simplemove x z reset" goes straight to (x, z); with reset 1 it then faces the way it
         // faced before the move.
         // "animeffect 1 target skill code$hp&code$hp&..." turns to the target entity and plays the
-        // skill's clip; each listed entity of the scene is left with that hp and dies at 0 or
-        // less, else plays its hit.
+        // skill's clip; each listed entity of the scene is left with that hp, shows the change as a
+        // combat number, and dies at 0 or less, else plays its hit.
         public void RunASMCmd(string cmd)
         {
             string[] args = cmd.Split(' ');
@@ -162,7 +163,10 @@ namespace PelnoTra
                         continue;
                     }
                     int hp = int.Parse(pair[1]);
+                    int change = hp - hit.props.GetBaseProp<int>(RolebaseAttribute.Hp);
                     hit.props.SetBaseProp(RolebaseAttribute.Hp, hp);
+                    // The hp it lost or gained flies over it.
+                    HUDPlayer.SetCombatMsg_AttackResult(this, hit, new List<uint> { HUD.HUDHelper.AttackResult_Hit }, new List<int> { change }, 0);
                     hit.actionCmdController.QueuePassiveAction(new ActionCmd(hp <= 0 ? ActionCmdId.Dead : ActionCmdId.BeAttacked));
                 }
             }
