@@ -26,3 +26,11 @@ namespace Common.Utils
 namespace Common.ResMgr
 {
 }
+
+namespace ECS
+{
+}
+
+namespace Skill.Data
+{
+}
