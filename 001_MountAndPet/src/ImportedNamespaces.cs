@@ -34,3 +34,15 @@ namespace ECS
 namespace Skill.Data
 {
 }
+
+namespace UILib
+{
+}
+
+namespace MaskWordsDll
+{
+}
+
+namespace Common.UIAvataPreview
+{
+}

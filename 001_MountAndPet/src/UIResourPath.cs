@@ -43,6 +43,12 @@ public static class UIResourPath
         SetAllSprite(type, sprite, iconName);
     }
 
+    // Money icons are public sprites named after the kind of money.
+    public static void SetMoneyIcon(WealthType type, UISprite sprite)
+    {
+        SetAllSprite(ResourceType.Public, sprite, "Money_" + type);
+    }
+
     public static void SetNormalFont(UILabel label)
     {
         if (label != null)

@@ -1,7 +1,9 @@
 namespace Goods
 {
-    // The bags and slots items live in (carried by the item signals); the item area fills in its members.
+    // The bags and slots items live in (GS2U_InitItem's type).
     public enum ContainerType
     {
+        Item_Location_Bag = 1,
+        Item_Location_Dress = 2,
     }
 }

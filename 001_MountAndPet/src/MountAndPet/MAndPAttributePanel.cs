@@ -4,6 +4,7 @@ using Common;
 using Database;
 using Locale;
 using Network;
+using Network.Messages;
 using UnityEngine;
 using UICommon;
 

@@ -101,11 +101,11 @@ namespace MountAndPet
 
         private void OnUp(GameObject go)
         {
-            // At maximum star the popup closes, but execution still carries on to the request
-            // below.
+            // At maximum star the popup only closes.
             if (m_data.Star >= MAndPManager.Instance.MaxStarLevel)
             {
                 OnClose(null);
+                return;
             }
 
             // Throttles upgrade requests to one per 2 seconds.

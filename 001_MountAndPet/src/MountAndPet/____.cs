@@ -610,7 +610,7 @@ internal class RideablePetSkillUpPanel : UIScene
                 }
 
                 item.SetActive(true);
-                item.name = skills[i].m_petSkillIsUnlock.ToString();
+                item.name = skills[i].m_petSkillIndex.ToString();
 
                 CSkillUpItem upitem = NGUITools.AddMissingComponent<CSkillUpItem>(item);
                 m_items.Add(upitem);

@@ -51,6 +51,11 @@ namespace Common
             {
                 return m_value as DataTable;
             }
+
+            public string ToStr()
+            {
+                return m_value as string;
+            }
         }
 
         List<Value> m_values = new List<Value>();
@@ -102,6 +107,10 @@ namespace Common
             else if (typeof(T) == typeof(float))
             {
                 o = (float)v.ToNumber();
+            }
+            else if (typeof(T) == typeof(string))
+            {
+                o = v.ToStr();
             }
             else
             {

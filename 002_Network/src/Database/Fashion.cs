@@ -7,13 +7,21 @@ using UniLuax;
 namespace Database
 {
     /// <summary>
-    /// One row of the fashion table, keyed by fashion id.
+    /// One row of the fashion table, keyed by fashion id: its slot type, quality and where it is
+    /// got; icon and name hold one entry per career (career 1 first), props one list of
+    /// {battle prop id, value, is rate} per career.
     /// </summary>
     public class Fashion
     {
         const string DBName = "fashion";
 
         int m_id;
+        int m_type;
+        int m_quality;
+        string m_origin;
+        DataTable m_icon;
+        DataTable m_name;
+        DataTable m_props;
 
         static List<int> m_ids = null;
         static Common.Collections.Generic.Lit.Dictionary<int, Fashion> m_idCache = new Common.Collections.Generic.Lit.Dictionary<int, Fashion>();
@@ -119,9 +127,21 @@ namespace Database
 
             var rec = new Fashion();
             rec.m_id = id;
+            rec.m_type = q.RawGetInt("type");
+            rec.m_quality = q.RawGetInt("quality");
+            rec.m_origin = Dataset.DecodeFromUtf8(q.RawGetString("origin"));
+            rec.m_icon = Dataset.LoadArray("icon", q);
+            rec.m_name = Dataset.LoadArray("name", q);
+            rec.m_props = Dataset.LoadArray("props", q);
             return rec;
         }
 
         public int id { get { return m_id; } }
+        public int type { get { return m_type; } }
+        public int quality { get { return m_quality; } }
+        public string origin { get { return m_origin; } }
+        public DataTable icon { get { return m_icon; } }
+        public DataTable name { get { return m_name; } }
+        public DataTable props { get { return m_props; } }
     }
 }

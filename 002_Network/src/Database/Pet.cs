@@ -8,7 +8,9 @@ namespace Database
 {
     /// <summary>
     /// One row of the pet table, keyed by pet id. avatar and EnhCost hold one {item id, count}
-    /// pair per rebirth / star level.
+    /// pair per rebirth / star level; props one {key, base, per star} triple per property;
+    /// convertRate and strongRate one rate per rebirth level; upProps one {key, cap} pair per
+    /// trainable property.
     /// </summary>
     public class Pet
     {
@@ -20,6 +22,15 @@ namespace Database
         float m_RunSpeed;
         float m_AnimSpeedScale;
         float m_petwarModelScale;
+        string m_name;
+        int m_quality;
+        int m_icon;
+        bool m_special;
+        float m_modelScale;
+        DataTable m_props;
+        DataTable m_convertRate;
+        DataTable m_strongRate;
+        DataTable m_upProps;
 
         static List<int> m_ids = null;
         static Common.Collections.Generic.Lit.Dictionary<int, Pet> m_idCache = new Common.Collections.Generic.Lit.Dictionary<int, Pet>();
@@ -130,6 +141,15 @@ namespace Database
             rec.m_RunSpeed = q.RawGetFloat("RunSpeed");
             rec.m_AnimSpeedScale = q.RawGetFloat("AnimSpeedScale");
             rec.m_petwarModelScale = q.RawGetFloat("petwarModelScale");
+            rec.m_name = Dataset.DecodeFromUtf8(q.RawGetString("name"));
+            rec.m_quality = q.RawGetInt("quality");
+            rec.m_icon = q.RawGetInt("icon");
+            rec.m_special = q.RawGetBoolean("special");
+            rec.m_modelScale = q.RawGetFloat("modelScale");
+            rec.m_props = Dataset.LoadArray("props", q);
+            rec.m_convertRate = Dataset.LoadArray("convertRate", q);
+            rec.m_strongRate = Dataset.LoadArray("strongRate", q);
+            rec.m_upProps = Dataset.LoadArray("upProps", q);
             return rec;
         }
 
@@ -139,5 +159,14 @@ namespace Database
         public float RunSpeed { get { return m_RunSpeed; } }
         public float AnimSpeedScale { get { return m_AnimSpeedScale; } }
         public float petwarModelScale { get { return m_petwarModelScale; } }
+        public string name { get { return m_name; } }
+        public int quality { get { return m_quality; } }
+        public int icon { get { return m_icon; } }
+        public bool special { get { return m_special; } }
+        public float modelScale { get { return m_modelScale; } }
+        public DataTable props { get { return m_props; } }
+        public DataTable convertRate { get { return m_convertRate; } }
+        public DataTable strongRate { get { return m_strongRate; } }
+        public DataTable upProps { get { return m_upProps; } }
     }
 }

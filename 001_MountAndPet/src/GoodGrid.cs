@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// A grid cell showing goods.
+public class GoodGrid : MonoBehaviour
+{
+}

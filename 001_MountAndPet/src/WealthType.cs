@@ -1,0 +1,7 @@
+// Kinds of money.
+public enum WealthType
+{
+    Gold,
+    BindGold,
+    Diamond,
+}
