@@ -42,7 +42,7 @@ namespace ClientTests
             Assert.Equal("Connection failed", TextManager.GetText_S((TextDef)34944));
             Assert.Equal("Cancel", Singleton<TextManager>.Instance.GetTextCancel());
             Assert.Equal("Confirm", Singleton<TextManager>.Instance.GetTextConfirm());
-            Assert.Equal("Fashion_1", TextManager.GetText_S(TextDef.Fashion_1));
+            Assert.Equal("guildPVP_noResPoint", TextManager.GetText_S(TextDef.guildPVP_noResPoint));
         }
 
         // Patch-screen texts follow the language choice; the default (enu) shows the English text.
