@@ -46,3 +46,7 @@ namespace MaskWordsDll
 namespace Common.UIAvataPreview
 {
 }
+
+namespace DGame
+{
+}

@@ -1,21 +1,33 @@
 using Common;
+using UnityEngine;
 
-// Where to get an item the player is short of; the panels to come back to are kept for the way back.
+/// <summary>
+/// Where to get an item: opened when a screen is short of it. The screens named in from stay open
+/// below it, so closing it goes back to them.
+/// </summary>
 public class ItemJumpPanel : UIScene
 {
     public const string Path = "UI/Panel/Common/ItemJumpPanel";
 
-    public int m_itemID;
-    public UIPanelName[] m_backPanels;
-
-    public static void ItemJump(int itemID, params UIPanelName[] backPanels)
+    public static ItemJumpPanel ItemJump(int itemId, params UIPanelName[] from)
     {
-        ItemJumpPanel panel = Singleton<UIManager>.Instance.FindUISceneByType<ItemJumpPanel>();
-        if (panel == null)
+        ItemJumpPanel panel = UIManager.Instance.OpenScene<ItemJumpPanel>(Path, true, true);
+        panel.Show(itemId);
+        return panel;
+    }
+
+    void Awake()
+    {
+        UIEventListener.Get(GetChild("Anchor/Close")).onClick = delegate(GameObject go)
         {
-            panel = Singleton<UIManager>.Instance.OpenScene<ItemJumpPanel>(Path, true, true);
-        }
-        panel.m_itemID = itemID;
-        panel.m_backPanels = backPanels;
+            UIManager.Instance.CloseScene(this);
+        };
+    }
+
+    void Show(int itemId)
+    {
+        Database.Item item = Database.Item.Get(itemId);
+        GetChildComponent<UILabel>("Anchor/Name").text = item != null ? item.name : itemId.ToString();
+        UIResourPath.SetAllIcon(ResourceType.Item, GetChildComponent<UISprite>("Anchor/Icon"), item != null ? item.iconPath.ToString() : string.Empty);
     }
 }

@@ -1,13 +1,13 @@
-// How property values read on screen.
+// How attribute values are written on screen.
 public static class UIData
 {
-    // display 1 is a whole number, 2 a rate shown in percent; isRate makes any value a rate.
+    /// <summary>
+    /// display is the BattlePropInfo display kind: 2 is a rate shown as a percentage (0.05 gives
+    /// "5%"), anything else a whole number. isRate (a property's calcType) shows any value as a
+    /// rate.
+    /// </summary>
     public static string GetAttributrInfo(int display, float value, bool isRate = false)
     {
-        if (display == 2 || isRate)
-        {
-            return string.Format("{0:0.##}%", value * 100f);
-        }
-        return ((int)value).ToString();
+        return display == 2 || isRate ? (value * 100f).ToString("0.##") + "%" : ((int)value).ToString();
     }
 }

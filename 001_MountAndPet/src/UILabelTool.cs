@@ -1,12 +1,20 @@
-// Label helpers.
+using UnityEngine;
+
+// Label helpers shared by the screens.
 public static class UILabelTool
 {
-    // "have/need" of an item in the bag, red when short; true when short.
-    public static bool SetMaterial(UILabel label, int itemID, int need)
+    /// <summary>
+    /// Shows "have/need" for a material in the bag, red when short. True means short.
+    /// </summary>
+    public static bool SetMaterial(UILabel label, int itemId, int need)
     {
-        int have = Singleton<Goods.BackpackInfoManager>.Instance.GetItemCountInBag(itemID);
-        bool shortOf = have < need;
-        label.text = string.Format(shortOf ? "[ff0000]{0}[-]/{1}" : "{0}/{1}", have, need);
-        return shortOf;
+        int have = Singleton<Goods.BackpackInfoManager>.Instance.GetItemCountInBag(itemId);
+        bool isShort = have < need;
+        if (label != null)
+        {
+            label.text = string.Format("{0}/{1}", have, need);
+            label.color = isShort ? Color.red : Color.white;
+        }
+        return isShort;
     }
 }

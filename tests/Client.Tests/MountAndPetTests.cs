@@ -58,6 +58,7 @@ namespace ClientTests
             MAndPManager.Instance.Uninitialize();
             FashionManager.Instance.Uninitialize();
             BackpackInfoManager.Instance.Uninitialize();
+            BackpackInfoManager.Instance.Reset();
             LPersistentData.props = null;
             Networker.Instance.Close();
             m_server.Close();
@@ -346,7 +347,7 @@ namespace ClientTests
             Click(grid.Find("0/Lock").gameObject);
             Assert.Equal("300/200", cost.text);
             Click(grid.GetChild(1).Find("Lock").gameObject);
-            Assert.Equal("[ff0000]300[-]/400", cost.text);
+            Assert.Equal("300/400", cost.text);
             Assert.False(grid.GetChild(2).Find("Lock").gameObject.activeSelf);
             Assert.False(panel.GetChild("Anchor/Try").GetComponent<BoxCollider>().enabled);
         }

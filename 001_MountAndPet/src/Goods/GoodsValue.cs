@@ -1,11 +1,23 @@
+using Database;
 using UnityEngine;
 
 namespace Goods
 {
-    // What an item's quality looks like.
+    // Game-wide tuning values by name, read from the GlobalSetup table (first value of setpara).
     public static class GoodsValue
     {
-        static readonly Color[] s_colors =
+        // The named value, or def when the table has no such row.
+        public static T GetValue<T>(string name, T def)
+        {
+            GlobalSetup data = GlobalSetup.Get(name);
+            if (data == null || data.setpara == null || data.setpara.GetArrayCount() == 0)
+            {
+                return def;
+            }
+            return data.setpara.Get<T>(0);
+        }
+
+        static readonly Color[] s_qualityColors =
         {
             Color.white,
             new Color(0.2f, 0.8f, 0.2f),
@@ -15,10 +27,10 @@ namespace Goods
             Color.red,
         };
 
-        // Qualities past the last color take the last one.
+        // The name color of an item quality; qualities past the last take the last color.
         public static Color GetColor(int quality)
         {
-            return s_colors[Mathf.Clamp(quality, 0, s_colors.Length - 1)];
+            return s_qualityColors[Mathf.Clamp(quality, 0, s_qualityColors.Length - 1)];
         }
     }
 }

@@ -1,34 +1,52 @@
 using UnityEngine;
+using Goods;
 
 namespace UICommon
 {
     /// <summary>
-    /// The tips shown for an item or fashion next to the node that was clicked: it keeps what is
-    /// shown and where, until another tip replaces it.
+    /// Item tips: the item's name (and, with showCount, how many the bag holds) in a message box
+    /// whose buttons are the tip's actions.
     /// </summary>
     public class BaseTips : Singleton<BaseTips>
     {
-        public int m_itemID;
-        public object m_fashion;
-        public GameObject m_anchor;
-        public bool m_showSource;
-
-        // showSource adds where the item is got; the buttons are those of the tip, if any.
-        public void TipsPanelShow(int itemID, GameObject anchor, bool showSource = false, ButtonInformation left = null, ButtonInformation right = null, bool showCount = false)
+        // hideButtons leaves only the box's own close button.
+        public void TipsPanelShow(int itemId, GameObject go, bool showCount = false, ButtonInformation first = null, ButtonInformation second = null, bool hideButtons = false)
         {
-            m_itemID = itemID;
-            m_fashion = null;
-            m_anchor = anchor;
-            m_showSource = showSource;
+            Database.Item item = Database.Item.Get(itemId);
+            if (item == null)
+            {
+                return;
+            }
+            string text = item.name;
+            if (showCount)
+            {
+                text += " x" + Singleton<BackpackInfoManager>.Instance.GetItemCountInBag(itemId);
+            }
+            Singleton<SinglePanelMgr>.Instance.MessagePanel(MsgType.SystemMsg, text, hideButtons ? null : first, hideButtons ? null : second);
         }
 
-        // A fashion's tip shows its variant for the career.
-        public void FashionTipsShow(GameObject anchor, int career, Fashion.FashionData fashion, bool showSource)
+        public void TipsPanelShow(EquipInfo equip, GameObject go)
         {
-            m_itemID = 0;
-            m_fashion = fashion;
-            m_anchor = anchor;
-            m_showSource = showSource;
+            if (equip != null)
+            {
+                TipsPanelShow((int)equip.m_id, go);
+            }
+        }
+
+        // The goods with this unique id, wherever the player holds it.
+        public void TipsPanelShow(ulong uid, GameObject go)
+        {
+            GoodsInfoBase goods = Singleton<BackpackInfoManager>.Instance.GetGoodsByUID(uid);
+            if (goods != null)
+            {
+                TipsPanelShow((int)goods.m_id, go);
+            }
+        }
+
+        // A fashion's tip: its name for the career and its time left.
+        public void FashionTipsShow(GameObject go, int career, Fashion.FashionData fashion, bool hideButtons)
+        {
+            Singleton<SinglePanelMgr>.Instance.MessagePanel(MsgType.SystemMsg, fashion.Name[career] + " <" + fashion.TimeDes + ">");
         }
     }
 }
