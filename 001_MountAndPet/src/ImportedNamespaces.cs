@@ -27,6 +27,38 @@ namespace Common.ResMgr
 {
 }
 
+namespace Platform
+{
+}
+
+namespace Fentarel
+{
+}
+
+namespace Utils
+{
+}
+
+namespace Define
+{
+}
+
+namespace DGame
+{
+}
+
+namespace Common.Xml
+{
+}
+
+namespace UIWidgets
+{
+}
+
+namespace LogManager
+{
+}
+
 namespace ECS
 {
 }

@@ -3,17 +3,17 @@ public static class ItemCheck
 {
     public static int GetLevel
     {
-        get
-        {
-            return PelnoTra.LPersistentData.props == null ? 0 : PelnoTra.LPersistentData.props.GetBaseProp<int>(RolebaseAttribute.Level);
-        }
+        get { return GetProp(RolebaseAttribute.Level); }
     }
 
     public static int GetCareer
     {
-        get
-        {
-            return PelnoTra.LPersistentData.props == null ? 0 : PelnoTra.LPersistentData.props.GetBaseProp<int>(RolebaseAttribute.Career);
-        }
+        get { return GetProp(RolebaseAttribute.Career); }
+    }
+
+    // 0 before the player's data has come.
+    static int GetProp(RolebaseAttribute type)
+    {
+        return PelnoTra.LPersistentData.props == null ? 0 : PelnoTra.LPersistentData.props.GetBaseProp<int>(type);
     }
 }

@@ -47,6 +47,23 @@ public static class ItemSet
         return cell;
     }
 
+    // An item cell whose count shows only when showCount; null when the id is not in the item table.
+    public static GameObject SetTipsItem(GameObject parent, int id, uint num, bool showCount, bool showTips)
+    {
+        GameObject cell = SetItem(parent, id, num, false, showTips);
+        if (cell != null)
+        {
+            cell.transform.FindChild("Num").gameObject.SetActive(showCount);
+        }
+        return cell;
+    }
+
+    // The item row standing for a currency has the currency's number as its id.
+    public static int GetWealthyItemId(WealthType type)
+    {
+        return (int)type;
+    }
+
     public static GameObject SetWealthyItem(GameObject parent, WealthType type, uint value)
     {
         return AddCell(parent, type.ToString(), ResourceType.Public, "wealth_" + (int)type, value, false, 0);

@@ -36,4 +36,5 @@ public enum RolebaseAttribute
     PriProp_PetSkillLucky,
     PriProp_PreRecharge,
     PriProp_RoleCreateTime,
+    CombatState,        // not 0 while the character fights
 }

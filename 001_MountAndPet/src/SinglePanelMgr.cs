@@ -57,6 +57,12 @@ public class SinglePanelMgr : Singleton<SinglePanelMgr>
         box.Show(msg.type, msg.text, msg.first, msg.second, msg.closeTime);
     }
 
+    // The welfare panel when it is open, else null.
+    public WelfarePanel TryWelfarePanel()
+    {
+        return UIManager.Instance.FindUISceneByType<WelfarePanel>();
+    }
+
     // The king's profile screen when it is open.
     public KingAttributePanel TryGetKingAttributePanel
     {
@@ -72,5 +78,22 @@ public class SinglePanelMgr : Singleton<SinglePanelMgr>
     public NpcShowOnePanel NPCShowOnePanel
     {
         get { return UIManager.Instance.OpenScene<NpcShowOnePanel>(NpcShowOnePanel.Path, true, true); }
+    }
+
+    // The login panels, opened from their views when not open yet; the start screen stays visible
+    // under them.
+    public StartGamePanel startGamePanel { get { return LoginPanelOf<StartGamePanel>(); } }
+    public StartGameNoticePanel startGameNoticePanel { get { return LoginPanelOf<StartGameNoticePanel>(); } }
+    public LoginPanel loginPanel { get { return LoginPanelOf<LoginPanel>(); } }
+    public LoginServerListPanel loginServerListPanel { get { return LoginPanelOf<LoginServerListPanel>(); } }
+
+    T LoginPanelOf<T>() where T : UIScene
+    {
+        T panel = UIManager.Instance.FindUISceneByType<T>();
+        if (panel == null)
+        {
+            panel = UIManager.Instance.OpenScene<T>(PelnoTra.EquipTool.MakeLoginPanelPath(typeof(T).Name), false, true);
+        }
+        return panel;
     }
 }

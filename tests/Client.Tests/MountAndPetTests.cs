@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using Common;
 using Fashion;
 using Goods;
@@ -17,79 +14,49 @@ using Xunit;
 
 namespace ClientTests
 {
-    // The pet, fashion and mount-up screens after login: a loopback peer plays the game server, its
-    // pushes reach the managers' bound handlers through the Networker, and the screens' clicks send
-    // the requests it reads back.
+    // The pet, fashion and mount-up screens in the world: the server peer's pushes reach the
+    // managers the world's panel logic starts, and the screens' clicks send the requests it keeps.
     [Collection("Lua")]
     public class MountAndPetTests : IDisposable
     {
-        private readonly TcpListener m_listener;
-        private readonly TcpClient m_server;
-        private readonly NetworkStream m_stream;
+        private readonly ServerPeer m_peer;
         private readonly LocalPlayer m_lp;
 
         public MountAndPetTests(LuaBoot boot)
         {
+            Singleton<PanelLogicManager>.Instance.Uninitialize();
             EngineLoop.Reset();
             UIManager.Instance.Initialize();
             Game.Sig.GameData.emit_LPersistentData_Cleared();
-            m_listener = new TcpListener(IPAddress.Loopback, 0);
-            m_listener.Start();
-            Networker.Instance.m_ip = "127.0.0.1";
-            Networker.Instance.m_port = ((IPEndPoint)m_listener.LocalEndpoint).Port;
-            Assert.True(Networker.Instance.Connect());
-            m_server = m_listener.AcceptTcpClient();
-            m_stream = m_server.GetStream();
-            m_stream.ReadTimeout = 5000;
+            BackpackInfoManager.Instance.Reset();
+            m_peer = new ServerPeer();
+            Singleton<PanelLogicManager>.Instance.Initialize();
 
             RoleLoader.PlayerInitInfo info = new RoleLoader.PlayerInitInfo();
             info.m_code = 7;
             info.m_baseInfo = new RoleBaseInfo { m_code = 7, m_name = "Ayla", m_career = 1, m_level = 12, m_cur_hp = 100 };
             m_lp = new LocalPlayer();
-            Assert.True(m_lp.Initialize(new Scene(1), info));
+            WorldState.activeScene = new Scene(1);
+            Assert.True(m_lp.Initialize(WorldState.activeScene, info));
             LPersistentData.props = m_lp.props;
-            MAndPManager.Instance.Initialize();
-            FashionManager.Instance.Initialize();
-            BackpackInfoManager.Instance.Initialize();
         }
 
         public void Dispose()
         {
-            MAndPManager.Instance.Uninitialize();
-            FashionManager.Instance.Uninitialize();
-            BackpackInfoManager.Instance.Uninitialize();
-            BackpackInfoManager.Instance.Reset();
-            LPersistentData.props = null;
-            Networker.Instance.Close();
-            m_server.Close();
-            m_listener.Stop();
+            m_peer.Dispose();
         }
 
-        // The peer pushes a message; it is handled on the next Networker pump.
         private void Push(MessageType id, Action<BinaryWriter> body)
         {
-            MemoryStream ms = new MemoryStream();
-            body(new BinaryWriter(ms));
-            byte[] frame = SocketClient.Pack(id, ms.ToArray());
-            m_stream.Write(frame, 0, frame.Length);
-            bool handled = false;
-            Action<BaseMessage> mark = m => handled = true;
-            Networker.Instance.AddHandler(id, mark);
-            Stopwatch clock = Stopwatch.StartNew();
-            while (!handled && clock.ElapsedMilliseconds < 5000)
-            {
-                Networker.Instance.Update();
-            }
-            Networker.Instance.RemoveHandler(id, mark);
-            Assert.True(handled);
+            m_peer.Send(id, body);
         }
 
-        // The next request the client sent, past its id.
+        // The body of the last request of this id the client sent.
         private BinaryReader Expect(MessageType id)
         {
-            BinaryReader r = new BinaryReader(new MemoryStream(SocketClient.ReadFrame(m_stream)));
-            Assert.Equal(id, (MessageType)r.ReadUInt16());
-            return r;
+            List<BinaryReader> got = m_peer.Got(id);
+            Assert.NotEmpty(got);
+            return got[got.Count - 1];
         }
 
         private static void Click(GameObject go)
@@ -211,7 +178,7 @@ namespace ClientTests
             Assert.Equal(4, MAndPManager.Instance.GetInfoByID(1001).Star);
         }
 
-        // At the top star the popup's Up only closes it: the next request out is the switch.
+        // At the top star the popup's Up only closes it and sends nothing.
         [Fact]
         public void StarUpAtMaxStarOnlyCloses()
         {
@@ -221,8 +188,7 @@ namespace ClientTests
             MAndPUpStarPanel popup = MAndPUpStarPanel.Open(MAndPManager.Instance.GetInfoByID(1001), 0);
             Click(popup.GetChild("Anchor/Offset/ButtonUp"));
             Assert.Null(UIManager.Instance.FindUISceneByType<MAndPUpStarPanel>());
-            MAndPManager.Instance.SwitchPet(1002);
-            Assert.Equal(1002, MessageSerializer.Read_UInt16(Expect(MessageType.MSG_PetSwitch)));
+            Assert.Empty(m_peer.Got(MessageType.MSG_U2GS_UpStartPet));
         }
 
         // J10: the assist tab lists the kept pets; Assist sends status 1 and the answer fills a
@@ -390,6 +356,42 @@ namespace ClientTests
                 Assert.Equal(on ? "31001" : "", weapon.Find("Icon").GetComponent<UISprite>().spriteName);
                 Assert.Equal(on ? "Take off" : "Put on", use.text);
             }
+        }
+
+        // J2: the mount-up bar fills with the time and ends by itself; losing HP or entering combat
+        // ends it early.
+        [Fact]
+        public void MountUpBarFillsAndEnds()
+        {
+            bool terminaled;
+            MountUpProcess bar = MountUpProcess.Open(1f);
+            UISprite process = bar.GetChildComponent<UISprite>("Anchor/Process");
+            for (int i = 0; i < 15; i++)
+            {
+                EngineLoop.RunFrame();
+            }
+            Assert.InRange(process.width, 95, 105);
+            Assert.False(MountUpProcess.IsEnd(out terminaled));
+            for (int i = 0; i < 16; i++)
+            {
+                EngineLoop.RunFrame();
+            }
+            Assert.True(MountUpProcess.IsEnd(out terminaled));
+            Assert.False(terminaled);
+
+            MountUpProcess.Open(2f);
+            EngineLoop.RunFrame();
+            m_lp.props.SetBaseProp(RolebaseAttribute.Hp, 50);
+            Assert.True(MountUpProcess.IsEnd(out terminaled));
+            Assert.True(terminaled);
+
+            MountUpProcess.Open(2f);
+            EngineLoop.RunFrame();
+            m_lp.props.SetBaseProp(RolebaseAttribute.CombatState, 1);
+            Assert.False(MountUpProcess.IsEnd(out terminaled));
+            EngineLoop.RunFrame();
+            Assert.True(MountUpProcess.IsEnd(out terminaled));
+            Assert.True(terminaled);
         }
     }
 }

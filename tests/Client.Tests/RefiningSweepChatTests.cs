@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using Common;
 using Daily;
@@ -15,77 +13,6 @@ using Xunit;
 
 namespace ClientTests
 {
-    // A loopback game server for these screens: the client's requests go to answer, whose frames
-    // go back; Push sends a frame at any time, as the server does with its own updates.
-    sealed class ServerPeer : IDisposable
-    {
-        readonly TcpListener m_listener = new TcpListener(IPAddress.Loopback, 0);
-        readonly Func<MessageType, BinaryReader, IEnumerable<byte[]>> m_answer;
-        readonly List<MessageType> m_requests = new List<MessageType>();
-        NetworkStream m_stream;
-
-        public ServerPeer(Func<MessageType, BinaryReader, IEnumerable<byte[]>> answer)
-        {
-            m_answer = answer;
-            m_listener.Start();
-            new Thread(Serve) { IsBackground = true }.Start();
-            Networker.Instance.m_ip = "127.0.0.1";
-            Networker.Instance.m_port = ((IPEndPoint)m_listener.LocalEndpoint).Port;
-            Assert.True(Networker.Instance.Connect());
-            while (m_stream == null)
-            {
-                Thread.Sleep(1);
-            }
-        }
-
-        public List<MessageType> requests
-        {
-            get { lock (m_requests) { return new List<MessageType>(m_requests); } }
-        }
-
-        void Serve()
-        {
-            try
-            {
-                using (TcpClient client = m_listener.AcceptTcpClient())
-                {
-                    m_stream = client.GetStream();
-                    while (true)
-                    {
-                        BinaryReader req = new BinaryReader(new MemoryStream(SocketClient.ReadFrame(m_stream)));
-                        MessageType id = (MessageType)req.ReadUInt16();
-                        lock (m_requests)
-                        {
-                            m_requests.Add(id);
-                        }
-                        foreach (byte[] frame in m_answer(id, req))
-                        {
-                            Push(frame);
-                        }
-                    }
-                }
-            }
-            catch (Exception)
-            {
-                // the client closed
-            }
-        }
-
-        public void Push(byte[] frame)
-        {
-            lock (m_listener)
-            {
-                m_stream.Write(frame, 0, frame.Length);
-            }
-        }
-
-        public void Dispose()
-        {
-            Networker.Instance.Close();
-            m_listener.Stop();
-        }
-    }
-
     [Collection("Lua")]
     public class RefiningSweepChatTests
     {

@@ -6,21 +6,27 @@ namespace Goods
 {
     /// <summary>
     /// The player's containers (bag, equipment bag, gem bag, worn equipment) as the server reports
-    /// them: slot counts from GS2U_InitSlot, contents from the init, add and delete messages. The
-    /// container byte of each message is the ContainerType.
+    /// them: slot counts from GS2U_InitSlot, contents from the init, add, update and delete messages.
+    /// The container byte of each message is the ContainerType.
     /// </summary>
     public class BackpackInfoManager : Singleton<BackpackInfoManager>
     {
         private NetMessageReg m_msgReg;
         private Dictionary<ContainerType, BackpackInfo> m_backpacks = new Dictionary<ContainerType, BackpackInfo>();
 
+        // Run at each world entry; entering again finds it bound.
         public override void Initialize()
         {
+            if (m_msgReg != null)
+            {
+                return;
+            }
             m_msgReg = new NetMessageReg(
                 NetMessageReg.Bind<GS2U_InitSlot>(OnNetMessage),
                 NetMessageReg.Bind<GS2U_InitItem>(OnNetMessage),
                 NetMessageReg.Bind<GS2U_InitEquip>(OnNetMessage),
                 NetMessageReg.Bind<GS2U_AddNormalItemToBag>(OnNetMessage),
+                NetMessageReg.Bind<GS2U_UpdateNormalItem>(OnNetMessage),
                 NetMessageReg.Bind<GS2U_AddEquipItemToBag>(OnNetMessage),
                 NetMessageReg.Bind<GS2U_DeleteGoods>(OnNetMessage)
                 );
@@ -33,6 +39,7 @@ namespace Goods
                 m_msgReg.Dispose();
                 m_msgReg = null;
             }
+            m_backpacks.Clear();
         }
 
         protected override void OnReset()
@@ -77,6 +84,12 @@ namespace Goods
         }
 
         void OnNetMessage(GS2U_AddNormalItemToBag msg)
+        {
+            AddItems((ContainerType)msg.m_type, msg.m_items);
+        }
+
+        // A changed stack replaces the one with its unique id.
+        void OnNetMessage(GS2U_UpdateNormalItem msg)
         {
             AddItems((ContainerType)msg.m_type, msg.m_items);
         }

@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace Goods
 {
-    // Game-wide tuning values by name, read from the GlobalSetup table (first value of setpara).
+    // Values of goods: game-wide tuning values by name (GlobalSetup) and display colours.
     public static class GoodsValue
     {
         // The named value, or def when the table has no such row.
@@ -17,20 +17,23 @@ namespace Goods
             return data.setpara.Get<T>(0);
         }
 
-        static readonly Color[] s_qualityColors =
-        {
-            Color.white,
-            new Color(0.2f, 0.8f, 0.2f),
-            new Color(0.2f, 0.5f, 1f),
-            new Color(0.7f, 0.3f, 0.9f),
-            new Color(1f, 0.6f, 0.1f),
-            Color.red,
-        };
+        // NGUI colour code ("rrggbb") of an item quality, white (0) to orange (5).
+        static readonly string[] s_qualityColors = { "ffffff", "1eff00", "0070dd", "a335ee", "ff8000", "e6cc80" };
 
-        // The name color of an item quality; qualities past the last take the last color.
+        public static string GetRGBColor(int quality)
+        {
+            if (quality < 0 || quality >= s_qualityColors.Length)
+            {
+                return s_qualityColors[0];
+            }
+            return s_qualityColors[quality];
+        }
+
+        // The quality's colour as a Color.
         public static Color GetColor(int quality)
         {
-            return s_qualityColors[Mathf.Clamp(quality, 0, s_qualityColors.Length - 1)];
+            int rgb = System.Convert.ToInt32(GetRGBColor(quality), 16);
+            return new Color((rgb >> 16 & 0xff) / 255f, (rgb >> 8 & 0xff) / 255f, (rgb & 0xff) / 255f);
         }
     }
 }

@@ -2,13 +2,19 @@ using UnityEngine;
 
 namespace PelnoTra
 {
-    // Puts the equips of a model together.
+    // Resource paths of the panels and models; puts the equips of a model together.
     public static class EquipTool
     {
         // What a model is shown for, and the layer it goes on.
         public enum Usage
         {
             Player = 0,
+        }
+
+        // The view of a login panel under Resources.
+        public static string MakeLoginPanelPath(string panelName)
+        {
+            return "UI/Panel/Login/" + panelName;
         }
 
         // Puts the model and its parts on the layer of its usage.
