@@ -78,7 +78,3 @@ namespace MaskWordsDll
 namespace Common.UIAvataPreview
 {
 }
-
-namespace DGame
-{
-}
