@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using Common;
@@ -46,15 +47,29 @@ namespace ClientTests
             m_peer.Dispose();
         }
 
+        // The server's push, waited for until its handlers have run.
         private void Push(MessageType id, Action<BinaryWriter> body)
         {
+            bool handled = false;
+            Action<BaseMessage> mark = m => handled = true;
+            Networker.Instance.AddHandler(id, mark);
             m_peer.Send(id, body);
+            for (Stopwatch clock = Stopwatch.StartNew(); !handled && clock.ElapsedMilliseconds < 5000;)
+            {
+                Networker.Instance.Update();
+            }
+            Networker.Instance.RemoveHandler(id, mark);
+            Assert.True(handled);
         }
 
         // The body of the last request of this id the client sent.
         private BinaryReader Expect(MessageType id)
         {
             List<BinaryReader> got = m_peer.Got(id);
+            for (Stopwatch clock = Stopwatch.StartNew(); got.Count == 0 && clock.ElapsedMilliseconds < 5000;)
+            {
+                got = m_peer.Got(id);
+            }
             Assert.NotEmpty(got);
             return got[got.Count - 1];
         }
