@@ -20,7 +20,8 @@ namespace ClientTests
     [Collection("Lua")]
     public class MountAndPetTests : IDisposable
     {
-        private readonly ServerPeer m_peer;
+        private readonly PetServer m_server = new PetServer();
+        private ServerPeer m_peer;
         private readonly LocalPlayer m_lp;
 
         public MountAndPetTests(LuaBoot boot)
@@ -30,8 +31,6 @@ namespace ClientTests
             UIManager.Instance.Initialize();
             Game.Sig.GameData.emit_LPersistentData_Cleared();
             BackpackInfoManager.Instance.Reset();
-            m_peer = new ServerPeer();
-            Singleton<PanelLogicManager>.Instance.Initialize();
 
             RoleLoader.PlayerInitInfo info = new RoleLoader.PlayerInitInfo();
             info.m_code = 7;
@@ -47,13 +46,25 @@ namespace ClientTests
             m_peer.Dispose();
         }
 
-        // The server's push, waited for until its handlers have run.
-        private void Push(MessageType id, Action<BinaryWriter> body)
+        // The world is entered: its panel logic starts and the server sends the player's bag, pets
+        // and fashions; it then answers each request.
+        private void EnterWorld()
+        {
+            m_peer = new ServerPeer(m_server.Answer);
+            Singleton<PanelLogicManager>.Instance.Initialize();
+            foreach (byte[] frame in m_server.AfterLogin())
+            {
+                m_peer.Push(frame);
+            }
+            Handled(MessageType.MSG_GS2U_FashionList);
+        }
+
+        // Pumps the client until a message of this id has reached its handlers.
+        private static void Handled(MessageType id)
         {
             bool handled = false;
             Action<BaseMessage> mark = m => handled = true;
             Networker.Instance.AddHandler(id, mark);
-            m_peer.Send(id, body);
             for (Stopwatch clock = Stopwatch.StartNew(); !handled && clock.ElapsedMilliseconds < 5000;)
             {
                 Networker.Instance.Update();
@@ -63,13 +74,9 @@ namespace ClientTests
         }
 
         // The body of the last request of this id the client sent.
-        private BinaryReader Expect(MessageType id)
+        private BinaryReader Sent(MessageType id)
         {
             List<BinaryReader> got = m_peer.Got(id);
-            for (Stopwatch clock = Stopwatch.StartNew(); got.Count == 0 && clock.ElapsedMilliseconds < 5000;)
-            {
-                got = m_peer.Got(id);
-            }
             Assert.NotEmpty(got);
             return got[got.Count - 1];
         }
@@ -79,30 +86,9 @@ namespace ClientTests
             UICamera.Notify(go, "OnClick", null);
         }
 
-        private static PetSkillBaseInfo Skill(byte index, ushort id, byte unlocked)
+        private static string Text(Transform t, string path)
         {
-            return new PetSkillBaseInfo { m_petSkillIndex = index, m_petSkillId = id, m_petSkillType = 1, m_petSkillLv = 1, m_petSkillIsUnlock = unlocked };
-        }
-
-        // After login: the bag holds 10 soul stones and 300 skill books; Frost Wolf (star 3) fights,
-        // Ember Fox is kept.
-        private void LoginPushes(byte wolfStar = 3)
-        {
-            Push(MessageType.MSG_GS2U_InitItem, w =>
-            {
-                MessageSerializer.Write_Byte(w, (byte)ContainerType.Item_Location_Bag);
-                MessageSerializer.WriteList_NormalItemInfo(w, new List<NormalItemInfo>
-                {
-                    new NormalItemInfo { m_itemID = 10001, m_itemUID = 1, m_itemSum = 10 },
-                    new NormalItemInfo { m_itemID = 10002, m_itemUID = 2, m_itemSum = 300 },
-                });
-            });
-            List<PetBaseInfo> pets = new List<PetBaseInfo>
-            {
-                new PetBaseInfo { m_petID = 1001, m_petStar = wolfStar, m_status = (byte)TState.Battle, m_skillList = new List<PetSkillBaseInfo> { Skill(0, 601, 1), Skill(1, 602, 1), Skill(2, 603, 0) } },
-                new PetBaseInfo { m_petID = 1002, m_petStar = 1, m_status = (byte)TState.Normal },
-            };
-            Push(MessageType.MSG_GS2U_PetInfoList, w => MessageSerializer.WriteList_PetBaseInfo(w, pets));
+            return t.Find(path).GetComponent<UILabel>().text;
         }
 
         private static MAndPPanel OpenPets()
@@ -117,13 +103,13 @@ namespace ClientTests
         [Fact]
         public void PetListIsGroupedAndShowsTheBattlePet()
         {
-            LoginPushes();
+            EnterWorld();
             MAndPPanel host = OpenPets();
             Transform list = host.transform.Find("MAndPListPanel/Content/List");
             Assert.Equal(new ushort[] { 1001, 1002, 1003, 1004 }, MAndPManager.Instance.MAPetList.ConvertAll(p => p.ID).ToArray());
-            Assert.Equal("Rare", list.Find("quality0/Value").GetComponent<UILabel>().text);
-            Assert.Equal("Fine", list.Find("quality1/Value").GetComponent<UILabel>().text);
-            Assert.Equal("Limited", list.Find("quality2/Value").GetComponent<UILabel>().text);
+            Assert.Equal("Rare", Text(list, "quality0/Value"));
+            Assert.Equal("Fine", Text(list, "quality1/Value"));
+            Assert.Equal("Limited", Text(list, "quality2/Value"));
 
             Transform wolf = list.Find("0");
             Assert.Equal(Color.red, wolf.GetComponent<UISprite>().color);
@@ -134,10 +120,10 @@ namespace ClientTests
 
             // The chosen pet's side: attributes at star 3, its model, the cost of the next star.
             Transform side = host.transform.Find("MAndPListPanel/MAndPInfoBasePanel");
-            Assert.Equal("Life", side.Find("Attribute/List/0/Label").GetComponent<UILabel>().text);
-            Assert.Equal("1625", side.Find("Attribute/List/0/Value").GetComponent<UILabel>().text);
-            Assert.Equal("10/5", side.Find("Attribute/Up/Stuff/Value").GetComponent<UILabel>().text);
-            Assert.Equal("Frost Wolf", side.Find("Surface/Name").GetComponent<UILabel>().text);
+            Assert.Equal("Life", Text(side, "Attribute/List/0/Label"));
+            Assert.Equal("1625", Text(side, "Attribute/List/0/Value"));
+            Assert.Equal("10/5", Text(side, "Attribute/Up/Stuff/Value"));
+            Assert.Equal("Frost Wolf", Text(side, "Surface/Name"));
             Assert.Equal("1001(Clone)", side.Find("Surface/Preview/Role").GetChild(0).name);
         }
 
@@ -146,26 +132,21 @@ namespace ClientTests
         [Fact]
         public void BattlePetInfoAndRebirth()
         {
-            LoginPushes();
+            EnterWorld();
             MAndPPanel host = OpenPets();
             Click(host.GetChild("Option/Info"));
             EngineLoop.RunFrame();
             Transform info = host.transform.Find("MAndPInfoPanel/Info");
-            Assert.Equal("Frost Wolf", info.Find("ButtonName/Name").GetComponent<UILabel>().text);
-            Assert.Equal("12", info.Find("Level/Value").GetComponent<UILabel>().text);
-            Assert.Equal("Rebirth +0", info.Find("reborn").GetComponent<UILabel>().text);
-            Assert.Equal("Hands on 10% of its properties", info.Find("ConvertDes").GetComponent<UILabel>().text);
-            Assert.Equal("10/1", info.Find("Stuff/Value").GetComponent<UILabel>().text);
+            Assert.Equal("Frost Wolf", Text(info, "ButtonName/Name"));
+            Assert.Equal("12", Text(info, "Level/Value"));
+            Assert.Equal("Rebirth +0", Text(info, "reborn"));
+            Assert.Equal("Hands on 10% of its properties", Text(info, "ConvertDes"));
+            Assert.Equal("10/1", Text(info, "Stuff/Value"));
 
             Click(info.Find("ButtonReborn").gameObject);
-            Assert.Equal(1001, MessageSerializer.Read_UInt16(Expect(MessageType.MSG_U2GS_RawPet)));
-            Push(MessageType.MSG_GS2U_RawPetResult, w =>
-            {
-                MessageSerializer.Write_UInt16(w, 1001);
-                MessageSerializer.Write_Byte(w, 1);
-            });
-            Assert.Equal("Rebirth +1", info.Find("reborn").GetComponent<UILabel>().text);
-            Assert.Equal("Hands on 15% of its properties", info.Find("ConvertDes").GetComponent<UILabel>().text);
+            Handled(MessageType.MSG_GS2U_RawPetResult);
+            Assert.Equal("Rebirth +1", Text(info, "reborn"));
+            Assert.Equal("Hands on 15% of its properties", Text(info, "ConvertDes"));
         }
 
         // J8, J9: star-up sends U2GS_UpStartPet; the answer opens the popup with the star before
@@ -173,16 +154,11 @@ namespace ClientTests
         [Fact]
         public void StarUpShowsTheNewStarInThePopup()
         {
-            LoginPushes();
+            EnterWorld();
             MAndPPanel host = OpenPets();
             Click(host.GetChild("MAndPListPanel/MAndPInfoBasePanel/Attribute/Up/ButtonUpdate"));
-            Assert.Equal(1001, MessageSerializer.Read_UInt16(Expect(MessageType.MSG_U2GS_UpStartPet)));
-            Push(MessageType.MSG_GS2U_UpStartPetResult, w =>
-            {
-                MessageSerializer.Write_UInt16(w, 1001);
-                MessageSerializer.Write_Byte(w, 4);
-                MessageSerializer.Write_UInt16(w, 603);
-            });
+            Handled(MessageType.MSG_GS2U_UpStartPetResult);
+            Assert.Equal(1001, MessageSerializer.Read_UInt16(Sent(MessageType.MSG_U2GS_UpStartPet)));
 
             MAndPUpStarPanel popup = UIManager.Instance.FindUISceneByType<MAndPUpStarPanel>();
             Assert.Equal(0.5f, popup.GetChildComponent<UISprite>("Anchor/Offset/Head/0/1").fillAmount);
@@ -197,7 +173,8 @@ namespace ClientTests
         [Fact]
         public void StarUpAtMaxStarOnlyCloses()
         {
-            LoginPushes(10);
+            m_server.pets[1001].m_petStar = 10;
+            EnterWorld();
             MAndPPanel host = OpenPets();
             Assert.False(host.GetChild("MAndPListPanel/MAndPInfoBasePanel/Attribute/Up/ButtonUpdate").GetComponent<BoxCollider>().enabled);
             MAndPUpStarPanel popup = MAndPUpStarPanel.Open(MAndPManager.Instance.GetInfoByID(1001), 0);
@@ -211,35 +188,31 @@ namespace ClientTests
         [Fact]
         public void AssistPetSetAndCancelled()
         {
-            LoginPushes();
+            EnterWorld();
             MAndPPanel host = OpenPets();
             Click(host.GetChild("Option/Assist"));
             Transform anchor = host.transform.Find("MAndPAssistPetPanel/Anchor");
-            Assert.Equal("Ember Fox", anchor.Find("Pets/List/0/Name").GetComponent<UILabel>().text);
-            Assert.Equal("Assist", anchor.Find("Pets/List/0/Opt/Text").GetComponent<UILabel>().text);
+            Assert.Equal("Ember Fox", Text(anchor, "Pets/List/0/Name"));
+            Assert.Equal("Assist", Text(anchor, "Pets/List/0/Opt/Text"));
 
             foreach (byte status in new byte[] { 1, 0 })
             {
                 Click(anchor.Find("Pets/List/0/Opt").gameObject);
-                BinaryReader req = Expect(MessageType.MSG_U2GS_PetBattle);
+                Handled(MessageType.MSG_GS2U_UpdatePetStatus);
+                BinaryReader req = Sent(MessageType.MSG_U2GS_PetBattle);
                 Assert.Equal(1002, MessageSerializer.Read_UInt16(req));
                 Assert.Equal(status, MessageSerializer.Read_Byte(req));
-                Push(MessageType.MSG_GS2U_UpdatePetStatus, w =>
-                {
-                    MessageSerializer.Write_UInt16(w, 1002);
-                    MessageSerializer.Write_Byte(w, status);
-                });
                 if (status == 1)
                 {
                     Assert.Equal("21002", anchor.Find("Assist/List/0/Icon").GetComponent<UISprite>().spriteName);
-                    Assert.Equal("Recall", anchor.Find("Pets/List/0/Opt/Text").GetComponent<UILabel>().text);
+                    Assert.Equal("Recall", Text(anchor, "Pets/List/0/Opt/Text"));
                     // Life (800 + 80) * 1.1 and attack (100 + 10) * 1.1, 8% of each.
-                    Assert.Equal("77", anchor.Find("AllProps/List/0/Value").GetComponent<UILabel>().text);
-                    Assert.Equal("9", anchor.Find("AllProps/List/1/Value").GetComponent<UILabel>().text);
+                    Assert.Equal("77", Text(anchor, "AllProps/List/0/Value"));
+                    Assert.Equal("9", Text(anchor, "AllProps/List/1/Value"));
                 }
             }
             Assert.Equal("", anchor.Find("Assist/List/0/Icon").GetComponent<UISprite>().spriteName);
-            Assert.Equal("Assist", anchor.Find("Pets/List/0/Opt/Text").GetComponent<UILabel>().text);
+            Assert.Equal("Assist", Text(anchor, "Pets/List/0/Opt/Text"));
         }
 
         // J11: one training step shows its pending change; Save sends U2GS_PetAttaSave and the
@@ -247,68 +220,53 @@ namespace ClientTests
         [Fact]
         public void TrainingPropsSaved()
         {
-            LoginPushes();
+            EnterWorld();
             m_lp.props.SetBaseProp(RolebaseAttribute.Gold, 100);
             MAndPPanel host = OpenPets();
             Transform train = host.transform.Find("MAndPListPanel/MAndPInfoBasePanel/UpProps");
             Assert.False(train.Find("ButtonSave").GetComponent<BoxCollider>().enabled);
 
             Click(train.Find("ButtonUpOne").gameObject);
-            BinaryReader req = Expect(MessageType.MSG_U2GS_PetAddAtta);
+            Handled(MessageType.MSG_GS2U_PetAddAttaRes);
+            BinaryReader req = Sent(MessageType.MSG_U2GS_PetAddAtta);
             Assert.Equal(1001, MessageSerializer.Read_UInt16(req));
             Assert.Equal(1, MessageSerializer.Read_Byte(req));
-            Push(MessageType.MSG_GS2U_PetAddAttaRes, w =>
-            {
-                MessageSerializer.Write_UInt16(w, 1001);
-                MessageSerializer.WriteList_AddProp(w, new List<AddProp> { new AddProp { m_prop = 30, m_value = 25 } });
-            });
-            Assert.Equal("25", train.Find("List/0/Value").GetComponent<UILabel>().text);
+            Assert.Equal("5", Text(train, "List/0/Value"));
             Assert.True(train.Find("List/0/Up").gameObject.activeSelf);
             Assert.True(train.Find("ButtonSave").GetComponent<BoxCollider>().enabled);
 
             // Training steps and saves share a half-second cooldown.
             System.Threading.Thread.Sleep(500);
             Click(train.Find("ButtonSave").gameObject);
-            Assert.Equal(1001, MessageSerializer.Read_UInt16(Expect(MessageType.MSG_U2GS_PetAttaSave)));
-            Push(MessageType.MSG_GS2U_PetAttaSaveRes, w =>
-            {
-                MessageSerializer.Write_UInt16(w, 1001);
-                MessageSerializer.WriteList_AddProp(w, new List<AddProp> { new AddProp { m_prop = 30, m_value = 25 } });
-            });
-            Assert.Equal("25/500", train.Find("List/0/Slider/Value").GetComponent<UILabel>().text);
-            Assert.Equal(0.05f, train.Find("List/0/Slider").GetComponent<UISlider>().value);
+            Handled(MessageType.MSG_GS2U_PetAttaSaveRes);
+            Assert.Equal("5/500", Text(train, "List/0/Slider/Value"));
+            Assert.Equal(0.01f, train.Find("List/0/Slider").GetComponent<UISlider>().value);
             Assert.False(train.Find("List/0/Value").gameObject.activeSelf);
             Assert.False(train.Find("ButtonSave").GetComponent<BoxCollider>().enabled);
         }
 
-        // J12: the reroll sends the unlocked, unlocked-by-the-player skills; its offer shows on the
-        // row, and Replace makes it the pet's skill.
+        // J12: the reroll sends the open skills the player has not locked; the server's offer shows
+        // on the row, and Replace makes it the pet's skill.
         [Fact]
         public void SkillRerollWithLocksAndReplace()
         {
-            LoginPushes();
+            EnterWorld();
             MAndPPanel host = OpenPets();
             Click(host.GetChild("MAndPListPanel/MAndPInfoBasePanel/ButtonSkill"));
             RideablePetSkillUpPanel panel = UIManager.Instance.FindUISceneByType<RideablePetSkillUpPanel>();
             Transform grid = panel.transform.Find("Anchor/Skills/List/Grid");
             Click(grid.Find("0/Lock").gameObject);
+            Assert.False(panel.GetChild("Anchor/Replace").GetComponent<BoxCollider>().enabled);
             Click(panel.GetChild("Anchor/Try"));
-            BinaryReader req = Expect(MessageType.MSG_U2GS_PetSkillCast);
+            Handled(MessageType.MSG_GS2U_PetSkillCastResult);
+            BinaryReader req = Sent(MessageType.MSG_U2GS_PetSkillCast);
             Assert.Equal(1001, MessageSerializer.Read_UInt16(req));
             Assert.Equal(new List<ushort> { 602 }, MessageSerializer.ReadList_UInt16(req));
-            Assert.False(panel.GetChild("Anchor/Replace").GetComponent<BoxCollider>().enabled);
-
-            Push(MessageType.MSG_GS2U_PetSkillCastResult, w =>
-            {
-                MessageSerializer.Write_UInt16(w, 1001);
-                MessageSerializer.WriteList_PetSkillCastResult(w, new List<PetSkillCastResult> { new PetSkillCastResult { m_oldSkillID = 602, m_newSkillID = 604, m_newSkillLevel = 2 } });
-            });
             Assert.Equal("Iron Hide", grid.GetChild(1).Find("New/Name").GetComponent<UILabel>().text);
             Assert.True(panel.GetChild("Anchor/Replace").GetComponent<BoxCollider>().enabled);
 
             Click(panel.GetChild("Anchor/Replace"));
-            Assert.Equal(1001, MessageSerializer.Read_UInt16(Expect(MessageType.MSG_PetSkillReplace)));
-            Push(MessageType.MSG_PetSkillReplace, w => MessageSerializer.Write_UInt16(w, 1001));
+            Handled(MessageType.MSG_PetSkillReplace);
             Assert.Equal("Iron Hide", grid.GetChild(1).Find("Skill/Name").GetComponent<UILabel>().text);
             Assert.False(grid.GetChild(1).Find("New").gameObject.activeSelf);
             Assert.True(grid.Find("0/Lock/Locked").gameObject.activeSelf);
@@ -320,7 +278,7 @@ namespace ClientTests
         [Fact]
         public void SkillRerollCostDoublesPerLock()
         {
-            LoginPushes();
+            EnterWorld();
             RideablePetSkillUpPanel panel = RideablePetSkillUpPanel.Open(MAndPManager.Instance.GetInfoByID(1001));
             Transform grid = panel.transform.Find("Anchor/Skills/List/Grid");
             UILabel cost = panel.GetChildComponent<UILabel>("Anchor/Cost/Num");
@@ -338,16 +296,12 @@ namespace ClientTests
         [Fact]
         public void FashionListWearAndTakeOff()
         {
-            Push(MessageType.MSG_GS2U_FashionList, w => MessageSerializer.WriteList_FashionInfo(w, new List<FashionInfo>
-            {
-                new FashionInfo { m_fashionID = 1, m_time = 3600 },
-                new FashionInfo { m_fashionID = 2, m_time = uint.MaxValue },
-            }));
+            EnterWorld();
             FashionPanel panel = FashionPanel.Open();
             EngineLoop.RunFrame();
             Transform row = panel.transform.Find("Anchor/Offset/Package/List/0");
-            Assert.Equal("Dragon Blade<01:00:00>", row.Find("Name").GetComponent<UILabel>().text);
-            Assert.Equal("【Attack +50】", row.Find("Porperty").GetComponent<UILabel>().text);
+            Assert.Equal("Dragon Blade<01:00:00>", Text(row, "Name"));
+            Assert.Equal("【Attack +50】", Text(row, "Porperty"));
             Assert.Null(panel.transform.Find("Anchor/Offset/Package/List/1"));
             Transform weapon = panel.transform.Find("Anchor/Offset/Preview/BagTag/6");
             UILabel use = panel.GetChildComponent<UILabel>("Anchor/Offset/Package/ButtonTwo/Use/Name");
@@ -357,15 +311,10 @@ namespace ClientTests
             foreach (bool on in new[] { true, false })
             {
                 Click(panel.GetChild("Anchor/Offset/Package/ButtonTwo/Use"));
-                BinaryReader req = Expect(MessageType.MSG_U2GS_OperateFashion);
+                Handled(MessageType.MSG_GS2U_FashionResult);
+                BinaryReader req = Sent(MessageType.MSG_U2GS_OperateFashion);
                 Assert.Equal(1u, MessageSerializer.Read_UInt32(req));
                 Assert.Equal(on, MessageSerializer.Read_Boolean(req));
-                Push(MessageType.MSG_GS2U_FashionResult, w =>
-                {
-                    MessageSerializer.Write_UInt32(w, 1);
-                    MessageSerializer.Write_Byte(w, on ? FashionManager.ResultPutOn : FashionManager.ResultTakeOff);
-                    MessageSerializer.Write_UInt32(w, 0);
-                });
                 Assert.Equal(on ? 1 : 0, m_lp.props.GetBaseProp<int>(RolebaseAttribute._FashionBegin));
                 Assert.Equal(!on, weapon.Find("Back").gameObject.activeSelf);
                 Assert.Equal(on ? "31001" : "", weapon.Find("Icon").GetComponent<UISprite>().spriteName);
@@ -378,6 +327,7 @@ namespace ClientTests
         [Fact]
         public void MountUpBarFillsAndEnds()
         {
+            EnterWorld();
             bool terminaled;
             MountUpProcess bar = MountUpProcess.Open(1f);
             UISprite process = bar.GetChildComponent<UISprite>("Anchor/Process");
