@@ -86,3 +86,15 @@ namespace Stage.Skill
 namespace Config
 {
 }
+
+namespace UILib
+{
+}
+
+namespace MaskWordsDll
+{
+}
+
+namespace Common.UIAvataPreview
+{
+}

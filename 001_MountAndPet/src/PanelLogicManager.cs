@@ -29,6 +29,8 @@ public class PanelLogicManager : Singleton<PanelLogicManager>
             NetMessageReg.Bind<GS2U_MonthCardEndTips>(msg => RechargeMonthCard.s_remainDays = msg.m_remainDays),
             NetMessageReg.Bind<Any_UpdateBitVariant>(OnUpdateBitVariant));
         Singleton<Goods.BackpackInfoManager>.Instance.Initialize();
+        Singleton<MountAndPet.MAndPManager>.Instance.Initialize();
+        Singleton<Fashion.FashionManager>.Instance.Initialize();
         luckyCoinLogic.Initialize();
         darkLandLogic.Initialize();
         Singleton<WelfareManager>.Instance.Initialize();
@@ -47,6 +49,8 @@ public class PanelLogicManager : Singleton<PanelLogicManager>
         Singleton<WelfareManager>.Instance.Uninitialize();
         luckyCoinLogic.Uninitialize();
         darkLandLogic.Uninitialize();
+        Singleton<Fashion.FashionManager>.Instance.Uninitialize();
+        Singleton<MountAndPet.MAndPManager>.Instance.Uninitialize();
         Singleton<Goods.BackpackInfoManager>.Instance.Uninitialize();
         Singleton<GameSettingData>.Instance.Uninitialize();
     }

@@ -3,11 +3,11 @@ public static class UIData
 {
     /// <summary>
     /// display is the BattlePropInfo display kind: 2 is a rate shown as a percentage (0.05 gives
-    /// "5%"), anything else a whole number. withPlus puts "+" before it.
+    /// "5%"), anything else a whole number. isRate (a property's calcType) shows any value as a
+    /// rate.
     /// </summary>
-    public static string GetAttributrInfo(int display, float value, bool withPlus)
+    public static string GetAttributrInfo(int display, float value, bool isRate = false)
     {
-        string text = display == 2 ? (value * 100f).ToString("0.##") + "%" : ((int)value).ToString();
-        return withPlus ? "+" + text : text;
+        return display == 2 || isRate ? (value * 100f).ToString("0.##") + "%" : ((int)value).ToString();
     }
 }

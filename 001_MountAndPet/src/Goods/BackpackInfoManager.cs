@@ -177,6 +177,11 @@ namespace Goods
             goods.Add(index, info);
         }
 
+        public BackpackInfo GetBackpackInfoByType(ContainerType type)
+        {
+            return GetBackpack(type);
+        }
+
         public GoodsInfoBase GetGoodsByIndex(ContainerType type, byte index)
         {
             GoodsInfoBase info;

@@ -42,5 +42,11 @@ namespace UICommon
                 TipsPanelShow((int)goods.m_id, go);
             }
         }
+
+        // A fashion's tip: its name for the career and its time left.
+        public void FashionTipsShow(GameObject go, int career, Fashion.FashionData fashion, bool hideButtons)
+        {
+            Singleton<SinglePanelMgr>.Instance.MessagePanel(MsgType.SystemMsg, fashion.Name[career] + " <" + fashion.TimeDes + ">");
+        }
     }
 }
