@@ -54,6 +54,14 @@ public class GameTime : MonoBehaviour
         get { return ToDateTime(GetCurTime); }
     }
 
+    // A duration as days, hours, minutes and seconds: "2d 03:04:05", or "03:04:05" under a day.
+    public static string GetTimeDescrip(ulong seconds)
+    {
+        TimeSpan span = TimeSpan.FromSeconds(seconds);
+        string time = string.Format("{0:00}:{1:00}:{2:00}", span.Hours, span.Minutes, span.Seconds);
+        return span.Days > 0 ? string.Format("{0}d {1}", span.Days, time) : time;
+    }
+
     public static long GetNowTimeMillisecond()
     {
         return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();

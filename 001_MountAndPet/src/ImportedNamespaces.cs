@@ -66,3 +66,35 @@ namespace ECS
 namespace Skill.Data
 {
 }
+
+namespace Engine.Utility
+{
+}
+
+namespace Common.Health
+{
+}
+
+namespace ProtocGen
+{
+}
+
+namespace Stage.Skill
+{
+}
+
+namespace Config
+{
+}
+
+namespace UILib
+{
+}
+
+namespace MaskWordsDll
+{
+}
+
+namespace Common.UIAvataPreview
+{
+}

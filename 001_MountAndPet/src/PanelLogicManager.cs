@@ -7,6 +7,7 @@ using Welfare;
 public class PanelLogicManager : Singleton<PanelLogicManager>
 {
     public LuckyCoinLogic luckyCoinLogic = new LuckyCoinLogic();
+    public DarkLandLogic darkLandLogic = new DarkLandLogic();
     public CountDownPanelLogic countDownPanelLogic = new CountDownPanelLogic();
     private NetMessageReg m_msgReg = null;
 
@@ -28,7 +29,10 @@ public class PanelLogicManager : Singleton<PanelLogicManager>
             NetMessageReg.Bind<GS2U_MonthCardEndTips>(msg => RechargeMonthCard.s_remainDays = msg.m_remainDays),
             NetMessageReg.Bind<Any_UpdateBitVariant>(OnUpdateBitVariant));
         Singleton<Goods.BackpackInfoManager>.Instance.Initialize();
+        Singleton<MountAndPet.MAndPManager>.Instance.Initialize();
+        Singleton<Fashion.FashionManager>.Instance.Initialize();
         luckyCoinLogic.Initialize();
+        darkLandLogic.Initialize();
         Singleton<WelfareManager>.Instance.Initialize();
         Singleton<MountAndPet.PetActivityManager>.Instance.Initialize();
     }
@@ -44,6 +48,9 @@ public class PanelLogicManager : Singleton<PanelLogicManager>
         Singleton<MountAndPet.PetActivityManager>.Instance.Uninitialize();
         Singleton<WelfareManager>.Instance.Uninitialize();
         luckyCoinLogic.Uninitialize();
+        darkLandLogic.Uninitialize();
+        Singleton<Fashion.FashionManager>.Instance.Uninitialize();
+        Singleton<MountAndPet.MAndPManager>.Instance.Uninitialize();
         Singleton<Goods.BackpackInfoManager>.Instance.Uninitialize();
         Singleton<GameSettingData>.Instance.Uninitialize();
     }

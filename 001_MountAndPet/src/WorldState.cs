@@ -55,6 +55,7 @@ public class WorldState : LoginModule
             activeScene = null;
         }
         LPersistentData.Clear();
+        Singleton<HUD.HUDTextMonoBehaviour>.Instance.DestroyHUD();
         base.UnLoadModule();
     }
 

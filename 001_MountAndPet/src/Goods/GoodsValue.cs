@@ -1,4 +1,5 @@
 using Database;
+using UnityEngine;
 
 namespace Goods
 {
@@ -26,6 +27,13 @@ namespace Goods
                 return s_qualityColors[0];
             }
             return s_qualityColors[quality];
+        }
+
+        // The quality's colour as a Color.
+        public static Color GetColor(int quality)
+        {
+            int rgb = System.Convert.ToInt32(GetRGBColor(quality), 16);
+            return new Color((rgb >> 16 & 0xff) / 255f, (rgb >> 8 & 0xff) / 255f, (rgb & 0xff) / 255f);
         }
     }
 }

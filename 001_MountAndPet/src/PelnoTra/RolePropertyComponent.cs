@@ -33,6 +33,11 @@ namespace PelnoTra
             }
         }
 
+        public bool IsInCombatState()
+        {
+            return GetBaseProp<int>(RolebaseAttribute.CombatState) != 0;
+        }
+
         // The attribute as T; default(T) while unset.
         public T GetBaseProp<T>(RolebaseAttribute type)
         {
