@@ -11,12 +11,15 @@ public partial class GameServer
     private bool OnScreenRequest(Stream stream, MessageType id, BinaryReader r, UserPlayerData player)
     {
         return OnRechargeRequest(stream, id, r, player)
-            || OnRefiningRequest(stream, id, r, player);
+            || OnRefiningRequest(stream, id, r, player)
+            || OnPetRequest(stream, id, r, player)
+            || OnBattleRequest(stream, id, r, player);
     }
 
     // Once the player stands on the map (the client's managers listen by then).
     private void SendWorldData(Stream stream, UserPlayerData player)
     {
+        SendPets(stream, player);
         SendBag(stream, player);
         SendRefiningData(stream, player);
         SendRechargeData(stream, player);
