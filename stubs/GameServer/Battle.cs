@@ -43,6 +43,10 @@ public partial class GameServer
         public int attack;
     }
 
+    // The monster group a battle is started against once the player has entered the world (0: none;
+    // the client has no screen that asks for one).
+    public int battleOnEnterGroup;
+
     private BattleSetup m_battleSetup;
     // The results of each player's battle not yet sent.
     private readonly Dictionary<ulong, Queue<TrunBattleResult>> m_battles = new Dictionary<ulong, Queue<TrunBattleResult>>();

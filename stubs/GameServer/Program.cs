@@ -1,5 +1,6 @@
 // Stand-in for the game's servers: runs GameServer until the process is stopped.
-// Arguments: [login server port] [game server port]; the host and HTTP port come from the client settings.
+// Arguments: [login server port] [game server port] [monster group of a pet battle started on
+// entering the world]; the host and HTTP port come from the client settings.
 using System;
 using System.Threading;
 
@@ -10,6 +11,7 @@ public static class Program
         int lsPort = args.Length > 0 ? int.Parse(args[0]) : GameServer.DefaultLoginServerPort;
         int gsPort = args.Length > 1 ? int.Parse(args[1]) : GameServer.DefaultGameServerPort;
         GameServer server = new GameServer(lsPort, gsPort);
+        server.battleOnEnterGroup = args.Length > 2 ? int.Parse(args[2]) : 0;
         server.Start();
         ManualResetEvent stop = new ManualResetEvent(false);
         Console.CancelKeyPress += (sender, e) => { e.Cancel = true; stop.Set(); };

@@ -23,6 +23,10 @@ public partial class GameServer
         SendBag(stream, player);
         SendRefiningData(stream, player);
         SendRechargeData(stream, player);
+        if (battleOnEnterGroup > 0)
+        {
+            StartBattle(stream, battleOnEnterGroup, player);
+        }
     }
 
     // A refusal the client shows as its error text.
