@@ -31,6 +31,9 @@ public partial class GameServer
     public const uint MainCityMapId = 1001;
     public const float MoveSpeed = 6f;
 
+    // The gold a player starts with (money type 1).
+    public const uint StartGold = 10000;
+
     private class Account
     {
         public ulong id;
@@ -604,6 +607,7 @@ public partial class GameServer
         info.m_max_hp = 100u * (uint)player.m_level;
         info.m_cur_hp = info.m_max_hp;
         info.m_mp = 50;
+        info.m_moneys = new List<MoneyInit> { new MoneyInit { m_moneyType = 1, m_value = StartGold } };
         Send(stream, GS2U_PlayerBaseInfo.ID, w => MessageSerializer.Write_RoleBaseInfo(w, info));
 
         Any_ChangeMap map = new Any_ChangeMap();

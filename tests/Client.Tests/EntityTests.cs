@@ -264,6 +264,7 @@ namespace ClientTests
             Assert.Equal((int)info.m_level, lp.GetProp_Level());
             Assert.Equal((Career)info.m_career, lp.GetProp_Career());
             Assert.Equal((int)info.m_cur_hp, lp.props.GetBaseProp<int>(RolebaseAttribute.Hp));
+            Assert.Equal((int)GameServer.StartGold, lp.props.GetBaseProp<int>(RolebaseAttribute.Gold));
             Assert.Equal(100f * info.m_level, lp.props.GetBattleProp(AllBattleProp.Maxhp));
             Assert.Equal(GameServer.MoveSpeed, lp.props.GetBattleProp(AllBattleProp.Movespeed));
             Assert.Equal((int)GameServer.MainCityMapId, WorldState.activeScene.mapId);
