@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.Threading;
 using Common;
 using Network;
 using Network.Messages;
@@ -201,31 +199,11 @@ namespace ClientTests
     // player from the game server's pushes and ticks the scene each frame. The boot starts the
     // one Lua VM, so these tests join the Lua collection.
     [Collection("Lua")]
-    public class WorldEntityTests : IDisposable
+    public class WorldEntityTests : GameServerTests
     {
-        private readonly GameServer m_server;
-
-        public WorldEntityTests()
-        {
-            EngineLoop.Reset();
-            m_server = new GameServer(GameServer.DefaultLoginServerPort, GameServer.DefaultGameServerPort);
-            m_server.Start();
-        }
-
-        public void Dispose()
-        {
-            Networker.Instance.Close();
-            EngineLoop.Reset();
-            m_server.Stop();
-        }
-
         private static LocalPlayer EnterWorld(string account)
         {
-            PlayerSetting.SavePlayerSettings(GamePlayerSettings.Player_string_Account, account);
-            PlayerSetting.SavePlayerSettings(GamePlayerSettings.Player_string_LastLoginLSIP, new Uri(ClientSettings.Get("serverListURL")).Host);
-            PlayerSetting.SavePlayerSettings(GamePlayerSettings.Player_string_LastLoginLSID, "1");
-            Singleton<LoginLogic>.Instance.loginInfo = new LoginInfo();
-            new GameObject("Start").AddComponent<Start>();
+            Boot(account);
             Assert.True(RunUntil(() => LocalPlayer() != null && LocalPlayer().GetProp_Name() == account
                 && LocalPlayer().props.GetBattleProp(AllBattleProp.Movespeed) > 0f));
             return LocalPlayer();
@@ -234,21 +212,6 @@ namespace ClientTests
         private static LocalPlayer LocalPlayer()
         {
             return WorldState.activeScene != null ? WorldState.activeScene.GetLocalPlayer() : null;
-        }
-
-        private static bool RunUntil(Func<bool> done)
-        {
-            Stopwatch clock = Stopwatch.StartNew();
-            while (!done())
-            {
-                if (clock.ElapsedMilliseconds > 20000)
-                {
-                    return false;
-                }
-                EngineLoop.RunFrame();
-                Thread.Sleep(2);
-            }
-            return true;
         }
 
         // The player has the name and properties the game server sent, stands where the map

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.Threading;
 using Common;
 using HUD;
 using Network;
@@ -15,39 +13,13 @@ namespace ClientTests
     // The HUD in the world after login against the GameServer stand-in: it is made while the map
     // loads and ticked each frame; pushes of another game server come through a ServerPeer.
     [Collection("Lua")]
-    public class HudWorldTests : IDisposable
+    public class HudWorldTests : GameServerTests
     {
-        private readonly GameServer m_server;
-
-        public HudWorldTests()
-        {
-            EngineLoop.Reset();
-            m_server = new GameServer(GameServer.DefaultLoginServerPort, GameServer.DefaultGameServerPort);
-            m_server.Start();
-        }
-
-        public void Dispose()
-        {
-            Networker.Instance.Close();
-            EngineLoop.Reset();
-            m_server.Stop();
-        }
-
         static LocalPlayer EnterWorld(string account)
         {
-            PlayerSetting.SavePlayerSettings(GamePlayerSettings.Player_string_Account, account);
-            PlayerSetting.SavePlayerSettings(GamePlayerSettings.Player_string_LastLoginLSIP, new Uri(ClientSettings.Get("serverListURL")).Host);
-            PlayerSetting.SavePlayerSettings(GamePlayerSettings.Player_string_LastLoginLSID, "1");
-            Singleton<LoginLogic>.Instance.loginInfo = new LoginInfo();
-            new GameObject("Start").AddComponent<Start>();
-            Stopwatch clock = Stopwatch.StartNew();
-            while (WorldState.activeScene == null || WorldState.activeScene.GetLocalPlayer() == null
-                || WorldState.activeScene.GetLocalPlayer().GetProp_Name() != account)
-            {
-                Assert.True(clock.ElapsedMilliseconds < 20000);
-                EngineLoop.RunFrame();
-                Thread.Sleep(2);
-            }
+            Boot(account);
+            Assert.True(RunUntil(() => WorldState.activeScene != null && WorldState.activeScene.GetLocalPlayer() != null
+                && WorldState.activeScene.GetLocalPlayer().GetProp_Name() == account));
             EngineLoop.RunFrame();
             return WorldState.activeScene.GetLocalPlayer();
         }

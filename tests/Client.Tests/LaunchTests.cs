@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.Threading;
 using Common;
 using Common.CommonHelper;
 using UnityEngine;
@@ -9,38 +7,25 @@ using Xunit;
 namespace ClientTests
 {
     [Collection("Lua")]
-    public class LaunchTests
+    public class LaunchTests : GameServerTests
     {
         // From the boot, the update state asks the patch server, finds the version current and
         // hands over to the login state's module.
         [Fact]
         public void BootRunsTheUpdateCheckIntoTheLoginState()
         {
-            EngineLoop.Reset();
-            GameServer server = new GameServer(GameServer.DefaultLoginServerPort, GameServer.DefaultGameServerPort);
-            server.Start();
-            try
-            {
-                new GameObject("Start").AddComponent<Start>();
-                Stopwatch clock = Stopwatch.StartNew();
-                GameStateBase state = null;
-                while (clock.ElapsedMilliseconds < 20000 && (state == null || !(state.m_module is GameLoginModule)))
-                {
-                    EngineLoop.RunFrame();
-                    Thread.Sleep(2);
-                    IGameScene scene = GameSceneManager.sharedInstance.GetCurrentTickScene();
-                    state = scene != null ? scene.GetCurrentState() as GameStateBase : null;
-                }
+            new GameObject("Start").AddComponent<Start>();
+            Assert.True(RunUntil(() => CurrentState() != null && CurrentState().m_module is GameLoginModule));
 
-                Assert.Equal(GameStateId.Login, state.GetStateId());
-                Assert.True(GameUpdateModule.m_entered);
-                Assert.False(ResourcePatch.g_updateToNewResLeve);
-            }
-            finally
-            {
-                EngineLoop.Reset();
-                server.Stop();
-            }
+            Assert.Equal(GameStateId.Login, CurrentState().GetStateId());
+            Assert.True(GameUpdateModule.m_entered);
+            Assert.False(ResourcePatch.g_updateToNewResLeve);
+        }
+
+        private static GameStateBase CurrentState()
+        {
+            IGameScene scene = GameSceneManager.sharedInstance.GetCurrentTickScene();
+            return scene != null ? scene.GetCurrentState() as GameStateBase : null;
         }
 
         // A step runs its do-func once; no condition moves on at the next tick, a false one holds

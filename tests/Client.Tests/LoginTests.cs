@@ -1,6 +1,4 @@
 using System;
-using System.Diagnostics;
-using System.Threading;
 using Common;
 using Locale;
 using Network;
@@ -11,53 +9,10 @@ using Xunit;
 
 namespace ClientTests
 {
-    // The login against the GameServer stand-in, driven frame by frame from the boot, with the
-    // saved settings of a player who logged in to the listed login server before. The boot starts
-    // the one Lua VM, so these tests join the Lua collection.
+    // The login against the GameServer stand-in, driven frame by frame from the boot.
     [Collection("Lua")]
-    public class LoginTests : IDisposable
+    public class LoginTests : GameServerTests
     {
-        private readonly GameServer m_server;
-
-        public LoginTests()
-        {
-            EngineLoop.Reset();
-            m_server = new GameServer(GameServer.DefaultLoginServerPort, GameServer.DefaultGameServerPort);
-            m_server.Start();
-        }
-
-        public void Dispose()
-        {
-            Networker.Instance.Close();
-            EngineLoop.Reset();
-            m_server.Stop();
-        }
-
-        private void Boot(string account)
-        {
-            PlayerSetting.SavePlayerSettings(GamePlayerSettings.Player_string_Account, account);
-            PlayerSetting.SavePlayerSettings(GamePlayerSettings.Player_string_LastLoginLSIP, new Uri(ClientSettings.Get("serverListURL")).Host);
-            PlayerSetting.SavePlayerSettings(GamePlayerSettings.Player_string_LastLoginLSID, "1");
-            Singleton<LoginLogic>.Instance.loginInfo = new LoginInfo();
-            new GameObject("Start").AddComponent<Start>();
-        }
-
-        // Frames run, a few milliseconds apart for the HTTP and socket threads, until done says so.
-        private static bool RunUntil(Func<bool> done)
-        {
-            Stopwatch clock = Stopwatch.StartNew();
-            while (!done())
-            {
-                if (clock.ElapsedMilliseconds > 20000)
-                {
-                    return false;
-                }
-                EngineLoop.RunFrame();
-                Thread.Sleep(2);
-            }
-            return true;
-        }
-
         [Fact]
         public void EmptyAccountCreatesAPlayerAndEntersTheWorld()
         {
