@@ -77,8 +77,8 @@ public class PetServer
         yield return Frame(MessageType.MSG_GS2U_FashionList, w => MessageSerializer.WriteList_FashionInfo(w, got));
     }
 
-    // The answers to one request of the pet and fashion screens; none to a request of a pet the
-    // player has not got, or to any other request.
+    // The answers to one request of the pet and fashion screens (none to a request of a pet the
+    // player has not got); null for any other request.
     public IEnumerable<byte[]> Answer(MessageType id, BinaryReader r)
     {
         List<byte[]> answers = new List<byte[]>();
@@ -114,7 +114,7 @@ public class PetServer
                 }
                 return answers;
             default:
-                return answers;
+                return null;
         }
     }
 

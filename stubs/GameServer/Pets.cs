@@ -27,24 +27,14 @@ public partial class GameServer
 
     private bool OnPetRequest(Stream stream, MessageType id, BinaryReader r, UserPlayerData player)
     {
-        switch (id)
+        IEnumerable<byte[]> answers = Pets(player).Answer(id, r);
+        if (answers == null)
         {
-            case MessageType.MSG_U2GS_OperateFashion:
-            case MessageType.MSG_PetSwitch:
-            case MessageType.MSG_U2GS_UpStartPet:
-            case MessageType.MSG_U2GS_RawPet:
-            case MessageType.MSG_U2GS_PetBattle:
-            case MessageType.MSG_U2GS_PetAddAtta:
-            case MessageType.MSG_U2GS_PetAttaSave:
-            case MessageType.MSG_U2GS_PetSkillCast:
-            case MessageType.MSG_PetSkillReplace:
-            case MessageType.MSG_PetReName:
-                Log("GS {0} from player {1}", id, player.m_roleID);
-                SendFrames(stream, Pets(player).Answer(id, r));
-                return true;
-            default:
-                return false;
+            return false;
         }
+        Log("GS {0} from player {1}", id, player.m_roleID);
+        SendFrames(stream, answers);
+        return true;
     }
 
     // The pets that fight: the battle pet, then the assist pets.

@@ -82,7 +82,7 @@ namespace ClientTests
                         {
                             m_got.Add(frame);
                         }
-                        foreach (byte[] answer in m_answer((MessageType)BitConverter.ToUInt16(frame, 0), Body(frame)))
+                        foreach (byte[] answer in m_answer((MessageType)BitConverter.ToUInt16(frame, 0), Body(frame)) ?? new byte[0][])
                         {
                             Push(answer);
                         }
