@@ -12,21 +12,27 @@ public static class ClientSettings
     {
         if (ms_values == null)
         {
-            ms_values = new Dictionary<string, string>();
-            string path = FileUtils.GetAssetRoot() + "ClientSettings.txt";
-            if (File.Exists(path))
-            {
-                foreach (string line in File.ReadAllLines(path))
-                {
-                    int split = line.IndexOf('=');
-                    if (split > 0)
-                    {
-                        ms_values[line.Substring(0, split).Trim()] = line.Substring(split + 1).Trim();
-                    }
-                }
-            }
+            ms_values = ReadFile(FileUtils.GetAssetRoot() + "ClientSettings.txt");
         }
         string value;
         return ms_values.TryGetValue(key, out value) ? value : string.Empty;
+    }
+
+    // The key=value lines of a file shipped in StreamingAssets; empty when the file is missing.
+    public static Dictionary<string, string> ReadFile(string path)
+    {
+        Dictionary<string, string> values = new Dictionary<string, string>();
+        if (File.Exists(path))
+        {
+            foreach (string line in File.ReadAllLines(path))
+            {
+                int split = line.IndexOf('=');
+                if (split > 0)
+                {
+                    values[line.Substring(0, split).Trim()] = line.Substring(split + 1).Trim();
+                }
+            }
+        }
+        return values;
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using Common;
 
@@ -16,22 +17,17 @@ public class LocalVersion
             ULogFile.sharedInstance.LogErrorEx("UpdateLaunchFlow", "LocalVersion. {0} not found", path);
             return;
         }
-        foreach (string line in File.ReadAllLines(path))
+        Dictionary<string, string> values = ClientSettings.ReadFile(path);
+        string value;
+        if (values.TryGetValue("appVersion", out value))
         {
-            int split = line.IndexOf('=');
-            if (split <= 0)
-            {
-                continue;
-            }
-            string key = line.Substring(0, split).Trim();
-            string value = line.Substring(split + 1).Trim();
-            switch (key)
-            {
-                case "appVersion": appVersion = value; break;
-                case "resVersion": resVersion = value; break;
-                case "developer": developer = value == "true"; break;
-            }
+            appVersion = value;
         }
+        if (values.TryGetValue("resVersion", out value))
+        {
+            resVersion = value;
+        }
+        developer = values.TryGetValue("developer", out value) && value == "true";
         ULogFile.sharedInstance.LogEx("UpdateLaunchFlow", "LocalVersion. app {0} res {1} developer {2}", appVersion, resVersion, developer);
     }
 }
