@@ -35,6 +35,9 @@ public class PanelLogicManager : Singleton<PanelLogicManager>
         darkLandLogic.Initialize();
         Singleton<WelfareManager>.Instance.Initialize();
         Singleton<MountAndPet.PetActivityManager>.Instance.Initialize();
+        Singleton<Daily.DailyManager>.Instance.Initialize();
+        Singleton<EquipRefiningManager>.Instance.Initialize();
+        Singleton<LookInfoRPAttribute>.Instance.Initialize();
     }
 
     public override void Uninitialize()
@@ -45,6 +48,9 @@ public class PanelLogicManager : Singleton<PanelLogicManager>
         }
         m_msgReg.Dispose();
         m_msgReg = null;
+        Singleton<LookInfoRPAttribute>.Instance.Uninitialize();
+        Singleton<EquipRefiningManager>.Instance.Uninitialize();
+        Singleton<Daily.DailyManager>.Instance.Uninitialize();
         Singleton<MountAndPet.PetActivityManager>.Instance.Uninitialize();
         Singleton<WelfareManager>.Instance.Uninitialize();
         luckyCoinLogic.Uninitialize();

@@ -36,9 +36,6 @@ public class WorldState : LoginModule
         EnterMap(map);
         // The game's managers listen to the server while the player is in the world.
         Singleton<PanelLogicManager>.Instance.Initialize();
-        Singleton<Daily.DailyManager>.Instance.Initialize();
-        Singleton<EquipRefiningManager>.Instance.Initialize();
-        Singleton<LookInfoRPAttribute>.Instance.Initialize();
         Networker.Instance.SendMessage(new U2GS_EnteredMap());
     }
 
@@ -46,9 +43,6 @@ public class WorldState : LoginModule
     {
         StopListening();
         Singleton<PanelLogicManager>.Instance.Uninitialize();
-        Singleton<Daily.DailyManager>.Instance.Uninitialize();
-        Singleton<EquipRefiningManager>.Instance.Uninitialize();
-        Singleton<LookInfoRPAttribute>.Instance.Uninitialize();
         if (activeScene != null)
         {
             activeScene.Destroy();
