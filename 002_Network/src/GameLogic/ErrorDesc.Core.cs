@@ -99,8 +99,11 @@ namespace GameLogic
         public static string GetText(uint errorCode, List<string> args, LanguageType lan)
         {
             Desc desc = GetDesc((ErrorCode)errorCode, lan);
-            if (desc == null)
-                return null;
+            return desc == null ? null : Fill(desc, args);
+        }
+
+        private static string Fill(Desc desc, List<string> args)
+        {
             if (string.IsNullOrEmpty(desc.m_argTypes))
                 return desc.m_text;
 
@@ -135,9 +138,9 @@ namespace GameLogic
         private static void Show(uint errorCode, List<string> args)
         {
             Desc desc = GetDesc((ErrorCode)errorCode, CurrentLanguage());
-            string text = GetText(errorCode, args);
-            if (desc == null || text == null || (desc.m_type & (DescType.Hide | DescType.HideTips)) != 0)
+            if (desc == null || (desc.m_type & (DescType.Hide | DescType.HideTips)) != 0)
                 return;
+            string text = Fill(desc, args);
             if ((desc.m_type & (DescType.Tips | DescType.Prompt | DescType.Warning)) != 0)
                 Singleton<SinglePanelMgr>.Instance.MessagePanel(MsgType.SystemPrompt, text);
             else if ((desc.m_type & DescType.Chat) != 0)
