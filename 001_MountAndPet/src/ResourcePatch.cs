@@ -52,7 +52,7 @@ public class ResourcePatch
         if (request.IsFaulted || request.IsCanceled)
         {
             ULogFile.sharedInstance.LogErrorEx("RunningLog", "ResourcePatch. version check failed: {0}", request.Exception != null ? request.Exception.GetBaseException().Message : "timeout");
-            LeveledMessageBox.LogMessageBox("Version check failed");
+            LeveledMessageBox.LogMessageBox(UpdateText.RET_FAIL);
             yield break;
         }
 
@@ -64,7 +64,7 @@ public class ResourcePatch
             g_updateToNewResLeve = true;
             isNeedRestartGame = true;
             ULogFile.sharedInstance.LogWarningEx("RunningLog", "ResourcePatch. remote version {0} is newer than {1}", remote, local);
-            LeveledMessageBox.LogMessageBox("A newer version is needed");
+            LeveledMessageBox.LogMessageBox(UpdateText.app_update_comfirm);
             yield break;
         }
 
