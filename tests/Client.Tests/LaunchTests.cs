@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Common;
 using Common.CommonHelper;
+using Database;
 using UnityEngine;
 using Xunit;
 
@@ -20,6 +21,28 @@ namespace ClientTests
             Assert.Equal(GameStateId.Login, CurrentState().GetStateId());
             Assert.True(GameUpdateModule.m_entered);
             Assert.False(ResourcePatch.g_updateToNewResLeve);
+        }
+
+        // A language saved before a restart is the one the boot's UI manager restores, so the
+        // patch screen's texts answer in it.
+        [Fact]
+        public void BootRestoresTheSavedLanguage()
+        {
+            try
+            {
+                Localize.SetLanguage(LanguageType.kor);
+                // A new run starts at the default language.
+                Localize._curLan = Localize._oriLan = LanguageType.enu;
+
+                new GameObject("Start").AddComponent<Start>();
+
+                Assert.Equal(LanguageType.kor, Localize.language);
+                Assert.Equal("업데이트 실패", UpdateText.RET_FAIL);
+            }
+            finally
+            {
+                Localize.SetLanguage(LanguageType.enu);
+            }
         }
 
         private static GameStateBase CurrentState()

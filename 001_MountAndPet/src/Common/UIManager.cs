@@ -30,6 +30,9 @@ namespace Common
             {
                 return;
             }
+            // The language saved by Localize.SetLanguage is the one this run starts in.
+            int language = PlayerPrefs.GetInt(Database.Localize.KLanguagePrefsKey, (int)Database.Localize._curLan);
+            Database.Localize._curLan = Database.Localize._oriLan = (Database.LanguageType)language;
             m_root = new GameObject("UI Root");
             Object.DontDestroyOnLoad(m_root);
             m_root.AddComponent<UIRoot>();
