@@ -22,6 +22,8 @@ public class WorldState : LoginModule
         base.InitModule(gamescene, arg);
         Any_ChangeMap map = arg as Any_ChangeMap;
         LoginLogic.LogToFile(string.Format("World state entered, map {0}", map != null ? map.m_mapId : 0));
+        CommonHelper.UIHelps.CloseOpenedUIPanel<StartBgPanel>();
+        LoginLogic.ClearStopLoginStepBox();
         activeScene = new Scene(map != null ? (int)map.m_mapId : 0);
         StopListening();
         ms_reg = new NetMessageReg(

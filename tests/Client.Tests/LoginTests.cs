@@ -25,6 +25,7 @@ namespace ClientTests
             Assert.Equal(CreatePlayerState.DefaultCareer, created.m_career);
             Assert.Equal("hero", SceneLoadingState.playerBaseInfo.m_baseInfo.m_name);
             Assert.Equal(created.m_roleID, SceneLoadingState.playerBaseInfo.m_baseInfo.m_roleID);
+            Assert.Null(UIManager.Instance.FindUISceneByType<StartBgPanel>());
         }
 
         // The login server refuses an account name with a space: the login stops in the login
