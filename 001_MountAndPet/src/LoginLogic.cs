@@ -138,6 +138,8 @@ public class LoginLogic : Singleton<LoginLogic>
         {
             LogErrorToFile(string.Format("LS login refused: result {0} [{1}]", msg.m_result, msg.m_msg));
             Networker.Instance.Close();
+            // The saved account is refused: the start screen and the login panel take another.
+            loginInfo.autoLogin = false;
             StopLoginStepBox(Singleton<TextManager>.Instance.GetTextConfirm(), TextManager.GetText_S(TextDef.login_authenticateFailed));
             return;
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Threading;
+using Common;
 using Network;
 using UnityEngine;
 
@@ -16,6 +17,8 @@ namespace ClientTests
         protected GameServerTests()
         {
             EngineLoop.Reset();
+            // The state of an earlier test's run is not taken for this boot's.
+            GameSceneManager.sharedInstance.SetCurrentTickScene(null);
             m_server = new GameServer(GameServer.DefaultLoginServerPort, GameServer.DefaultGameServerPort);
             m_server.Start();
         }

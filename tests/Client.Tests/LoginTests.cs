@@ -28,10 +28,11 @@ namespace ClientTests
             Assert.Null(UIManager.Instance.FindUISceneByType<StartBgPanel>());
         }
 
-        // The login server refuses an account name with a space: the login stops in the login
-        // state with the authentication-failed box, and the link is closed.
+        // The login server refuses the saved account (a name with a space): the login stops in the
+        // login state with the authentication-failed box, and the link is closed. Its OK leads to
+        // the start screen and the LoginPanel, where another account logs in.
         [Fact]
-        public void RefusedLoginServerReplyStopsWithTheFailedBox()
+        public void RefusedSavedAccountStopsWithTheFailedBoxThenTheLoginPanelTakesAnother()
         {
             Boot("no such hero");
 
@@ -40,6 +41,11 @@ namespace ClientTests
 
             Assert.Equal(GameStateId.Login, LoginLogic.getCurrentGameStateID);
             Assert.False(Networker.Instance.SendMessage(new U2LS_RequestGSLine()));
+
+            ClickMessageBoxOK();
+            LogInThroughThePanels("no such hero", "wanderer");
+            Assert.True(RunUntil(() => LoginLogic.getCurrentGameStateID == GameStateId.World));
+            Assert.Equal("wanderer", SceneLoadingState.playerBaseInfo.m_baseInfo.m_name);
         }
 
         // From the world, quitting to login drops the link and re-enters the login state; the saved
@@ -57,6 +63,40 @@ namespace ClientTests
             Assert.True(RunUntil(() => LoginLogic.getCurrentGameStateID == GameStateId.SelectPlayer));
             Assert.True(RunUntil(() => LoginLogic.getCurrentGameStateID == GameStateId.World));
             Assert.Equal(roleID, SceneLoadingState.playerBaseInfo.m_baseInfo.m_roleID);
+        }
+
+        // Without auto-login: the start screen's start, the account typed on the LoginPanel (which
+        // shows the saved one) and the listed login server.
+        private static void LogInThroughThePanels(string saved, string account)
+        {
+            StartGamePanel start = null;
+            Assert.True(RunUntil(() => (start = UIManager.Instance.FindUISceneByType<StartGamePanel>()) != null));
+            Click(start.GetChild("StartButton"));
+
+            UIInput input = null;
+            Assert.True(RunUntil(() => (input = AccountInput()) != null && input.value == saved));
+            input.value = account;
+            Click(UIManager.Instance.FindUISceneByType<LoginPanel>().GetChild("LoginButton"));
+
+            LoginServerListPanel list = null;
+            Assert.True(RunUntil(() => (list = UIManager.Instance.FindUISceneByType<LoginServerListPanel>()) != null));
+            Click(list.GetChild("Grid/1"));
+        }
+
+        private static UIInput AccountInput()
+        {
+            LoginPanel panel = UIManager.Instance.FindUISceneByType<LoginPanel>();
+            return panel != null ? panel.GetChildComponent<UIInput>("Account") : null;
+        }
+
+        private static void ClickMessageBoxOK()
+        {
+            Click(UIManager.Instance.FindUISceneByType<MessageBoxPanel>().GetChild("Anchor/Offset/Buttons/OK"));
+        }
+
+        private static void Click(GameObject go)
+        {
+            UICamera.Notify(go, "OnClick", null);
         }
 
         private static string MessageBoxText()
