@@ -15,6 +15,12 @@ public class LoginLogic : Singleton<LoginLogic>
     // The protocol version the client speaks (the one U2LS_Login_Normal sends as m_versionPro).
     public const int ProtocolVersion = 308;
 
+    // The login server's refusals (LS2U_LoginResult.m_result; 0 takes the login): the account, the
+    // client's protocol version or its resource version.
+    public const sbyte LSRefusedAccount = 1;
+    public const sbyte LSRefusedProtocol = 2;
+    public const sbyte LSRefusedResVersion = 3;
+
     // Seconds between two heartbeats to the GS.
     public const float HeartBeatInterval = 10f;
 
@@ -138,6 +144,13 @@ public class LoginLogic : Singleton<LoginLogic>
         {
             LogErrorToFile(string.Format("LS login refused: result {0} [{1}]", msg.m_result, msg.m_msg));
             Networker.Instance.Close();
+            if (msg.m_result == LSRefusedProtocol || msg.m_result == LSRefusedResVersion)
+            {
+                // The servers are at a newer level: the update state checks the version again.
+                ResourcePatch.g_updateToNewResLeve = true;
+                StopLoginStepBox(Singleton<TextManager>.Instance.GetTextConfirm(), TextManager.GetText_S(TextDef.login_needUpdateGame), false);
+                return;
+            }
             // The saved account is refused: the start screen and the login panel take another.
             loginInfo.autoLogin = false;
             StopLoginStepBox(Singleton<TextManager>.Instance.GetTextConfirm(), TextManager.GetText_S(TextDef.login_authenticateFailed));
@@ -352,15 +365,16 @@ public class LoginLogic : Singleton<LoginLogic>
 
     /// <summary>
     /// The box of a stopped login step: content with one button, captioned title, that takes the
-    /// player back to the start screen. Only one is shown at a time, over any other box.
+    /// player back to the start screen, through the login state or (toLoginState false) the update
+    /// state. Only one is shown at a time, over any other box.
     /// </summary>
-    public static void StopLoginStepBox(string title, string content = "")
+    public static void StopLoginStepBox(string title, string content = "", bool toLoginState = true)
     {
         ClearStopLoginStepBox();
         LogToFile(string.Format("Login step box: [{0}] {1}", title, content));
         ButtonInformation button = new ButtonInformation();
         button.buttonName = title;
-        button.buttonDelegate = _go => { ms_stepBox = null; QuitToStartGame(null, true); };
+        button.buttonDelegate = _go => { ms_stepBox = null; QuitToStartGame(null, toLoginState); };
         ms_stepBox = Singleton<UIManager>.Instance.OpenScene<MessageBoxPanel>(MessageBoxPanel.Path, true, true);
         ms_stepBox.Show(MsgType.SystemMsg, content, button, null, 0);
     }

@@ -27,6 +27,10 @@ public partial class GameServer
 
     public const int MaxNameLength = 16;
 
+    // The oldest client resource version the login server takes; set above ResourceVersion, it
+    // refuses the version of clients the patch server finds current.
+    public int oldestResourceVersion = ResourceVersion;
+
     // Where a player enters the game (a map of the shipped map table), and how fast players walk.
     public const uint MainCityMapId = 1001;
     public const float MoveSpeed = 6f;
@@ -341,22 +345,22 @@ public partial class GameServer
         string msg = string.Empty;
         if (versionPro != ProtocolVersion)
         {
-            result = 2;
+            result = LoginLogic.LSRefusedProtocol;
             msg = string.Format("protocol {0}, the server speaks {1}", versionPro, ProtocolVersion);
         }
-        else if (versionRes < ResourceVersion)
+        else if (versionRes < oldestResourceVersion)
         {
-            result = 3;
-            msg = string.Format("resource version {0} is older than {1}", versionRes, ResourceVersion);
+            result = LoginLogic.LSRefusedResVersion;
+            msg = string.Format("resource version {0} is older than {1}", versionRes, oldestResourceVersion);
         }
         else if (!IsAccountName(platformAccount))
         {
-            result = 1;
+            result = LoginLogic.LSRefusedAccount;
             msg = string.Format("[{0}] is not an account name", platformAccount);
         }
         else if (platformName != LocalPlatform && sign != PlatformSign(extParam, time, deviceId))
         {
-            result = 1;
+            result = LoginLogic.LSRefusedAccount;
             msg = "the platform sign does not match";
         }
 

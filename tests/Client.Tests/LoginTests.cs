@@ -48,6 +48,29 @@ namespace ClientTests
             Assert.Equal("wanderer", SceneLoadingState.playerBaseInfo.m_baseInfo.m_name);
         }
 
+        // The login server refuses the client's resource version: the out-of-date box's OK goes
+        // back to the update state, which checks the version again; the login that follows is
+        // taken once the server takes the version.
+        [Fact]
+        public void VersionRefusalGoesBackToTheUpdateCheckAndLogsInAgain()
+        {
+            m_server.oldestResourceVersion = GameServer.ResourceVersion + 1;
+            Boot("hero");
+
+            string outOfDate = TextManager.GetText_S(TextDef.login_needUpdateGame);
+            Assert.True(RunUntil(() => MessageBoxText() == outOfDate));
+            Assert.True(ResourcePatch.g_updateToNewResLeve);
+            m_server.oldestResourceVersion = GameServer.ResourceVersion;
+
+            ClickMessageBoxOK();
+            Assert.True(RunUntil(() => LoginLogic.getCurrentGameStateID == GameStateId.Default));
+            Assert.True(RunUntil(() => LoginLogic.getCurrentGameStateID == GameStateId.Login));
+            Assert.False(ResourcePatch.g_updateToNewResLeve);
+
+            LogInThroughThePanels("hero", "hero");
+            Assert.True(RunUntil(() => LoginLogic.getCurrentGameStateID == GameStateId.World));
+        }
+
         // From the world, quitting to login drops the link and re-enters the login state; the saved
         // login then runs again and this time selects the player made before.
         [Fact]
