@@ -23,6 +23,8 @@ namespace ClientTests
         public void Dispose()
         {
             Networker.Instance.Close();
+            // The world's managers outlive the frame loop's objects; the next test starts without them.
+            Singleton<PanelLogicManager>.Instance.Uninitialize();
             EngineLoop.Reset();
             m_server.Stop();
         }

@@ -1,7 +1,10 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using Database;
 using GameLogic;
 using Locale;
+using Network;
 using Network.Messages;
 using pbc;
 using UnityEngine;
@@ -81,6 +84,42 @@ namespace ClientTests
             {
                 Localize.SetLanguage(LanguageType.enu);
             }
+        }
+    }
+
+    // Server error messages in the world after login against the GameServer stand-in, pushed by a
+    // ServerPeer: a text whose parameters are missing still shows, its empty placeholders as they stand.
+    [Collection("Lua")]
+    public class ServerErrorTextTests : GameServerTests
+    {
+        static string ShownText(string account, MessageType id, Action<BinaryWriter> body)
+        {
+            Boot(account);
+            Assert.True(RunUntil(() => LoginLogic.getCurrentGameStateID == Common.GameStateId.World));
+            using (ServerPeer peer = new ServerPeer())
+            {
+                peer.Send(id, body);
+            }
+            MessageBoxPanel box = Common.UIManager.Instance.FindUISceneByType<MessageBoxPanel>();
+            return box.GetChildComponent<UILabel>("Anchor/Offset/InformationText/Text").text;
+        }
+
+        [Fact]
+        public void TipsErrorWithPlaceholdersShowsItsText()
+        {
+            Assert.Equal("Chatting times has reached the limit. Upgrade to Lv.{0} or open nobility to remove the limit.",
+                ShownText("tipster", MessageType.MSG_GS2U_TipsError, w => MessageSerializer.Write_UInt32(w, (uint)ErrorCode.ChatErrorDailyCount)));
+        }
+
+        [Fact]
+        public void ErrorOneParameterShortShowsItsText()
+        {
+            Assert.Equal("Failed to use. Today use times limit: 5, left use times:{1}.",
+                ShownText("shorty", MessageType.MSG_GS2U_Error, w =>
+                {
+                    MessageSerializer.Write_UInt32(w, (uint)ErrorCode.BagItemUseDailyCountLimit);
+                    MessageSerializer.WriteList_String(w, new List<string> { "5" });
+                }));
         }
     }
 }

@@ -107,16 +107,24 @@ namespace GameLogic
             if (string.IsNullOrEmpty(desc.m_argTypes))
                 return desc.m_text;
 
+            // A placeholder with no parameter stays as it stands; one that does not parse by its
+            // letter is filled with the parameter as it came.
             string[] letters = desc.m_argTypes.Split(',');
             object[] values = new object[letters.Length];
             for (int i = 0; i < letters.Length; i++)
             {
+                if (args == null || i >= args.Count)
+                {
+                    values[i] = "{" + i + "}";
+                    continue;
+                }
+                uint u; int n; long d; float f;
                 switch (letters[i].Trim())
                 {
-                    case "u": values[i] = uint.Parse(args[i], CultureInfo.InvariantCulture); break;
-                    case "i": values[i] = int.Parse(args[i], CultureInfo.InvariantCulture); break;
-                    case "d": values[i] = long.Parse(args[i], CultureInfo.InvariantCulture); break;
-                    case "f": values[i] = float.Parse(args[i], CultureInfo.InvariantCulture); break;
+                    case "u": values[i] = uint.TryParse(args[i], NumberStyles.Integer, CultureInfo.InvariantCulture, out u) ? u : (object)args[i]; break;
+                    case "i": values[i] = int.TryParse(args[i], NumberStyles.Integer, CultureInfo.InvariantCulture, out n) ? n : (object)args[i]; break;
+                    case "d": values[i] = long.TryParse(args[i], NumberStyles.Integer, CultureInfo.InvariantCulture, out d) ? d : (object)args[i]; break;
+                    case "f": values[i] = float.TryParse(args[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out f) ? f : (object)args[i]; break;
                     default: values[i] = args[i]; break;
                 }
             }
