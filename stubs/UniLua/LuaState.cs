@@ -339,7 +339,17 @@ namespace UniLua
         public void SetGlobal(string name) { m_lua.SetGlobal(name); }
         public void GetTable(int index) { m_lua.GetTable(index); }
         public void SetTable(int index) { m_lua.SetTable(index); }
-        public void RawGet(int index) { m_lua.RawGet(index); }
+
+        // Native Lua reads a non-table as one and crashes; UniLua throws instead.
+        public void RawGet(int index)
+        {
+            if (index == 0 || !m_lua.IsTable(index))
+            {
+                throw new LuaRuntimeException("table expected");
+            }
+            m_lua.RawGet(index);
+        }
+
         public void RawSet(int index) { m_lua.RawSet(index); }
         public void RawGetI(int index, int n) { Room(); m_lua.RawGetInteger(index, n); }
         public void RawSetI(int index, int n) { m_lua.RawSetInteger(index, n); }

@@ -113,5 +113,22 @@ namespace ClientTests
             Assert.Equal("1003", ServerStrings.ParseNotice("1003"));
             Assert.Equal("Server text", ServerStrings.ParseNotice("Server text"));
         }
+
+        // A query whose path does not resolve holds no table: reading from it throws
+        // LuaRuntimeException, as UniLua does, and the database goes on answering.
+        [Fact]
+        public void ReadingAnUnresolvedQueryThrowsAndTheDatabaseGoesOn()
+        {
+            Assert.Equal(110, DataCommom.GetPlayerExp(1, 2));
+            int top = LuaDatabase.sharedInstance.GetLuaTop();
+
+            using (LuaDatabase.Query query = LuaDatabase.sharedInstance.CreateQuery("player_base[1][3]"))
+            {
+                Assert.Throws<UniLua.LuaRuntimeException>(() => query.RawGetInt("Exp"));
+            }
+
+            Assert.Equal(top, LuaDatabase.sharedInstance.GetLuaTop());
+            Assert.Equal(270, DataCommom.GetPlayerExp(2, 2));
+        }
     }
 }
