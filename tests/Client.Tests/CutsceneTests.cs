@@ -54,5 +54,26 @@ namespace ClientTests
             Object.Destroy(seq.gameObject);
             Object.Destroy(hero);
         }
+
+        // The same from a Lua table given as text, which the DatabaseTool script reads back.
+        [Fact]
+        public void CutsceneIsBuiltFromLuaText()
+        {
+            GameObject hero = new GameObject("TextHero");
+
+            USSequencer seq = USSequencer_Deserializer.Deserialize(@"{ Name = 'Outro', Duration = 2,
+                TimelineContainers = { { Name = 'Hero', Index = 1, affectedObjectPath = 'TextHero',
+                    AffectedObject = { hierarchyPath = 'TextHero' },
+                    Timelines = { { Type = 'USTimelineEvent', Name = 'Cues', Events = { { Name = 'Fade', FireTime = 0.5, Duration = 1 } } } } } } }");
+
+            Assert.Equal("Outro", seq.name);
+            Assert.Equal(2f, seq.Duration);
+            USTimelineContainer container = seq.transform.GetChild(0).GetComponent<USTimelineContainer>();
+            Assert.Same(hero.transform, container.AffectedObject);
+            Assert.Equal("Fade", Assert.Single(container.transform.GetChild(0).GetComponent<USTimelineEvent>().Events).name);
+
+            Object.Destroy(seq.gameObject);
+            Object.Destroy(hero);
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Common;
 using Database;
 using UniLuax;
 using Xunit;
@@ -112,6 +113,69 @@ namespace ClientTests
             Assert.Equal("Double rewards", ServerStrings.ParseNotice("1001"));
             Assert.Equal("1003", ServerStrings.ParseNotice("1003"));
             Assert.Equal("Server text", ServerStrings.ParseNotice("Server text"));
+        }
+
+        // SerializeTable writes a table as a Lua constructor, numbers in the format set, and
+        // DeserializeTable reads the text back to an equal table.
+        [Fact]
+        public void SerializedTableReadsBackEqual()
+        {
+            LuaDatabase db = LuaDatabase.sharedInstance;
+            int top = db.GetLuaTop();
+            LuaTinker.Table mine = LuaSerializer.TableToStack(db.QueryStringValue<LuaTable>(
+                "return { 7, 0.1, name = 'say \\'hi\\'\\n', ['two words'] = { ok = true, [2.5] = -3 } }"));
+            try
+            {
+                db.SetNumberSerializedFormat("%.3f");
+                Assert.Equal("{[1]=7.000,[2]=0.100,name=\"say 'hi'\\n\",[\"two words\"]={[2.500]=-3.000,ok=true,},}",
+                    db.SerializeTable(mine, true, true));
+
+                string text = db.SerializeTable(mine);
+                LuaTinker.Table back = LuaSerializer.TableToStack(db.DeserializeTable(text));
+                Assert.Equal("say 'hi'\n", back.Get("name"));
+                Assert.Equal(text, db.SerializeTable(back));
+            }
+            finally
+            {
+                db.DoString("DatabaseTool.SetNumberSerializedFormat(nil)");
+                db.SetLuaTop(top);
+            }
+        }
+
+        // WalkDataset hands each entry to the visitor's callback for its key type, into the rows
+        // when recursive; VisitDataset calls C# delegates with the key and value as their types.
+        [Fact]
+        public void WalkAndVisitGoThroughADatasetsRows()
+        {
+            Warriortrial.Get(1);
+            LuaDatabase db = LuaDatabase.sharedInstance;
+            int top = db.GetLuaTop();
+            LuaTinker.Table floors = new LuaTinker.Table(db.GetLuaState(), db.PushDataset("warriortrial"));
+
+            List<string> rows = new List<string>();
+            Func<int, LuaTinker.Table, bool> row = (id, t) => { rows.Add(id + " " + t.Get("name")); return false; };
+            Assert.True(db.VisitDataset(floors, row, null, null, null, false));
+            Assert.Equal(new[] { "1 Floor 1", "2 Floor 2", "3 Floor 3" }, rows);
+
+            List<string> fields = new List<string>();
+            Assert.True(db.WalkDataset(floors, null, null, S => { fields.Add(S.ToString(1)); return 0; }));
+            Assert.Equal(3, fields.FindAll(f => f == "mapid").Count);
+            Assert.DoesNotContain(LuaDatabase.DATASET_KEY_NAME, fields);
+            db.SetLuaTop(top);
+        }
+
+        // PrintDataset prints the dataset's name, then each entry on its own line by depth.
+        [Fact]
+        public void PrintDatasetPrintsItsRows()
+        {
+            DataCommom.GetPlayerExp(1, 1);
+            LuaDatabase db = LuaDatabase.sharedInstance;
+            int top = db.GetLuaTop();
+
+            string log = LuaTests.Capture(() => db.PrintDataset(new LuaTinker.Table(db.GetLuaState(), db.PushDataset("player_base"))));
+
+            Assert.Contains(string.Join(Environment.NewLine, "player_base", "  [1]", "    [1]", "      Exp = 100", "    [2]", "      Exp = 110", "  [2]"), log);
+            db.SetLuaTop(top);
         }
 
         // A query whose path does not resolve holds no table: reading from it throws
