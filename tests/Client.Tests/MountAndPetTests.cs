@@ -359,4 +359,54 @@ namespace ClientTests
             Assert.True(terminaled);
         }
     }
+
+    // The pet and fashion screens after login against the GameServer stand-in.
+    [Collection("Lua")]
+    public class PetWorldTests : GameServerTests
+    {
+        // The managers and cooldowns start anew with the world this boot enters.
+        public PetWorldTests()
+        {
+            Singleton<PanelLogicManager>.Instance.Uninitialize();
+            Game.Sig.GameData.emit_LPersistentData_Cleared();
+        }
+
+        static MAndPPanel EnterWorldAndOpenPets(string account)
+        {
+            Boot(account);
+            Assert.True(RunUntil(() => MAndPManager.Instance.CurBattleInfo != null && BackpackInfoManager.Instance.GetItemCountInBag(10003) > 0));
+            MAndPPanel host = MAndPPanel.Open();
+            EngineLoop.RunFrame();
+            return host;
+        }
+
+        static void Click(GameObject go)
+        {
+            UICamera.Notify(go, "OnClick", null);
+        }
+
+        // The UI cameras map widgets to screen points: a tap inside the star-up popup's
+        // background keeps it, one outside closes it; the fashion model stands over its marker at
+        // the centre of the screen, 12 in front of the 3D camera.
+        [Fact]
+        public void TapOutsideClosesTheStarUpPopupAndTheFashionModelStandsOverItsMarker()
+        {
+            MAndPPanel host = EnterWorldAndOpenPets("scout");
+            Click(host.GetChild("MAndPListPanel/MAndPInfoBasePanel/Attribute/Up/ButtonUpdate"));
+            Assert.True(RunUntil(() => UIManager.Instance.FindUISceneByType<MAndPUpStarPanel>() != null));
+            MAndPUpStarPanel popup = UIManager.Instance.FindUISceneByType<MAndPUpStarPanel>();
+            // The background, 600 wide, stands at the centre of the screen.
+            UICamera.currentTouch.pressedCam = UICamera.currentCamera;
+            UICamera.currentTouch.pos = new Vector2(Screen.width / 2 + 250, Screen.height / 2);
+            Click(popup.gameObject);
+            Assert.NotNull(UIManager.Instance.FindUISceneByType<MAndPUpStarPanel>());
+            UICamera.currentTouch.pos = new Vector2(Screen.width / 2 + 350, Screen.height / 2);
+            Click(popup.gameObject);
+            Assert.Null(UIManager.Instance.FindUISceneByType<MAndPUpStarPanel>());
+
+            FashionPanel fashion = FashionPanel.Open();
+            EngineLoop.RunFrame();
+            Assert.Equal(new Vector3(0f, 0f, 12f), fashion.transform.Find("Anchor/Offset/Preview/Preview/Role").GetChild(0).position);
+        }
+    }
 }

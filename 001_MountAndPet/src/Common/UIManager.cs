@@ -55,6 +55,9 @@ namespace Common
             cam.enabled = enabled;
             if (type != CameraType.ThreeD)
             {
+                // NGUI's UI cameras are orthographic, one world unit a screen pixel.
+                cam.orthographic = true;
+                cam.orthographicSize = Screen.height / 2f;
                 go.AddComponent<UICamera>();
             }
             m_cameras[type] = cam;
