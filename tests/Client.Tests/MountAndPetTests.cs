@@ -149,6 +149,19 @@ namespace ClientTests
             Assert.Equal("Hands on 15% of its properties", Text(info, "ConvertDes"));
         }
 
+        // The name typed into the rename screen's input goes to the server, whose answer renames
+        // the battle pet.
+        [Fact]
+        public void TypedNameRenamesThePet()
+        {
+            EnterWorld();
+            MAndPReNamePanel rename = MAndPReNamePanel.Open(MAndPManager.Instance.CurBattleInfo);
+            rename.GetChildComponent<UIInput>("Anchor/Input").value = "Snowfang";
+            Click(rename.GetChild("Anchor/ButtonOK"));
+            Handled(MessageType.MSG_PetReName);
+            Assert.Equal("Snowfang", MAndPManager.Instance.GetInfoByID(1001).Name);
+        }
+
         // J8, J9: star-up sends U2GS_UpStartPet; the answer opens the popup with the star before
         // and after and the skill the new star unlocked.
         [Fact]
