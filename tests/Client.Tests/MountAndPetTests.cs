@@ -239,6 +239,8 @@ namespace ClientTests
             Transform train = host.transform.Find("MAndPListPanel/MAndPInfoBasePanel/UpProps");
             Assert.False(train.Find("ButtonSave").GetComponent<BoxCollider>().enabled);
 
+            Assert.Equal("100/1", Text(train, "Stuff/Value"));
+
             Click(train.Find("ButtonUpOne").gameObject);
             Handled(MessageType.MSG_GS2U_PetAddAttaRes);
             BinaryReader req = Sent(MessageType.MSG_U2GS_PetAddAtta);

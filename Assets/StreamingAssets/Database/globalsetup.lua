@@ -7,7 +7,7 @@ return {
 	pet_limit = { setpara = { 10, 5, 3 } },
 	pet_quality = { setpara = { 1, 1.1, 1.25, 1.5, 2 } },
 	pet_reborn = { setpara = { 0.1 } },
-	pet_stronger = { setpara = { { 10001, 1 }, { 10001, 2 }, { 10001, 4 } } },
+	pet_stronger = { setpara = { { 2, 1 }, { 2, 2 }, { 2, 4 } } },
 	pet_skill = { setpara = { 10002, 100 } },
 	petskillroll = { setpara = { 0.5 } },
 	pet_warspeed = { setpara = { 1.5 } },
