@@ -28,6 +28,7 @@ public class WorldState : LoginModule
             NetMessageReg.Bind<GS2U_PlayerBaseInfo>(OnPlayerBaseInfo),
             NetMessageReg.Bind<GS2U_AllBattleProp>(OnAllBattleProp),
             NetMessageReg.Bind<GS2U_BattlePropList>(OnBattlePropList),
+            NetMessageReg.Bind<GS2U_MoneyChanges>(OnMoneyChanges),
             NetMessageReg.Bind<Any_ChangeMap>(OnChangeMap));
         if (SceneLoadingState.playerBaseInfo != null)
         {
@@ -152,6 +153,23 @@ public class WorldState : LoginModule
         for (int i = 0; i < msg.m_battleProp.Count; ++i)
         {
             owner.props.SetBattleProp((AllBattleProp)msg.m_battleProp[i].m_index, msg.m_battleProp[i].m_value);
+        }
+    }
+
+    // Each change holds a player's new totals of the currencies it lists.
+    private void OnMoneyChanges(GS2U_MoneyChanges msg)
+    {
+        if (!IsLive())
+        {
+            return;
+        }
+        for (int i = 0; msg.m_changes != null && i < msg.m_changes.Count; ++i)
+        {
+            Player owner = activeScene.Find<Player>(msg.m_changes[i].m_code);
+            if (owner != null)
+            {
+                owner.SetMoneys(msg.m_changes[i].m_moneys);
+            }
         }
     }
 

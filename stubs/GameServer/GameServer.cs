@@ -607,7 +607,7 @@ public partial class GameServer
         info.m_max_hp = 100u * (uint)player.m_level;
         info.m_cur_hp = info.m_max_hp;
         info.m_mp = 50;
-        info.m_moneys = new List<MoneyInit> { new MoneyInit { m_moneyType = 1, m_value = StartGold } };
+        info.m_moneys = MoneyList(player);
         Send(stream, GS2U_PlayerBaseInfo.ID, w => MessageSerializer.Write_RoleBaseInfo(w, info));
 
         Any_ChangeMap map = new Any_ChangeMap();

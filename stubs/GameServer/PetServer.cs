@@ -1,10 +1,15 @@
 // Stand-in for the game server's pet, fashion and bag side of one player: what the player has once
-// in the world, and the answers to the pet and fashion screens' requests, computed from them.
+// in the world, and the answers to the pet and fashion screens' requests, computed from them and
+// paid at the costs of the shipped datasets.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Common;
+using MountAndPet;
 using Network;
 using Network.Messages;
+using UniLua;
+using UniLuax;
 
 public class PetServer
 {
@@ -18,6 +23,10 @@ public class PetServer
     // The player's pets by id, and the time left on the fashions got (uint.MaxValue: forever).
     public readonly Dictionary<ushort, PetBaseInfo> pets = new Dictionary<ushort, PetBaseInfo>();
     public readonly Dictionary<uint, uint> fashions = new Dictionary<uint, uint>();
+
+    // The shipped datasets, on a Lua state of the server's own: the client's belongs to its thread.
+    private static LuaDatabase ms_data;
+    private static readonly object ms_dataLock = new object();
 
     private readonly Dictionary<ushort, List<AddProp>> m_training = new Dictionary<ushort, List<AddProp>>();
     private ushort m_castPet;
@@ -77,9 +86,80 @@ public class PetServer
         yield return Frame(MessageType.MSG_GS2U_FashionList, w => MessageSerializer.WriteList_FashionInfo(w, got));
     }
 
+    // An array field of a row of a shipped dataset: a pet's by id, a global setting's by name.
+    private static DataTable Data(string dataset, object key, string field)
+    {
+        lock (ms_dataLock)
+        {
+            if (ms_data == null)
+            {
+                FileUtils.GetAssetRoot();
+                ms_data = new LuaDatabase(LuaAPI.NewState());
+            }
+            int top = ms_data.GetLuaTop();
+            try
+            {
+                ms_data.Load(dataset);
+                int index = key is string ? ms_data.PushDatasetValue(dataset, (string)key) : ms_data.PushDatasetValue(dataset, Convert.ToInt32(key));
+                using (LuaDatabase.Query q = ms_data.CreateQuery(index))
+                {
+                    return Database.Dataset.LoadArray(field, q);
+                }
+            }
+            finally
+            {
+                ms_data.SetLuaTop(top);
+            }
+        }
+    }
+
+    // Takes a cost with take (item id or currency, count; false when the player is short),
+    // or answers the refusal.
+    private static bool Pay(Func<uint, int, bool> take, int item, int count, pbc.ErrorCode shortOf, List<byte[]> answers)
+    {
+        if (take((uint)item, count))
+        {
+            return true;
+        }
+        answers.Add(Tips(shortOf));
+        return false;
+    }
+
+    // The item and count of a cost table at a level, as the client reads them.
+    private static bool PayAt(Func<uint, int, bool> take, DataTable costs, int level, pbc.ErrorCode shortOf, List<byte[]> answers)
+    {
+        int item = 0, count = 0;
+        if (costs != null)
+        {
+            MAndPAttributePanel.GetStuffIDAndNumber(costs, level, ref count, ref item);
+        }
+        return Pay(take, item, count, shortOf, answers);
+    }
+
+    // A trained property's cap: its upProps cap times the pet's strong rate at its rebirth (levels
+    // past the table keep the last rate), the full bar the client draws.
+    private static float TrainingCap(PetBaseInfo pet, byte prop)
+    {
+        DataTable caps = Data("pet", pet.m_petID, "upProps");
+        DataTable rates = Data("pet", pet.m_petID, "strongRate");
+        for (int i = 0; i < caps.GetArrayCount(); i++)
+        {
+            if (caps.GetTable(i).GetInteger(0) == prop)
+            {
+                return caps.GetTable(i).Get<float>(1) * rates.Get<float>(Math.Min(pet.m_petRaw, rates.GetArrayCount() - 1));
+            }
+        }
+        return 0f;
+    }
+
+    private static byte[] Tips(pbc.ErrorCode code)
+    {
+        return Frame(MessageType.MSG_GS2U_TipsError, w => MessageSerializer.Write_UInt32(w, (uint)code));
+    }
+
     // The answers to one request of the pet and fashion screens (none to a request of a pet the
-    // player has not got); null for any other request.
-    public IEnumerable<byte[]> Answer(MessageType id, BinaryReader r)
+    // player has not got); null for any other request. take pays what an operation costs.
+    public IEnumerable<byte[]> Answer(MessageType id, BinaryReader r, Func<uint, int, bool> take)
     {
         List<byte[]> answers = new List<byte[]>();
         switch (id)
@@ -110,7 +190,7 @@ public class PetServer
                 PetBaseInfo pet;
                 if (pets.TryGetValue(MessageSerializer.Read_UInt16(r), out pet))
                 {
-                    AnswerPet(id, r, pet, answers);
+                    AnswerPet(id, r, pet, take, answers);
                 }
                 return answers;
             default:
@@ -118,7 +198,7 @@ public class PetServer
         }
     }
 
-    private void AnswerPet(MessageType id, BinaryReader r, PetBaseInfo pet, List<byte[]> answers)
+    private void AnswerPet(MessageType id, BinaryReader r, PetBaseInfo pet, Func<uint, int, bool> take, List<byte[]> answers)
     {
         ushort petID = pet.m_petID;
         switch (id)
@@ -136,9 +216,13 @@ public class PetServer
                 pet.m_status = 2;
                 answers.Add(Status(pet));
                 break;
-            // The new star opens the first skill still shut.
+            // The new star costs the pet's EnhCost at its star, and opens the first skill still shut.
             case MessageType.MSG_U2GS_UpStartPet:
-                if (pet.m_petStar < MaxStar)
+                if (pet.m_petStar >= MaxStar)
+                {
+                    answers.Add(Tips(pbc.ErrorCode.PetUpStarMaxLevel));
+                }
+                else if (PayAt(take, Data("pet", petID, "EnhCost"), pet.m_petStar, pbc.ErrorCode.PetUpStarMaterialNotEnough, answers))
                 {
                     pet.m_petStar++;
                     PetSkillBaseInfo opened = pet.m_skillList.Find(s => s.m_petSkillIsUnlock == 0);
@@ -154,8 +238,13 @@ public class PetServer
                     }));
                 }
                 break;
+            // A rebirth costs the pet's avatar cost at its rebirth level.
             case MessageType.MSG_U2GS_RawPet:
-                if (pet.m_petRaw < MaxReborn)
+                if (pet.m_petRaw >= MaxReborn)
+                {
+                    answers.Add(Tips(pbc.ErrorCode.PetRawMaxLevel));
+                }
+                else if (PayAt(take, Data("pet", petID, "avatar"), pet.m_petRaw, pbc.ErrorCode.PetRawMaterialNotEnough, answers))
                 {
                     pet.m_petRaw++;
                     answers.Add(Frame(MessageType.MSG_GS2U_RawPetResult, w =>
@@ -174,16 +263,38 @@ public class PetServer
                     answers.Add(Status(pet));
                 }
                 break;
-            // Each step of training adds TrainStep to every trained property, until saved.
+            // Each step of training costs pet_stronger's money and adds TrainStep to every trained
+            // property, until saved, up to the property's cap; with every property there, training
+            // stops.
             case MessageType.MSG_U2GS_PetAddAtta:
                 byte steps = MessageSerializer.Read_Byte(r);
                 List<AddProp> training;
                 if (!m_training.TryGetValue(petID, out training))
                 {
                     training = pet.m_petProps.ConvertAll(p => new AddProp { m_prop = p.m_prop });
-                    m_training[petID] = training;
                 }
-                training.ForEach(p => p.m_value += TrainStep * steps);
+                float[] adds = new float[training.Count];
+                for (int i = 0; i < training.Count; i++)
+                {
+                    byte prop = training[i].m_prop;
+                    float room = TrainingCap(pet, prop) - pet.m_petProps.Find(p => p.m_prop == prop).m_value - training[i].m_value;
+                    adds[i] = Math.Max(0f, Math.Min(TrainStep * steps, room));
+                }
+                if (Array.TrueForAll(adds, a => a == 0f))
+                {
+                    answers.Add(Tips(pbc.ErrorCode.PetAttaNotAdd));
+                    break;
+                }
+                DataTable perStep = Data("globalsetup", "pet_stronger", "setpara").GetTable(0);
+                if (!Pay(take, perStep.GetInteger(0), perStep.GetInteger(1) * steps, pbc.ErrorCode.PetAttaCoinNotEnough, answers))
+                {
+                    break;
+                }
+                m_training[petID] = training;
+                for (int i = 0; i < training.Count; i++)
+                {
+                    training[i].m_value += adds[i];
+                }
                 answers.Add(Frame(MessageType.MSG_GS2U_PetAddAttaRes, w =>
                 {
                     MessageSerializer.Write_UInt16(w, petID);
@@ -205,11 +316,19 @@ public class PetServer
                     }));
                 }
                 break;
-            // Each skill sent is offered the first pool skill the pet has not got, at level 2.
+            // Each skill sent is offered the first pool skill the pet has not got, at level 2. The
+            // reroll costs pet_skill's item: one with no open skill kept back, else its base cost
+            // doubled per open skill kept back.
             case MessageType.MSG_U2GS_PetSkillCast:
-                List<ushort> skills = MessageSerializer.ReadList_UInt16(r);
+                List<ushort> skills = MessageSerializer.ReadList_UInt16(r) ?? new List<ushort>();
+                int locks = pet.m_skillList.FindAll(s => s.m_petSkillType == 1 && s.m_petSkillIsUnlock != 0 && !skills.Contains(s.m_petSkillId)).Count;
+                DataTable book = Data("globalsetup", "pet_skill", "setpara");
+                if (!Pay(take, book.GetInteger(0), locks != 0 ? (1 << locks) * book.GetInteger(1) : 1, pbc.ErrorCode.PetSkillCastMaterialNotEnough, answers))
+                {
+                    break;
+                }
                 List<PetSkillCastResult> cast = new List<PetSkillCastResult>();
-                foreach (ushort old in skills ?? new List<ushort>())
+                foreach (ushort old in skills)
                 {
                     ushort offer = Array.Find(ms_skillPool, s => !pet.m_skillList.Exists(k => k.m_petSkillId == s) && !cast.Exists(c => c.m_newSkillID == s));
                     if (offer != 0)

@@ -27,7 +27,7 @@ public partial class GameServer
 
     private bool OnPetRequest(Stream stream, MessageType id, BinaryReader r, UserPlayerData player)
     {
-        IEnumerable<byte[]> answers = Pets(player).Answer(id, r);
+        IEnumerable<byte[]> answers = Pets(player).Answer(id, r, (item, count) => TakeItems(stream, player, item, count));
         if (answers == null)
         {
             return false;

@@ -47,10 +47,10 @@ namespace ClientTests
         }
 
         // The world is entered: its panel logic starts and the server sends the player's bag, pets
-        // and fashions; it then answers each request.
+        // and fashions; it then answers each request, the player able to pay every cost.
         private void EnterWorld()
         {
-            m_peer = new ServerPeer(m_server.Answer);
+            m_peer = new ServerPeer((id, r) => m_server.Answer(id, r, (item, count) => true));
             Singleton<PanelLogicManager>.Instance.Initialize();
             foreach (byte[] frame in m_server.AfterLogin())
             {
@@ -375,7 +375,8 @@ namespace ClientTests
         }
     }
 
-    // The pet and fashion screens after login against the GameServer stand-in.
+    // The pet and fashion screens after login against the GameServer stand-in, which takes what
+    // each operation costs from the player it keeps.
     [Collection("Lua")]
     public class PetWorldTests : GameServerTests
     {
@@ -398,6 +399,29 @@ namespace ClientTests
         static void Click(GameObject go)
         {
             UICamera.Notify(go, "OnClick", null);
+        }
+
+        // Two star-ups take their 5 soul stones each from the bag; then the bag is short and
+        // star-up leads to where the stone comes from.
+        [Fact]
+        public void StarUpTakesItsStonesThenJumpsToTheStoneWhenShort()
+        {
+            MAndPPanel host = EnterWorldAndOpenPets("tamer");
+            GameObject up = host.GetChild("MAndPListPanel/MAndPInfoBasePanel/Attribute/Up/ButtonUpdate");
+            UILabel stuff = host.GetChildComponent<UILabel>("MAndPListPanel/MAndPInfoBasePanel/Attribute/Up/Stuff/Value");
+            Assert.Equal("10/5", stuff.text);
+            foreach (string left in new[] { "5/5", "0/5" })
+            {
+                Click(up);
+                Assert.True(RunUntil(() => stuff.text == left));
+                // Star-ups share a one-second cooldown.
+                System.Threading.Thread.Sleep(1000);
+            }
+            Assert.Equal(5, MAndPManager.Instance.GetInfoByID(1001).Star);
+
+            Click(up);
+            ItemJumpPanel jump = UIManager.Instance.FindUISceneByType<ItemJumpPanel>();
+            Assert.Equal("Pet soul stone", jump.GetChildComponent<UILabel>("Anchor/Name").text);
         }
 
         // The UI cameras map widgets to screen points: a tap inside the star-up popup's

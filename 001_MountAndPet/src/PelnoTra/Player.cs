@@ -72,23 +72,29 @@ namespace PelnoTra
             props.SetBaseProp(RolebaseAttribute.Hp, (int)info.m_cur_hp);
             props.SetBaseProp(RolebaseAttribute.PKMode, (int)info.m_pkMode);
             props.SetBattleProp(AllBattleProp.Maxhp, info.m_max_hp);
-            if (info.m_moneys != null)
+            SetMoneys(info.m_moneys);
+            if (info.m_refine_levels != null)
+            {
+                for (int i = 0; i < info.m_refine_levels.Count; ++i)
+                {
+                    props.SetBaseProp(RolebaseAttribute.GearScore1 + info.m_refine_levels[i].m_type, (int)info.m_refine_levels[i].m_level);
+                }
+            }
+        }
+
+        // The player's totals of the currencies listed (the base info's, or a money change's).
+        public void SetMoneys(List<MoneyInit> moneys)
+        {
+            if (moneys != null)
             {
                 // The money type is the coin type of WealthType; each currency has its attribute.
-                foreach (MoneyInit money in info.m_moneys)
+                foreach (MoneyInit money in moneys)
                 {
                     RolebaseAttribute attr;
                     if (System.Enum.TryParse(((WealthType)money.m_moneyType).ToString(), out attr))
                     {
                         props.SetBaseProp(attr, (int)money.m_value);
                     }
-                }
-            }
-            if (info.m_refine_levels != null)
-            {
-                for (int i = 0; i < info.m_refine_levels.Count; ++i)
-                {
-                    props.SetBaseProp(RolebaseAttribute.GearScore1 + info.m_refine_levels[i].m_type, (int)info.m_refine_levels[i].m_level);
                 }
             }
         }
