@@ -47,10 +47,10 @@ namespace ClientTests
         }
 
         // The world is entered: its panel logic starts and the server sends the player's bag, pets
-        // and fashions; it then answers each request.
+        // and fashions; it then answers each request, the player able to pay every cost.
         private void EnterWorld()
         {
-            m_peer = new ServerPeer(m_server.Answer);
+            m_peer = new ServerPeer((id, r) => m_server.Answer(id, r, (item, count) => true));
             Singleton<PanelLogicManager>.Instance.Initialize();
             foreach (byte[] frame in m_server.AfterLogin())
             {
@@ -149,6 +149,19 @@ namespace ClientTests
             Assert.Equal("Hands on 15% of its properties", Text(info, "ConvertDes"));
         }
 
+        // The name typed into the rename screen's input goes to the server, whose answer renames
+        // the battle pet.
+        [Fact]
+        public void TypedNameRenamesThePet()
+        {
+            EnterWorld();
+            MAndPReNamePanel rename = MAndPReNamePanel.Open(MAndPManager.Instance.CurBattleInfo);
+            rename.GetChildComponent<UIInput>("Anchor/Input").value = "Snowfang";
+            Click(rename.GetChild("Anchor/ButtonOK"));
+            Handled(MessageType.MSG_PetReName);
+            Assert.Equal("Snowfang", MAndPManager.Instance.GetInfoByID(1001).Name);
+        }
+
         // J8, J9: star-up sends U2GS_UpStartPet; the answer opens the popup with the star before
         // and after and the skill the new star unlocked.
         [Fact]
@@ -225,6 +238,8 @@ namespace ClientTests
             MAndPPanel host = OpenPets();
             Transform train = host.transform.Find("MAndPListPanel/MAndPInfoBasePanel/UpProps");
             Assert.False(train.Find("ButtonSave").GetComponent<BoxCollider>().enabled);
+
+            Assert.Equal("100/1", Text(train, "Stuff/Value"));
 
             Click(train.Find("ButtonUpOne").gameObject);
             Handled(MessageType.MSG_GS2U_PetAddAttaRes);
@@ -357,6 +372,80 @@ namespace ClientTests
             EngineLoop.RunFrame();
             Assert.True(MountUpProcess.IsEnd(out terminaled));
             Assert.True(terminaled);
+        }
+    }
+
+    // The pet and fashion screens after login against the GameServer stand-in, which takes what
+    // each operation costs from the player it keeps.
+    [Collection("Lua")]
+    public class PetWorldTests : GameServerTests
+    {
+        // The managers and cooldowns start anew with the world this boot enters.
+        public PetWorldTests()
+        {
+            Singleton<PanelLogicManager>.Instance.Uninitialize();
+            Game.Sig.GameData.emit_LPersistentData_Cleared();
+        }
+
+        static MAndPPanel EnterWorldAndOpenPets(string account)
+        {
+            Boot(account);
+            Assert.True(RunUntil(() => MAndPManager.Instance.CurBattleInfo != null && BackpackInfoManager.Instance.GetItemCountInBag(10003) > 0));
+            MAndPPanel host = MAndPPanel.Open();
+            EngineLoop.RunFrame();
+            return host;
+        }
+
+        static void Click(GameObject go)
+        {
+            UICamera.Notify(go, "OnClick", null);
+        }
+
+        // Two star-ups take their 5 soul stones each from the bag; then the bag is short and
+        // star-up leads to where the stone comes from.
+        [Fact]
+        public void StarUpTakesItsStonesThenJumpsToTheStoneWhenShort()
+        {
+            MAndPPanel host = EnterWorldAndOpenPets("tamer");
+            GameObject up = host.GetChild("MAndPListPanel/MAndPInfoBasePanel/Attribute/Up/ButtonUpdate");
+            UILabel stuff = host.GetChildComponent<UILabel>("MAndPListPanel/MAndPInfoBasePanel/Attribute/Up/Stuff/Value");
+            Assert.Equal("10/5", stuff.text);
+            foreach (string left in new[] { "5/5", "0/5" })
+            {
+                Click(up);
+                Assert.True(RunUntil(() => stuff.text == left));
+                // Star-ups share a one-second cooldown.
+                System.Threading.Thread.Sleep(1000);
+            }
+            Assert.Equal(5, MAndPManager.Instance.GetInfoByID(1001).Star);
+
+            Click(up);
+            ItemJumpPanel jump = UIManager.Instance.FindUISceneByType<ItemJumpPanel>();
+            Assert.Equal("Pet soul stone", jump.GetChildComponent<UILabel>("Anchor/Name").text);
+        }
+
+        // The UI cameras map widgets to screen points: a tap inside the star-up popup's
+        // background keeps it, one outside closes it; the fashion model stands over its marker at
+        // the centre of the screen, 12 in front of the 3D camera.
+        [Fact]
+        public void TapOutsideClosesTheStarUpPopupAndTheFashionModelStandsOverItsMarker()
+        {
+            MAndPPanel host = EnterWorldAndOpenPets("scout");
+            Click(host.GetChild("MAndPListPanel/MAndPInfoBasePanel/Attribute/Up/ButtonUpdate"));
+            Assert.True(RunUntil(() => UIManager.Instance.FindUISceneByType<MAndPUpStarPanel>() != null));
+            MAndPUpStarPanel popup = UIManager.Instance.FindUISceneByType<MAndPUpStarPanel>();
+            // The background, 600 wide, stands at the centre of the screen.
+            UICamera.currentTouch.pressedCam = UICamera.currentCamera;
+            UICamera.currentTouch.pos = new Vector2(Screen.width / 2 + 250, Screen.height / 2);
+            Click(popup.gameObject);
+            Assert.NotNull(UIManager.Instance.FindUISceneByType<MAndPUpStarPanel>());
+            UICamera.currentTouch.pos = new Vector2(Screen.width / 2 + 350, Screen.height / 2);
+            Click(popup.gameObject);
+            Assert.Null(UIManager.Instance.FindUISceneByType<MAndPUpStarPanel>());
+
+            FashionPanel fashion = FashionPanel.Open();
+            EngineLoop.RunFrame();
+            Assert.Equal(new Vector3(0f, 0f, 12f), fashion.transform.Find("Anchor/Offset/Preview/Preview/Role").GetChild(0).position);
         }
     }
 }
