@@ -31,7 +31,14 @@ public partial class GameServer
         public Dictionary<ushort, uint> counts = new Dictionary<ushort, uint>();
     }
 
+    // The material each refining level takes, from +1 up to the top (refining.json).
+    private class RefiningSetup
+    {
+        public List<ItemCount> levels;
+    }
+
     private SweepSetup m_sweep;
+    private RefiningSetup m_refining;
     private readonly Dictionary<ulong, byte[]> m_refineLevels = new Dictionary<ulong, byte[]>();
     private readonly Dictionary<ulong, MapEntries> m_mapEntries = new Dictionary<ulong, MapEntries>();
 
@@ -98,21 +105,44 @@ public partial class GameServer
         }
     }
 
-    // The slot goes one level up (the client checks the cost before it asks).
+    // The slot goes one level up for that level's material, taken from the bag; past the table's
+    // last level, or short of the material, it is refused.
     private void OnEquipRefine(Stream stream, byte slot, UserPlayerData player)
     {
-        uint code = (uint)pbc.ErrorCode.BagEquipRefineTypeNotExist;
+        if (m_refining == null)
+        {
+            m_refining = LoadData<RefiningSetup>("refining.json");
+        }
+        pbc.ErrorCode code = pbc.ErrorCode.BagEquipRefineTypeNotExist;
         byte level = 0;
         if (slot < GearSlots)
         {
             byte[] levels = RefineLevels(player.m_roleID);
-            level = ++levels[slot];
-            code = 0;
-            Log("GS player {0} refined gear slot {1} to +{2}", player.m_roleID, slot, level);
+            level = levels[slot];
+            ItemCount cost = level < m_refining.levels.Count ? m_refining.levels[level] : null;
+            if (cost == null)
+            {
+                code = pbc.ErrorCode.BagEquipRefineHasMax;
+            }
+            else if (ItemCountInBag(player, cost.id) < cost.count)
+            {
+                code = pbc.ErrorCode.BagEquipRefineMaterialNotEnougth;
+            }
+            else
+            {
+                TakeItem(stream, player, cost.id, cost.count);
+                level = ++levels[slot];
+                code = 0;
+                Log("GS player {0} refined gear slot {1} to +{2}", player.m_roleID, slot, level);
+            }
+        }
+        if (code != 0)
+        {
+            Log("GS refining of gear slot {0} by player {1} refused: {2}", slot, player.m_roleID, code);
         }
         Send(stream, GS2U_EquipRefineResult.ID, w =>
         {
-            MessageSerializer.Write_UInt32(w, code);
+            MessageSerializer.Write_UInt32(w, (uint)code);
             MessageSerializer.Write_Byte(w, slot);
             MessageSerializer.Write_Byte(w, level);
         });

@@ -14,19 +14,17 @@ using Xunit;
 namespace ClientTests
 {
     [Collection("Lua")]
-    public class RefiningSweepChatTests
+    public class RefiningSweepChatTests : IDisposable
     {
-        static RefiningSweepChatTests()
+        // The managers these screens read listening, each once (a world of an earlier test
+        // stopped), a fresh UI and a local player of career 1, level 50 with 1000 gold.
+        public RefiningSweepChatTests()
         {
+            Singleton<PanelLogicManager>.Instance.Uninitialize();
             Singleton<BackpackInfoManager>.Instance.Initialize();
             Singleton<DailyManager>.Instance.Initialize();
             Singleton<EquipRefiningManager>.Instance.Initialize();
             Singleton<LookInfoRPAttribute>.Instance.Initialize();
-        }
-
-        // A fresh UI and a local player of career 1, level 50 with 1000 gold.
-        public RefiningSweepChatTests()
-        {
             EngineLoop.Reset();
             UIManager.Instance.Initialize();
             Singleton<BackpackInfoManager>.Instance.Reset();
@@ -36,6 +34,14 @@ namespace ClientTests
             SetProp(RolebaseAttribute.Career, 1);
             SetProp(RolebaseAttribute.Level, 50);
             SetProp(RolebaseAttribute.Gold, 1000);
+        }
+
+        public void Dispose()
+        {
+            Singleton<LookInfoRPAttribute>.Instance.Uninitialize();
+            Singleton<EquipRefiningManager>.Instance.Uninitialize();
+            Singleton<DailyManager>.Instance.Uninitialize();
+            Singleton<BackpackInfoManager>.Instance.Uninitialize();
         }
 
         static void SetProp(RolebaseAttribute type, int value)
@@ -89,18 +95,18 @@ namespace ClientTests
             }
         }
 
-        static void Click(GameObject go)
+        internal static void Click(GameObject go)
         {
             UICamera.Notify(go, "OnClick", null);
         }
 
-        static string Text(UIScene scene, string path)
+        internal static string Text(UIScene scene, string path)
         {
             return scene.GetChildComponent<UILabel>(path).text;
         }
 
         // The text of the message box on screen, which is then closed.
-        static string TakePrompt()
+        internal static string TakePrompt()
         {
             MessageBoxPanel box = UIManager.Instance.FindUISceneByType<MessageBoxPanel>();
             Assert.NotNull(box);
@@ -317,6 +323,52 @@ namespace ClientTests
                 Assert.Equal("Dragons", Text(panel, "Anchor/Guild"));
                 Assert.Equal("9", Text(panel, "Anchor/Praise"));
             }
+        }
+    }
+
+    // Refining and another player's profile in the world, from the boot against the GameServer
+    // stand-in.
+    [Collection("Lua")]
+    public class RefiningProfileWorldTests : GameServerTests
+    {
+        static bool InWorldAs(string account)
+        {
+            return LoginLogic.getCurrentGameStateID == GameStateId.World && SceneLoadingState.playerBaseInfo.m_baseInfo.m_name == account;
+        }
+
+        static string Text(UIScene scene, string path)
+        {
+            return RefiningSweepChatTests.Text(scene, path);
+        }
+
+        // The weapon goes +1, +2, +3 for the stones each level takes, all seven of the bag; at the
+        // table's top the server refuses with its message, and the next slot, with no stone left,
+        // leads to where the stone comes from.
+        [Fact]
+        public void RefiningTakesStonesUpToTheTopThenJumpsToTheMissingStone()
+        {
+            Boot("smith");
+            Assert.True(RunUntil(() => InWorldAs("smith")));
+            BackpackInfoManager bag = Singleton<BackpackInfoManager>.Instance;
+            Assert.True(RunUntil(() => bag.GetItemCountInBag(10003) == 7));
+            ImprovePanel panel = ImprovePanel.Open();
+            string level = "Anchor/EquipRefining/ImproveInfo/Top/CurrentLevel";
+            Assert.True(RunUntil(() => Text(panel, level) == "+0"));
+            GameObject improve = panel.GetChild("Anchor/EquipRefining/ImproveBtn");
+            foreach (string next in new[] { "+1", "+2", "MAX" })
+            {
+                RefiningSweepChatTests.Click(improve);
+                Assert.True(RunUntil(() => Text(panel, level) == next));
+            }
+            Assert.Equal(0, bag.GetItemCountInBag(10003));
+
+            RefiningSweepChatTests.Click(improve);
+            Assert.True(RunUntil(() => UIManager.Instance.FindUISceneByType<MessageBoxPanel>() != null));
+            Assert.Equal("Gear has been upgraded to the max Lv.", RefiningSweepChatTests.TakePrompt());
+
+            RefiningSweepChatTests.Click(panel.GetChild("Anchor/EquipRefining/Parts/ScrollView/Grid/1"));
+            RefiningSweepChatTests.Click(improve);
+            Assert.Equal("Refining stone", Text(UIManager.Instance.FindUISceneByType<ItemJumpPanel>(), "Anchor/Name"));
         }
     }
 }
