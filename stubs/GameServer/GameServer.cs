@@ -31,8 +31,19 @@ public partial class GameServer
     public const uint MainCityMapId = 1001;
     public const float MoveSpeed = 6f;
 
-    // The gold a player starts with (money type 1).
-    public const uint StartGold = 10000;
+    // What a new player starts with (player.json): its level, and its gold (money type 1).
+    private class PlayerStart
+    {
+        public short level;
+        public uint gold;
+    }
+
+    private static readonly PlayerStart ms_playerStart = LoadData<PlayerStart>("player.json");
+
+    public static uint StartGold
+    {
+        get { return ms_playerStart.gold; }
+    }
 
     private class Account
     {
@@ -558,7 +569,7 @@ public partial class GameServer
             UserPlayerData player = new UserPlayerData();
             player.m_roleID = roleID = m_nextRoleId++;
             player.m_name = name;
-            player.m_level = 1;
+            player.m_level = ms_playerStart.level;
             player.m_camp = camp;
             player.m_career = career;
             account.players.Add(player);
