@@ -256,32 +256,59 @@ namespace ClientTests
             Assert.Null(UIManager.Instance.FindUISceneByType<HistoryPanel>());
         }
 
-        // Faces, phrases and bag goods of the chat's insert panel reach the delegates its owner set.
+        // The chat screen sends each line typed (an empty one sends nothing) and keeps it for the
+        // history picker, whose pick goes back into the input.
         [Fact]
-        public void InsertPanelHandsFacesPhrasesAndGoodsToTheOwner()
+        public void ChatSendsTypedLinesAndThePickedOneGoesBackIntoTheInput()
+        {
+            using (ServerPeer server = new ServerPeer())
+            {
+                ChatPanel.GetHistory().Clear();
+                ChatPanel chat = ChatPanel.Open();
+                UIInput input = chat.GetChildComponent<UIInput>("Anchor/Input");
+                foreach (string line in new[] { "Hello all", " ", "Bye" })
+                {
+                    input.value = line;
+                    Click(chat.GetChild("Anchor/Send"));
+                }
+                Assert.Equal(new[] { "Hello all", "Bye" }, server.Got(MessageType.MSG_U2GS_ChatInfo).ConvertAll(req =>
+                {
+                    MessageSerializer.Read_SByte(req);
+                    MessageSerializer.Read_UInt64(req);
+                    MessageSerializer.Read_String(req);
+                    return MessageSerializer.Read_String(req);
+                }));
+
+                Click(chat.GetChild("Anchor/History"));
+                HistoryPanel history = UIManager.Instance.FindUISceneByType<HistoryPanel>();
+                EngineLoop.RunFrame();
+                Transform grid = history.GetChild("Anchor/List/Grid").transform;
+                Assert.Equal(2, grid.childCount);
+                Click(grid.Find("history_0").gameObject);
+                Assert.Equal("Hello all", input.value);
+            }
+        }
+
+        // A face, a phrase and a bag item picked on the chat's insert panel go into the input.
+        [Fact]
+        public void InsertPanelPutsFacesPhrasesAndGoodsIntoTheChatInput()
         {
             using (ServerPeer server = new ServerPeer((id, req) => new byte[0][]))
             {
                 server.Push(Bag(10002, 3));
                 RunUntil(() => Singleton<BackpackInfoManager>.Instance.GetItemCountInBag(10002) == 3);
-                ChatPanel chat = UIManager.Instance.OpenScene<ChatPanel>(ChatPanel.Path);
+                ChatPanel chat = ChatPanel.Open();
                 InsertPanel insert = chat.GetChildComponent<InsertPanel>("Anchor/InsertPanel");
-                List<string> got = new List<string>();
-                insert.voidDelegateFace = go => got.Add("face " + go.name + " " + go.GetComponent<UIEventListener>().parameter);
-                insert.voidDelegateUseful = go => got.Add("phrase " + go.name);
-                insert.voidDelegateItem = go => got.Add("item " + go.name);
                 EngineLoop.RunFrame();
 
                 Click(insert.transform.Find("Anchor/FaceLoopFrames/Child/l01_0").gameObject);
                 Transform phrases = insert.transform.Find("Anchor/CommonPanel/Child");
                 Assert.Equal(3, phrases.childCount);
-                Transform phrase = phrases.Find("001");
-                Click(phrase.gameObject);
+                Click(phrases.Find("001").gameObject);
                 Transform cells = insert.transform.Find("Anchor/ItemsPanel/Child");
                 Assert.Equal(24, cells.childCount);
                 Click(cells.GetChild(0).gameObject);
-                Assert.Equal(new[] { "face l01_0 LoopFrames", "phrase 001", "item 10002" }, got);
-                Assert.Contains(phrase.Find("Label").GetComponent<UILabel>().text, new[] { "Hello!", "Team up?", "Thanks!" });
+                Assert.Equal("#l01Team up?[Skill book]", chat.GetChildComponent<UIInput>("Anchor/Input").value);
             }
         }
 

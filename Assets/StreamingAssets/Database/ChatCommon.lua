@@ -1,6 +1,6 @@
--- Quick chat sentences: id -> { sentence }
+-- Quick chat sentences: id -> { sentence }; the rows are a sequence (ids 1, 2, 3), so they come out in id order
 return {
-	[1] = { sentence = "Hello!" },
-	[2] = { sentence = "Team up?" },
-	[3] = { sentence = "Thanks!" },
+	{ sentence = "Hello!" },
+	{ sentence = "Team up?" },
+	{ sentence = "Thanks!" },
 }
