@@ -1,13 +1,16 @@
 using Common;
+using Network;
 using Network.Messages;
 using UnityEngine;
 
 /// <summary>
 /// Another player's profile: name, level, career, force, guild, VIP level, praises and impressions,
-/// as GS2U_LookRPInfo_Result gives them; the photo arrives in pieces (UpLoadingPhoto).
+/// as GS2U_LookRPInfo_Result gives them; the photo arrives in pieces (UpLoadingPhoto). The player
+/// praises the role shown, or gives it the impression typed.
 /// </summary>
 public class RPAttribute : UIScene
 {
+    private ulong m_roleID;
     private uint m_praiseNum;
     private int m_impressionNum;
     private bool[] m_photoPieces;
@@ -18,10 +21,24 @@ public class RPAttribute : UIScene
         {
             UIManager.Instance.CloseScene(this);
         };
+        UIEventListener.Get(GetChild("Anchor/PraiseBtn")).onClick = delegate(GameObject go)
+        {
+            U2GS_AddPraise msg = new U2GS_AddPraise();
+            msg.m_roleID = m_roleID;
+            Networker.Instance.SendMessage(msg);
+        };
+        UIEventListener.Get(GetChild("Anchor/ImpressionBtn")).onClick = delegate(GameObject go)
+        {
+            U2GS_AddImpression msg = new U2GS_AddImpression();
+            msg.m_roleID = m_roleID;
+            msg.m_impression = GetChildComponent<UIInput>("Anchor/ImpressionInput").value;
+            Networker.Instance.SendMessage(msg);
+        };
     }
 
     public void SetAttribute(GS2U_LookRPInfo_Result info, string name)
     {
+        m_roleID = info.m_roleID;
         PlayerPersonalityInfo personality = info.m_personalityInfo;
         m_praiseNum = personality != null ? personality.m_praiseNum : 0;
         m_impressionNum = personality != null && personality.m_impressions != null ? personality.m_impressions.Count : 0;

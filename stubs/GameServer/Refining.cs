@@ -1,4 +1,5 @@
-// Stand-in for the game server's equipment refining, dungeon sweep and player profile answers.
+// Stand-in for the game server's equipment refining, dungeon sweep and player profile answers
+// (the profile's praises and impressions counted per role).
 using System.Collections.Generic;
 using System.IO;
 using Network;
@@ -41,6 +42,7 @@ public partial class GameServer
     private RefiningSetup m_refining;
     private readonly Dictionary<ulong, byte[]> m_refineLevels = new Dictionary<ulong, byte[]>();
     private readonly Dictionary<ulong, MapEntries> m_mapEntries = new Dictionary<ulong, MapEntries>();
+    private readonly Dictionary<ulong, PlayerPersonalityInfo> m_personalities = new Dictionary<ulong, PlayerPersonalityInfo>();
 
     private byte[] RefineLevels(ulong roleID)
     {
@@ -99,6 +101,12 @@ public partial class GameServer
                 return true;
             case U2GS_LookRPInfo_Request.ID:
                 OnLookPlayer(stream, MessageSerializer.Read_UInt64(r));
+                return true;
+            case U2GS_AddPraise.ID:
+                OnAddPraise(stream, MessageSerializer.Read_UInt64(r));
+                return true;
+            case U2GS_AddImpression.ID:
+                OnAddImpression(stream, MessageSerializer.Read_UInt64(r), MessageSerializer.Read_String(r), player);
                 return true;
             default:
                 return false;
@@ -194,8 +202,8 @@ public partial class GameServer
         });
     }
 
-    // Any player the server knows, in the field order GS2U_LookRPInfo_Result reads.
-    private void OnLookPlayer(Stream stream, ulong roleID)
+    // Any player the server knows; null for a role no account has.
+    private UserPlayerData FindPlayer(ulong roleID)
     {
         UserPlayerData found = null;
         foreach (Account a in m_accounts.Values)
@@ -204,10 +212,68 @@ public partial class GameServer
         }
         if (found == null)
         {
-            Log("GS profile of role {0}: no such player", roleID);
+            Log("GS role {0}: no such player", roleID);
+        }
+        return found;
+    }
+
+    // The praises and impressions a player has been given.
+    private PlayerPersonalityInfo Personality(ulong roleID)
+    {
+        PlayerPersonalityInfo personality;
+        if (!m_personalities.TryGetValue(roleID, out personality))
+        {
+            personality = new PlayerPersonalityInfo { m_impressions = new List<ImpressionInfo>() };
+            m_personalities[roleID] = personality;
+        }
+        return personality;
+    }
+
+    private void OnAddPraise(Stream stream, ulong roleID)
+    {
+        if (FindPlayer(roleID) != null)
+        {
+            PlayerPersonalityInfo personality = Personality(roleID);
+            personality.m_praiseNum++;
+            Log("GS role {0} praised: {1} praises", roleID, personality.m_praiseNum);
+            Send(stream, GS2U_AddPraise.ID, w => { });
+        }
+    }
+
+    // An impression needs its text.
+    private void OnAddImpression(Stream stream, ulong roleID, string text, UserPlayerData player)
+    {
+        if (FindPlayer(roleID) == null)
+        {
+            return;
+        }
+        if (string.IsNullOrWhiteSpace(text))
+        {
+            SendTips(stream, pbc.ErrorCode.Personality_Impression_Empty);
+            return;
+        }
+        List<ImpressionInfo> impressions = Personality(roleID).m_impressions;
+        impressions.Add(new ImpressionInfo
+        {
+            m_uid = (ushort)(impressions.Count + 1),
+            m_friendID = player.m_roleID,
+            m_time = (uint)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
+            m_impression = text,
+        });
+        Log("GS role {0} given impression [{1}] by {2}", roleID, text, player.m_roleID);
+        Send(stream, GS2U_AddImpressionResult.ID, w => MessageSerializer.Write_Boolean(w, true));
+    }
+
+    // In the field order GS2U_LookRPInfo_Result reads.
+    private void OnLookPlayer(Stream stream, ulong roleID)
+    {
+        UserPlayerData found = FindPlayer(roleID);
+        if (found == null)
+        {
             return;
         }
         List<EquipRefineLevel> levels = RefineLevelList(RefineLevels(roleID));
+        PlayerPersonalityInfo personality = Personality(roleID);
         Send(stream, GS2U_LookRPInfo_Result.ID, w =>
         {
             MessageSerializer.Write_UInt64(w, roleID);
@@ -231,7 +297,7 @@ public partial class GameServer
             MessageSerializer.Write_LookPetInfo(w, new LookPetInfo());
             MessageSerializer.WriteList_EquipRefineLevel(w, levels);
             MessageSerializer.WriteList_EquipStarLevel(w, null);
-            MessageSerializer.Write_PlayerPersonalityInfo(w, new PlayerPersonalityInfo());
+            MessageSerializer.Write_PlayerPersonalityInfo(w, personality);
         });
     }
 }

@@ -47,7 +47,8 @@ namespace ClientTests
         public void QuitToLoginLogsInAgainAndSelectsThePlayer()
         {
             Boot("traveller");
-            Assert.True(RunUntil(() => LoginLogic.getCurrentGameStateID == GameStateId.World));
+            Assert.True(RunUntil(() => LoginLogic.getCurrentGameStateID == GameStateId.World
+                && SceneLoadingState.playerBaseInfo.m_baseInfo.m_name == "traveller"));
             ulong roleID = SceneLoadingState.playerBaseInfo.m_baseInfo.m_roleID;
 
             LoginLogic.QuitToStartGame(null, true);

@@ -397,5 +397,35 @@ namespace ClientTests
             RefiningSweepChatTests.Click(improve);
             Assert.Equal("Refining stone", Text(UIManager.Instance.FindUISceneByType<ItemJumpPanel>(), "Anchor/Name"));
         }
+
+        // Bob praises Alice and gives her an impression; each is answered and counted, and a
+        // second look at her profile shows the server's counts.
+        [Fact]
+        public void PraiseAndImpressionOnAnotherPlayersProfileAreCounted()
+        {
+            Boot("alice");
+            Assert.True(RunUntil(() => InWorldAs("alice")));
+            ulong alice = SceneLoadingState.playerBaseInfo.m_baseInfo.m_roleID;
+            PlayerSetting.SavePlayerSettings(GamePlayerSettings.Player_string_Account, "bob");
+            LoginLogic.QuitToStartGame(null, true);
+            Assert.True(RunUntil(() => LoginLogic.getCurrentGameStateID == GameStateId.Login));
+            Assert.True(RunUntil(() => InWorldAs("bob")));
+
+            RPAttribute panel = null;
+            Singleton<LookInfoRPAttribute>.Instance.LookRPInfoByCode(alice, "alice");
+            Assert.True(RunUntil(() => (panel = UIManager.Instance.FindUISceneByType<RPAttribute>()) != null));
+            RefiningSweepChatTests.Click(panel.GetChild("Anchor/PraiseBtn"));
+            Assert.True(RunUntil(() => Text(panel, "Anchor/Praise") == "1"));
+            panel.GetChildComponent<UIInput>("Anchor/ImpressionInput").value = "Brave";
+            RefiningSweepChatTests.Click(panel.GetChild("Anchor/ImpressionBtn"));
+            Assert.True(RunUntil(() => Text(panel, "Anchor/Impression") == "1"));
+
+            RefiningSweepChatTests.Click(panel.GetChild("Anchor/Close"));
+            EngineLoop.RunFrame();
+            Singleton<LookInfoRPAttribute>.Instance.LookRPInfoByCode(alice, "alice");
+            Assert.True(RunUntil(() => (panel = UIManager.Instance.FindUISceneByType<RPAttribute>()) != null && Text(panel, "Anchor/Name") == "alice"));
+            Assert.Equal("1", Text(panel, "Anchor/Praise"));
+            Assert.Equal("1", Text(panel, "Anchor/Impression"));
+        }
     }
 }
