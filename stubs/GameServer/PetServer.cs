@@ -87,7 +87,7 @@ public class PetServer
     }
 
     // An array field of a row of a shipped dataset: a pet's by id, a global setting's by name.
-    private static DataTable Data(string dataset, object key, string field)
+    public static DataTable Data(string dataset, object key, string field)
     {
         lock (ms_dataLock)
         {

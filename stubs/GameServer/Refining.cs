@@ -1,6 +1,8 @@
-// Stand-in for the game server's equipment refining, dungeon sweep and player profile answers.
+// Stand-in for the game server's equipment refining, dungeon sweep and player profile answers
+// (the profile's praises and impressions counted per role).
 using System.Collections.Generic;
 using System.IO;
+using Common;
 using Network;
 using Network.Messages;
 
@@ -34,6 +36,7 @@ public partial class GameServer
     private SweepSetup m_sweep;
     private readonly Dictionary<ulong, byte[]> m_refineLevels = new Dictionary<ulong, byte[]>();
     private readonly Dictionary<ulong, MapEntries> m_mapEntries = new Dictionary<ulong, MapEntries>();
+    private readonly Dictionary<ulong, PlayerPersonalityInfo> m_personalities = new Dictionary<ulong, PlayerPersonalityInfo>();
 
     private byte[] RefineLevels(ulong roleID)
     {
@@ -93,26 +96,51 @@ public partial class GameServer
             case U2GS_LookRPInfo_Request.ID:
                 OnLookPlayer(stream, MessageSerializer.Read_UInt64(r));
                 return true;
+            case U2GS_AddPraise.ID:
+                OnAddPraise(stream, MessageSerializer.Read_UInt64(r));
+                return true;
+            case U2GS_AddImpression.ID:
+                OnAddImpression(stream, MessageSerializer.Read_UInt64(r), MessageSerializer.Read_String(r), player);
+                return true;
             default:
                 return false;
         }
     }
 
-    // The slot goes one level up (the client checks the cost before it asks).
+    // The slot goes one level up for that level's material, taken from the bag; past the table's
+    // last level, or short of the material, it is refused.
     private void OnEquipRefine(Stream stream, byte slot, UserPlayerData player)
     {
-        uint code = (uint)pbc.ErrorCode.BagEquipRefineTypeNotExist;
+        pbc.ErrorCode code = pbc.ErrorCode.BagEquipRefineTypeNotExist;
         byte level = 0;
         if (slot < GearSlots)
         {
             byte[] levels = RefineLevels(player.m_roleID);
-            level = ++levels[slot];
-            code = 0;
-            Log("GS player {0} refined gear slot {1} to +{2}", player.m_roleID, slot, level);
+            level = levels[slot];
+            // The next level's material, from the client's equipintensify table.
+            DataTable cost = PetServer.Data("equipintensify", level + 1, "materialcost");
+            if (cost == null)
+            {
+                code = pbc.ErrorCode.BagEquipRefineHasMax;
+            }
+            else if (!TakeItems(stream, player, (uint)cost.GetTable(0).GetInteger(0), cost.GetTable(0).GetInteger(1)))
+            {
+                code = pbc.ErrorCode.BagEquipRefineMaterialNotEnougth;
+            }
+            else
+            {
+                level = ++levels[slot];
+                code = 0;
+                Log("GS player {0} refined gear slot {1} to +{2}", player.m_roleID, slot, level);
+            }
+        }
+        if (code != 0)
+        {
+            Log("GS refining of gear slot {0} by player {1} refused: {2}", slot, player.m_roleID, code);
         }
         Send(stream, GS2U_EquipRefineResult.ID, w =>
         {
-            MessageSerializer.Write_UInt32(w, code);
+            MessageSerializer.Write_UInt32(w, (uint)code);
             MessageSerializer.Write_Byte(w, slot);
             MessageSerializer.Write_Byte(w, level);
         });
@@ -164,8 +192,8 @@ public partial class GameServer
         });
     }
 
-    // Any player the server knows, in the field order GS2U_LookRPInfo_Result reads.
-    private void OnLookPlayer(Stream stream, ulong roleID)
+    // Any player the server knows; null for a role no account has.
+    private UserPlayerData FindPlayer(ulong roleID)
     {
         UserPlayerData found = null;
         foreach (Account a in m_accounts.Values)
@@ -174,10 +202,68 @@ public partial class GameServer
         }
         if (found == null)
         {
-            Log("GS profile of role {0}: no such player", roleID);
+            Log("GS role {0}: no such player", roleID);
+        }
+        return found;
+    }
+
+    // The praises and impressions a player has been given.
+    private PlayerPersonalityInfo Personality(ulong roleID)
+    {
+        PlayerPersonalityInfo personality;
+        if (!m_personalities.TryGetValue(roleID, out personality))
+        {
+            personality = new PlayerPersonalityInfo { m_impressions = new List<ImpressionInfo>() };
+            m_personalities[roleID] = personality;
+        }
+        return personality;
+    }
+
+    private void OnAddPraise(Stream stream, ulong roleID)
+    {
+        if (FindPlayer(roleID) != null)
+        {
+            PlayerPersonalityInfo personality = Personality(roleID);
+            personality.m_praiseNum++;
+            Log("GS role {0} praised: {1} praises", roleID, personality.m_praiseNum);
+            Send(stream, GS2U_AddPraise.ID, w => { });
+        }
+    }
+
+    // An impression needs its text.
+    private void OnAddImpression(Stream stream, ulong roleID, string text, UserPlayerData player)
+    {
+        if (FindPlayer(roleID) == null)
+        {
+            return;
+        }
+        if (string.IsNullOrWhiteSpace(text))
+        {
+            SendTips(stream, pbc.ErrorCode.Personality_Impression_Empty);
+            return;
+        }
+        List<ImpressionInfo> impressions = Personality(roleID).m_impressions;
+        impressions.Add(new ImpressionInfo
+        {
+            m_uid = (ushort)(impressions.Count + 1),
+            m_friendID = player.m_roleID,
+            m_time = (uint)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
+            m_impression = text,
+        });
+        Log("GS role {0} given impression [{1}] by {2}", roleID, text, player.m_roleID);
+        Send(stream, GS2U_AddImpressionResult.ID, w => MessageSerializer.Write_Boolean(w, true));
+    }
+
+    // In the field order GS2U_LookRPInfo_Result reads.
+    private void OnLookPlayer(Stream stream, ulong roleID)
+    {
+        UserPlayerData found = FindPlayer(roleID);
+        if (found == null)
+        {
             return;
         }
         List<EquipRefineLevel> levels = RefineLevelList(RefineLevels(roleID));
+        PlayerPersonalityInfo personality = Personality(roleID);
         Send(stream, GS2U_LookRPInfo_Result.ID, w =>
         {
             MessageSerializer.Write_UInt64(w, roleID);
@@ -201,7 +287,7 @@ public partial class GameServer
             MessageSerializer.Write_LookPetInfo(w, new LookPetInfo());
             MessageSerializer.WriteList_EquipRefineLevel(w, levels);
             MessageSerializer.WriteList_EquipStarLevel(w, null);
-            MessageSerializer.Write_PlayerPersonalityInfo(w, new PlayerPersonalityInfo());
+            MessageSerializer.Write_PlayerPersonalityInfo(w, personality);
         });
     }
 }

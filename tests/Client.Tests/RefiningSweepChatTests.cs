@@ -14,19 +14,17 @@ using Xunit;
 namespace ClientTests
 {
     [Collection("Lua")]
-    public class RefiningSweepChatTests
+    public class RefiningSweepChatTests : IDisposable
     {
-        static RefiningSweepChatTests()
+        // The managers these screens read listening, each once (a world of an earlier test
+        // stopped), a fresh UI and a local player of career 1, level 50 with 1000 gold.
+        public RefiningSweepChatTests()
         {
+            Singleton<PanelLogicManager>.Instance.Uninitialize();
             Singleton<BackpackInfoManager>.Instance.Initialize();
             Singleton<DailyManager>.Instance.Initialize();
             Singleton<EquipRefiningManager>.Instance.Initialize();
             Singleton<LookInfoRPAttribute>.Instance.Initialize();
-        }
-
-        // A fresh UI and a local player of career 1, level 50 with 1000 gold.
-        public RefiningSweepChatTests()
-        {
             EngineLoop.Reset();
             UIManager.Instance.Initialize();
             Singleton<BackpackInfoManager>.Instance.Reset();
@@ -36,6 +34,14 @@ namespace ClientTests
             SetProp(RolebaseAttribute.Career, 1);
             SetProp(RolebaseAttribute.Level, 50);
             SetProp(RolebaseAttribute.Gold, 1000);
+        }
+
+        public void Dispose()
+        {
+            Singleton<LookInfoRPAttribute>.Instance.Uninitialize();
+            Singleton<EquipRefiningManager>.Instance.Uninitialize();
+            Singleton<DailyManager>.Instance.Uninitialize();
+            Singleton<BackpackInfoManager>.Instance.Uninitialize();
         }
 
         static void SetProp(RolebaseAttribute type, int value)
@@ -89,18 +95,18 @@ namespace ClientTests
             }
         }
 
-        static void Click(GameObject go)
+        internal static void Click(GameObject go)
         {
             UICamera.Notify(go, "OnClick", null);
         }
 
-        static string Text(UIScene scene, string path)
+        internal static string Text(UIScene scene, string path)
         {
             return scene.GetChildComponent<UILabel>(path).text;
         }
 
         // The text of the message box on screen, which is then closed.
-        static string TakePrompt()
+        internal static string TakePrompt()
         {
             MessageBoxPanel box = UIManager.Instance.FindUISceneByType<MessageBoxPanel>();
             Assert.NotNull(box);
@@ -250,32 +256,59 @@ namespace ClientTests
             Assert.Null(UIManager.Instance.FindUISceneByType<HistoryPanel>());
         }
 
-        // Faces, phrases and bag goods of the chat's insert panel reach the delegates its owner set.
+        // The chat screen sends each line typed (an empty one sends nothing) and keeps it for the
+        // history picker, whose pick goes back into the input.
         [Fact]
-        public void InsertPanelHandsFacesPhrasesAndGoodsToTheOwner()
+        public void ChatSendsTypedLinesAndThePickedOneGoesBackIntoTheInput()
+        {
+            using (ServerPeer server = new ServerPeer())
+            {
+                ChatPanel.GetHistory().Clear();
+                ChatPanel chat = ChatPanel.Open();
+                UIInput input = chat.GetChildComponent<UIInput>("Anchor/Input");
+                foreach (string line in new[] { "Hello all", " ", "Bye" })
+                {
+                    input.value = line;
+                    Click(chat.GetChild("Anchor/Send"));
+                }
+                Assert.Equal(new[] { "Hello all", "Bye" }, server.Got(MessageType.MSG_U2GS_ChatInfo).ConvertAll(req =>
+                {
+                    MessageSerializer.Read_SByte(req);
+                    MessageSerializer.Read_UInt64(req);
+                    MessageSerializer.Read_String(req);
+                    return MessageSerializer.Read_String(req);
+                }));
+
+                Click(chat.GetChild("Anchor/History"));
+                HistoryPanel history = UIManager.Instance.FindUISceneByType<HistoryPanel>();
+                EngineLoop.RunFrame();
+                Transform grid = history.GetChild("Anchor/List/Grid").transform;
+                Assert.Equal(2, grid.childCount);
+                Click(grid.Find("history_0").gameObject);
+                Assert.Equal("Hello all", input.value);
+            }
+        }
+
+        // A face, a phrase and a bag item picked on the chat's insert panel go into the input.
+        [Fact]
+        public void InsertPanelPutsFacesPhrasesAndGoodsIntoTheChatInput()
         {
             using (ServerPeer server = new ServerPeer((id, req) => new byte[0][]))
             {
                 server.Push(Bag(10002, 3));
                 RunUntil(() => Singleton<BackpackInfoManager>.Instance.GetItemCountInBag(10002) == 3);
-                ChatPanel chat = UIManager.Instance.OpenScene<ChatPanel>(ChatPanel.Path);
+                ChatPanel chat = ChatPanel.Open();
                 InsertPanel insert = chat.GetChildComponent<InsertPanel>("Anchor/InsertPanel");
-                List<string> got = new List<string>();
-                insert.voidDelegateFace = go => got.Add("face " + go.name + " " + go.GetComponent<UIEventListener>().parameter);
-                insert.voidDelegateUseful = go => got.Add("phrase " + go.name);
-                insert.voidDelegateItem = go => got.Add("item " + go.name);
                 EngineLoop.RunFrame();
 
                 Click(insert.transform.Find("Anchor/FaceLoopFrames/Child/l01_0").gameObject);
                 Transform phrases = insert.transform.Find("Anchor/CommonPanel/Child");
                 Assert.Equal(3, phrases.childCount);
-                Transform phrase = phrases.Find("001");
-                Click(phrase.gameObject);
+                Click(phrases.Find("001").gameObject);
                 Transform cells = insert.transform.Find("Anchor/ItemsPanel/Child");
                 Assert.Equal(24, cells.childCount);
                 Click(cells.GetChild(0).gameObject);
-                Assert.Equal(new[] { "face l01_0 LoopFrames", "phrase 001", "item 10002" }, got);
-                Assert.Contains(phrase.Find("Label").GetComponent<UILabel>().text, new[] { "Hello!", "Team up?", "Thanks!" });
+                Assert.Equal("#l01Team up?[Skill book]", chat.GetChildComponent<UIInput>("Anchor/Input").value);
             }
         }
 
@@ -317,6 +350,82 @@ namespace ClientTests
                 Assert.Equal("Dragons", Text(panel, "Anchor/Guild"));
                 Assert.Equal("9", Text(panel, "Anchor/Praise"));
             }
+        }
+    }
+
+    // Refining and another player's profile in the world, from the boot against the GameServer
+    // stand-in.
+    [Collection("Lua")]
+    public class RefiningProfileWorldTests : GameServerTests
+    {
+        static bool InWorldAs(string account)
+        {
+            return LoginLogic.getCurrentGameStateID == GameStateId.World && SceneLoadingState.playerBaseInfo.m_baseInfo.m_name == account;
+        }
+
+        static string Text(UIScene scene, string path)
+        {
+            return RefiningSweepChatTests.Text(scene, path);
+        }
+
+        // The weapon goes +1, +2, +3 for the stones each level takes, all seven of the bag; at the
+        // table's top the server refuses with its message, and the next slot, with no stone left,
+        // leads to where the stone comes from.
+        [Fact]
+        public void RefiningTakesStonesUpToTheTopThenJumpsToTheMissingStone()
+        {
+            Boot("smith");
+            Assert.True(RunUntil(() => InWorldAs("smith")));
+            BackpackInfoManager bag = Singleton<BackpackInfoManager>.Instance;
+            Assert.True(RunUntil(() => bag.GetItemCountInBag(10003) == 7));
+            ImprovePanel panel = ImprovePanel.Open();
+            string level = "Anchor/EquipRefining/ImproveInfo/Top/CurrentLevel";
+            Assert.True(RunUntil(() => Text(panel, level) == "+0"));
+            GameObject improve = panel.GetChild("Anchor/EquipRefining/ImproveBtn");
+            foreach (string next in new[] { "+1", "+2", "MAX" })
+            {
+                RefiningSweepChatTests.Click(improve);
+                Assert.True(RunUntil(() => Text(panel, level) == next));
+            }
+            Assert.Equal(0, bag.GetItemCountInBag(10003));
+
+            RefiningSweepChatTests.Click(improve);
+            Assert.True(RunUntil(() => UIManager.Instance.FindUISceneByType<MessageBoxPanel>() != null));
+            Assert.Equal("Gear has been upgraded to the max Lv.", RefiningSweepChatTests.TakePrompt());
+
+            RefiningSweepChatTests.Click(panel.GetChild("Anchor/EquipRefining/Parts/ScrollView/Grid/1"));
+            RefiningSweepChatTests.Click(improve);
+            Assert.Equal("Refining stone", Text(UIManager.Instance.FindUISceneByType<ItemJumpPanel>(), "Anchor/Name"));
+        }
+
+        // Bob praises Alice and gives her an impression; each is answered and counted, and a
+        // second look at her profile shows the server's counts.
+        [Fact]
+        public void PraiseAndImpressionOnAnotherPlayersProfileAreCounted()
+        {
+            Boot("alice");
+            Assert.True(RunUntil(() => InWorldAs("alice")));
+            ulong alice = SceneLoadingState.playerBaseInfo.m_baseInfo.m_roleID;
+            PlayerSetting.SavePlayerSettings(GamePlayerSettings.Player_string_Account, "bob");
+            LoginLogic.QuitToStartGame(null, true);
+            Assert.True(RunUntil(() => LoginLogic.getCurrentGameStateID == GameStateId.Login));
+            Assert.True(RunUntil(() => InWorldAs("bob")));
+
+            RPAttribute panel = null;
+            Singleton<LookInfoRPAttribute>.Instance.LookRPInfoByCode(alice, "alice");
+            Assert.True(RunUntil(() => (panel = UIManager.Instance.FindUISceneByType<RPAttribute>()) != null));
+            RefiningSweepChatTests.Click(panel.GetChild("Anchor/PraiseBtn"));
+            Assert.True(RunUntil(() => Text(panel, "Anchor/Praise") == "1"));
+            panel.GetChildComponent<UIInput>("Anchor/ImpressionInput").value = "Brave";
+            RefiningSweepChatTests.Click(panel.GetChild("Anchor/ImpressionBtn"));
+            Assert.True(RunUntil(() => Text(panel, "Anchor/Impression") == "1"));
+
+            RefiningSweepChatTests.Click(panel.GetChild("Anchor/Close"));
+            EngineLoop.RunFrame();
+            Singleton<LookInfoRPAttribute>.Instance.LookRPInfoByCode(alice, "alice");
+            Assert.True(RunUntil(() => (panel = UIManager.Instance.FindUISceneByType<RPAttribute>()) != null && Text(panel, "Anchor/Name") == "alice"));
+            Assert.Equal("1", Text(panel, "Anchor/Praise"));
+            Assert.Equal("1", Text(panel, "Anchor/Impression"));
         }
     }
 }
