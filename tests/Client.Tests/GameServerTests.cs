@@ -33,6 +33,8 @@ namespace ClientTests
             PlayerSetting.SavePlayerSettings(GamePlayerSettings.Player_string_LastLoginLSIP, new Uri(ClientSettings.Get("serverListURL")).Host);
             PlayerSetting.SavePlayerSettings(GamePlayerSettings.Player_string_LastLoginLSID, "1");
             Singleton<LoginLogic>.Instance.loginInfo = new LoginInfo();
+            // The game state of an earlier boot is not this boot's.
+            Common.GameSceneManager.sharedInstance.SetCurrentTickScene(null);
             new GameObject("Start").AddComponent<Start>();
         }
 
