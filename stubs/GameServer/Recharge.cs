@@ -36,10 +36,18 @@ public partial class GameServer
         public List<CampaignRule> rules;
     }
 
-    // The exchanges and campaigns the stand-in runs (recharge.json), open from the server's start for days.
+    private class Gift
+    {
+        public uint id;
+        public float payMoney;
+    }
+
+    // The exchanges and campaigns the stand-in runs (recharge.json), open from the server's start for days;
+    // the first top-up gifts.
     private class RechargeSetup
     {
         public int days;
+        public List<Gift> gifts;
         public List<Exchange> exchanges;
         public List<Campaign> campaigns;
     }
@@ -123,10 +131,12 @@ public partial class GameServer
                 });
                 return true;
             case U2GS_RequestRechargeHasGiftIDList.ID:
+                // No top-up is ever paid, so no gift has been taken.
+                List<RechargeDoubleConf> gifts = Recharge().gifts.ConvertAll(g => new RechargeDoubleConf { m_id = g.id, m_payMoney = g.payMoney });
                 Send(stream, GS2U_RequestRechargeHasGiftIDListAck.ID, w =>
                 {
                     MessageSerializer.WriteList_UInt32(w, null);
-                    MessageSerializer.WriteList_RechargeDoubleConf(w, null);
+                    MessageSerializer.WriteList_RechargeDoubleConf(w, gifts);
                 });
                 return true;
             case U2GS_RecClientEvent.ID:
@@ -239,18 +249,18 @@ public partial class GameServer
         byte done = 0;
         if (exchange == null || Now() < m_activityStart || Now() > ActivityEnd())
         {
-            SendTips(stream, pbc.ErrorCode.BagResourceExchangeFailed);
+            SendTips(stream, pbc.ErrorCode.ActExchange_OutOfTime);
             return;
         }
         data.exchanged.TryGetValue(exchangeID, out done);
         if (done >= exchange.max)
         {
-            SendTips(stream, pbc.ErrorCode.BagResourceExchangeFailedLimit);
+            SendTips(stream, pbc.ErrorCode.ActExchange_OutOfCount);
             return;
         }
         if (exchange.require.Exists(i => ItemCountInBag(player, i.id) < i.count))
         {
-            SendTips(stream, pbc.ErrorCode.BagResourceExchangeFailedCanPay);
+            SendTips(stream, pbc.ErrorCode.ActExchange_ItemNotEnough);
             return;
         }
         foreach (ItemCount item in exchange.require)

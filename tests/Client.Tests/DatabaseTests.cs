@@ -107,7 +107,7 @@ namespace ClientTests
             Assert.Equal(new[] { 60, 300 }, monday.ConvertAll(d => d.diamond));
             Assert.True(monday[1].reward[1].effect);
             Assert.False(monday[1].reward[0].effect);
-            Assert.Null(Dailyrecharge.GetDailyItemByGay(DayOfWeek.Sunday));
+            Assert.Null(Dailyrecharge.GetDailyItemByGay((DayOfWeek)7));
 
             Assert.Equal("Double rewards", ServerStrings.ParseNotice("1001"));
             Assert.Equal("1003", ServerStrings.ParseNotice("1003"));

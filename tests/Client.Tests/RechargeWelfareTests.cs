@@ -327,7 +327,7 @@ namespace ClientTests
                 MessageSerializer.WriteList_ChargeOrUseRuleInfo(w, new List<ChargeOrUseRuleInfo> { new ChargeOrUseRuleInfo { m_ruleID = 1, m_diamon = 300 } });
             });
             EngineLoop.RunFrame();
-            Assert.Equal(new[] { "New player", "New player gift", "Suggested", "Privilege card", "Spend and win" }, Tabs(hub));
+            Assert.Equal(new[] { "Suggested", "First top-up", "Cumulative top-up", "Privilege card", "Spend and win" }, Tabs(hub));
             Assert.True(Child(hub, "Anchor/Pages/Suggest").activeSelf);
 
             Click(Child(hub, "Anchor/Activities/List/Grid").transform.GetChild(4).Find("Bg").gameObject);
@@ -338,7 +338,7 @@ namespace ClientTests
             EnterWorld(30, 8 * 86400);
             hub = RechargeActivityPanel.Open();
             EngineLoop.RunFrame();
-            Assert.Equal(new[] { "Suggested", "Privilege card" }, Tabs(hub));
+            Assert.Equal(new[] { "Cumulative top-up", "Privilege card" }, Tabs(hub));
             Assert.True(Child(hub, "Anchor/Pages/CumulativeCharge").activeSelf);
         }
 

@@ -7,4 +7,6 @@ return {
 	[5] = { day = 4, diamond = 60, reward = { { 10002, 1, 0 } } },
 	[6] = { day = 5, diamond = 60, reward = { { 10003, 2, 0 } } },
 	[7] = { day = 6, diamond = 60, reward = { { 10001, 2, 0 } } },
+	[8] = { day = 0, diamond = 60, reward = { { 10002, 1, 0 } } },
+	[9] = { day = 0, diamond = 300, reward = { { 10003, 3, 0 } } },
 }

@@ -1,7 +1,7 @@
--- Recharge activity pages: page id -> { name }
+-- Recharge activity pages: page id (RechargeActivityPanel.TPageType) -> { name }
 return {
-	[1] = { name = "New player" },
-	[2] = { name = "New player gift" },
-	[3] = { name = "Suggested" },
+	[1] = { name = "Suggested" },
+	[2] = { name = "First top-up" },
+	[3] = { name = "Cumulative top-up" },
 	[4] = { name = "Privilege card" },
 }
