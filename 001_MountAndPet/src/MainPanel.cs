@@ -8,6 +8,22 @@ public class MainPanel : UIScene
     public ActivityPanel m_activity;
     public MainRoleAttribute m_roleAttribute;
 
+    // Opened when the world is entered, closed when it is left.
+    public static MainPanel Open()
+    {
+        MainPanel panel = Common.UIManager.Instance.FindUISceneByType<MainPanel>();
+        if (panel == null)
+        {
+            panel = Common.UIManager.Instance.OpenScene<MainPanel>(Path, false, true);
+        }
+        return panel;
+    }
+
+    public static void Close()
+    {
+        Common.UIManager.Instance.CloseScene(Common.UIManager.Instance.FindUISceneByType<MainPanel>());
+    }
+
     void Awake()
     {
         Transform activity = transform.Find("Anchor/Activity");

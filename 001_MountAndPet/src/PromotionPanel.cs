@@ -367,10 +367,10 @@ public class PromotionPanel : UIScene
             myToggle = m_PromotionPanel_CenterAnchor_Buttons_Promition_CheckBox_Switch_GameObject.GetComponent<UIToggle>();
             if (myToggle != null)
             {
-                // The setting stores 1 for "don't show again", and the toggle shows the opposite.
-                // This inversion must stay in sync with ToggleChanged.
+                // The setting stores 1 for "don't show again", which the toggle shows checked, as
+                // ToggleChanged saves it.
                 bool isCheck = PlayerSetting.GetPlayerSettings_int(GamePlayerSettings.Player_enterWorld_Promotion) == 1;
-                myToggle.value = !isCheck;
+                myToggle.value = isCheck;
             }
         }
     }
@@ -486,9 +486,7 @@ public class PromotionPanel : UIScene
         {
             bool isCheck = myToggle.value;
             int enumValue = (int)GamePlayerSettings.Player_enterWorld_Promotion;
-            // A checked toggle is saved as 0 and an unchecked toggle as 1, the inverse of what
-            // Awake reads.
-            int setValue = isCheck ? 0 : 1;
+            int setValue = isCheck ? 1 : 0;
             PlayerSetting.SavePlayerSettings((GamePlayerSettings)enumValue, setValue);
         }
     }

@@ -36,12 +36,24 @@ public class WorldState : LoginModule
         EnterMap(map);
         // The game's managers listen to the server while the player is in the world.
         Singleton<PanelLogicManager>.Instance.Initialize();
+        OpenWorldPanels();
         Networker.Instance.SendMessage(new U2GS_EnteredMap());
+    }
+
+    // The main screen, and over it the promotion popup unless the player chose not to see it again.
+    private static void OpenWorldPanels()
+    {
+        MainPanel.Open();
+        if (PlayerSetting.GetPlayerSettings_int(GamePlayerSettings.Player_enterWorld_Promotion) != 1)
+        {
+            UIManager.Instance.OpenScene<PromotionPanel>("UI/Panel/Promotion/PromotionPanel", true, true);
+        }
     }
 
     public override void UnLoadModule()
     {
         StopListening();
+        MainPanel.Close();
         Singleton<PanelLogicManager>.Instance.Uninitialize();
         if (activeScene != null)
         {

@@ -56,24 +56,24 @@ namespace ClientTests
             EngineLoop.RunFrame();
         }
 
-        static void Click(GameObject go)
+        internal static void Click(GameObject go)
         {
             UICamera.Notify(go, "OnClick", null);
         }
 
-        static GameObject Child(Component c, string path)
+        internal static GameObject Child(Component c, string path)
         {
             Transform t = c.transform.Find(path);
             Assert.NotNull(t);
             return t.gameObject;
         }
 
-        static string Text(Component c, string path)
+        internal static string Text(Component c, string path)
         {
             return Child(c, path).GetComponent<UILabel>().text;
         }
 
-        static string MessageText()
+        internal static string MessageText()
         {
             MessageBoxPanel box = UIManager.Instance.FindUISceneByType<MessageBoxPanel>();
             return box != null ? box.GetChildComponent<UILabel>("Anchor/Offset/InformationText/Text").text : null;
@@ -342,24 +342,6 @@ namespace ClientTests
             Assert.True(Child(hub, "Anchor/Pages/CumulativeCharge").activeSelf);
         }
 
-        // The promotion popup's tick box shows the saved choice inverted and saves a change.
-        [Fact]
-        public void PromotionDontShowToggleIsSaved()
-        {
-            PlayerPrefs.SetInt(GamePlayerSettings.Player_enterWorld_Promotion.ToString(), 0);
-            PromotionPanel panel = UIManager.Instance.OpenScene<PromotionPanel>("UI/Panel/Promotion/PromotionPanel");
-            UIToggle toggle = Child(panel, "CenterAnchor/Buttons/Promition_CheckBox/Switch").GetComponent<UIToggle>();
-            Assert.True(toggle.value);
-            EngineLoop.RunFrame();
-            Assert.Equal("Don't show this again", Text(panel, "CenterAnchor/Buttons/Promition_CheckBox/Detail/Label_Font"));
-
-            toggle.value = false;
-            Assert.Equal(1, PlayerSetting.GetPlayerSettings_int(GamePlayerSettings.Player_enterWorld_Promotion));
-            toggle.value = true;
-            Assert.Equal(0, PlayerSetting.GetPlayerSettings_int(GamePlayerSettings.Player_enterWorld_Promotion));
-            PlayerPrefs.SetInt(GamePlayerSettings.Player_enterWorld_Promotion.ToString(), 0);
-        }
-
         // How welfare entries show: offline experience hides without minutes, the level gifts follow
         // the server's claimed level against the player's level, and the list puts lit entries first.
         [Fact]
@@ -383,6 +365,59 @@ namespace ClientTests
             List<WelfareInfo> list = Singleton<WelfareManager>.Instance.m_dailyInfo;
             Assert.Equal(new[] { WelfareType.GrowGift, WelfareType.MobileBind }, list.GetRange(0, 2).ConvertAll(o => o.type));
             Assert.Equal(WelfareType.LeavedExp, list[list.Count - 1].type);
+        }
+    }
+
+    // The welfare, promotion and activity screens in the world, from the program's start against
+    // the GameServer stand-in.
+    [Collection("Lua")]
+    public class RechargeWelfareWorldTests : GameServerTests
+    {
+        static MainPanel EnterWorld(string account)
+        {
+            Boot(account);
+            Assert.True(RunUntil(() => LoginLogic.getCurrentGameStateID == GameStateId.World));
+            // The login's "connecting" step box can show after the login went on and then stays;
+            // it is closed so that the world's own messages show.
+            LoginLogic.ClearStopLoginStepBox();
+            Assert.True(RunUntil(() => UIManager.Instance.FindUISceneByType<MessageBoxPanel>() == null));
+            return UIManager.Instance.FindUISceneByType<MainPanel>();
+        }
+
+        // The world opens its main screen; the server's sign-in data lights the welfare button,
+        // which opens the welfare screen.
+        [Fact]
+        public void WorldShowsTheMainScreenWhoseLitWelfareButtonOpensWelfare()
+        {
+            MainPanel main = EnterWorld("dawn");
+            Assert.NotNull(main);
+            Assert.True(RunUntil(() => RechargeWelfareTests.Child(main, "Anchor/Activity/Welfare/Vfx").activeSelf));
+            RechargeWelfareTests.Click(RechargeWelfareTests.Child(main, "Anchor/Activity/Welfare"));
+            Assert.NotNull(UIManager.Instance.FindUISceneByType<WelfarePanel>());
+        }
+
+        // The promotion popup opens over the world; once "don't show again" is checked it stays
+        // closed at the next world entry. The main screen goes with the world.
+        [Fact]
+        public void PromotionPopupOpensOnWorldEntryUntilDontShowAgainIsChecked()
+        {
+            PlayerPrefs.SetInt(GamePlayerSettings.Player_enterWorld_Promotion.ToString(), 0);
+            EnterWorld("crier");
+            PromotionPanel popup = UIManager.Instance.FindUISceneByType<PromotionPanel>();
+            EngineLoop.RunFrame();
+            Assert.Equal("Don't show this again", RechargeWelfareTests.Text(popup, "CenterAnchor/Buttons/Promition_CheckBox/Detail/Label_Font"));
+            UIToggle dontShow = RechargeWelfareTests.Child(popup, "CenterAnchor/Buttons/Promition_CheckBox/Switch").GetComponent<UIToggle>();
+            Assert.False(dontShow.value);
+            RechargeWelfareTests.Click(dontShow.gameObject);
+            Assert.Equal(1, PlayerSetting.GetPlayerSettings_int(GamePlayerSettings.Player_enterWorld_Promotion));
+            RechargeWelfareTests.Click(RechargeWelfareTests.Child(popup, "CenterAnchor/Buttons/Close_Button"));
+
+            LoginLogic.QuitToStartGame(null, true);
+            Assert.True(RunUntil(() => UIManager.Instance.FindUISceneByType<MainPanel>() == null));
+            Assert.True(RunUntil(() => LoginLogic.getCurrentGameStateID == GameStateId.World));
+            Assert.NotNull(UIManager.Instance.FindUISceneByType<MainPanel>());
+            Assert.Null(UIManager.Instance.FindUISceneByType<PromotionPanel>());
+            PlayerPrefs.SetInt(GamePlayerSettings.Player_enterWorld_Promotion.ToString(), 0);
         }
     }
 }
