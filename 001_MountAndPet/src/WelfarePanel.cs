@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Common;
+using Network;
+using Network.Messages;
 using UnityEngine;
 using Welfare;
 
@@ -9,6 +11,9 @@ using Welfare;
 public class WelfarePanel : UIScene
 {
     public const string Path = "UI/Panel/Welfare/WelfarePanel";
+
+    // The seven-day slots run from CheckType.SevenDay to this one.
+    private const int SevenDays = 7;
 
     private WelfareInfo m_curInfo = null;
 
@@ -32,6 +37,16 @@ public class WelfarePanel : UIScene
         if (close != null)
         {
             UIEventListener.Get(close.gameObject).onClick = go => UIManager.Instance.CloseScene(this);
+        }
+        Transform signIn = transform.Find("Anchor/Pages/EveryDay/SignIn");
+        if (signIn != null)
+        {
+            UIEventListener.Get(signIn.gameObject).onClick = go => Networker.Instance.SendMessage(new EveryDaySignIn());
+        }
+        signIn = transform.Find("Anchor/Pages/SevenDay/SignIn");
+        if (signIn != null)
+        {
+            UIEventListener.Get(signIn.gameObject).onClick = go => SignSevenDay();
         }
         ResetUI();
     }
@@ -125,6 +140,33 @@ public class WelfarePanel : UIScene
         else if (info.type == WelfareType.OperatorActivity)
         {
             UnityUtils.RequireComponent<OperatorActivity>(shown.gameObject).id = info.param;
+        }
+        else if (info.type == WelfareType.SevenDay)
+        {
+            SignInInfo[] slots = Singleton<WelfareManager>.Instance.m_checkInInfo;
+            for (int day = (int)CheckType.SevenDay; day <= SevenDays; ++day)
+            {
+                if (slots[day] != null)
+                {
+                    SevenDayCheckState(day, (CheckState)slots[day].m_signState);
+                }
+            }
+        }
+    }
+
+    // Signs the first seven-day slot not yet signed; the server says whether it is open today.
+    void SignSevenDay()
+    {
+        SignInInfo[] slots = Singleton<WelfareManager>.Instance.m_checkInInfo;
+        for (int day = (int)CheckType.SevenDay; day <= SevenDays; ++day)
+        {
+            if (slots[day] != null && slots[day].m_signState != (byte)CheckState.Checked)
+            {
+                SevenDaySignIn msg = new SevenDaySignIn();
+                msg.m_dayCount = (byte)day;
+                Networker.Instance.SendMessage(msg);
+                return;
+            }
         }
     }
 

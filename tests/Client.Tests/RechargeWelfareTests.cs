@@ -384,6 +384,20 @@ namespace ClientTests
             return UIManager.Instance.FindUISceneByType<MainPanel>();
         }
 
+        // Frames run until the message box shows the text; the boxes before it are closed.
+        static bool WaitForMessage(string text)
+        {
+            return RunUntil(() =>
+            {
+                MessageBoxPanel box = UIManager.Instance.FindUISceneByType<MessageBoxPanel>();
+                if (box != null && RechargeWelfareTests.MessageText() != text)
+                {
+                    RechargeWelfareTests.Click(box.GetChild("Anchor/Offset/Buttons/OK"));
+                }
+                return box != null && RechargeWelfareTests.MessageText() == text;
+            });
+        }
+
         // The world opens its main screen; the server's sign-in data lights the welfare button,
         // which opens the welfare screen.
         [Fact]
@@ -394,6 +408,28 @@ namespace ClientTests
             Assert.True(RunUntil(() => RechargeWelfareTests.Child(main, "Anchor/Activity/Welfare/Vfx").activeSelf));
             RechargeWelfareTests.Click(RechargeWelfareTests.Child(main, "Anchor/Activity/Welfare"));
             Assert.NotNull(UIManager.Instance.FindUISceneByType<WelfarePanel>());
+        }
+
+        // The daily sign-in button signs in and a second sign-in is refused by the server; the
+        // seven-day button signs the first day, whose mark turns to signed.
+        [Fact]
+        public void DailyAndSevenDaySignInAreMadeFromTheirButtons()
+        {
+            EnterWorld("sigrun");
+            WelfareManager mgr = Singleton<WelfareManager>.Instance;
+            Assert.True(RunUntil(() => mgr.m_checkInInfo[1] != null));
+            WelfarePanel welfare = WelfarePanel.Open();
+            RechargeWelfareTests.Click(RechargeWelfareTests.Child(welfare, "Anchor/List/Grid/EveryDay_0"));
+            GameObject signIn = RechargeWelfareTests.Child(welfare, "Anchor/Pages/EveryDay/SignIn");
+            RechargeWelfareTests.Click(signIn);
+            Assert.True(RunUntil(() => mgr.m_checkInInfo[0].m_signState == (byte)CheckState.Checked));
+            RechargeWelfareTests.Click(signIn);
+            Assert.True(WaitForMessage(GameLogic.ErrorDesc.GetText((uint)pbc.ErrorCode.SignIn_Have_Signed, null)));
+
+            RechargeWelfareTests.Click(RechargeWelfareTests.Child(welfare, "Anchor/List/Grid/SevenDay_0"));
+            Assert.True(RechargeWelfareTests.Child(welfare, "Anchor/Pages/SevenDay/Day1/UnCheck").activeSelf);
+            RechargeWelfareTests.Click(RechargeWelfareTests.Child(welfare, "Anchor/Pages/SevenDay/SignIn"));
+            Assert.True(RunUntil(() => RechargeWelfareTests.Child(welfare, "Anchor/Pages/SevenDay/Day1/Checked").activeSelf));
         }
 
         // The promotion popup opens over the world; once "don't show again" is checked it stays
