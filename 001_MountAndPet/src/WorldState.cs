@@ -28,7 +28,8 @@ public class WorldState : LoginModule
             NetMessageReg.Bind<GS2U_PlayerBaseInfo>(OnPlayerBaseInfo),
             NetMessageReg.Bind<GS2U_AllBattleProp>(OnAllBattleProp),
             NetMessageReg.Bind<GS2U_BattlePropList>(OnBattlePropList),
-            NetMessageReg.Bind<Any_ChangeMap>(OnChangeMap));
+            NetMessageReg.Bind<Any_ChangeMap>(OnChangeMap),
+            NetMessageReg.Bind<GS2U_PropSync>(OnPropSync));
         if (SceneLoadingState.playerBaseInfo != null)
         {
             OnPlayerBaseInfo(SceneLoadingState.playerBaseInfo);
@@ -164,6 +165,24 @@ public class WorldState : LoginModule
         for (int i = 0; i < msg.m_battleProp.Count; ++i)
         {
             owner.props.SetBattleProp((AllBattleProp)msg.m_battleProp[i].m_index, msg.m_battleProp[i].m_value);
+        }
+    }
+
+    // Indexed base properties of a character (the local player's role creation time among them).
+    private void OnPropSync(GS2U_PropSync msg)
+    {
+        if (!IsLive())
+        {
+            return;
+        }
+        Character owner = activeScene.Find<Character>(msg.m_code);
+        if (owner == null || msg.m_ints == null)
+        {
+            return;
+        }
+        foreach (PropInt prop in msg.m_ints)
+        {
+            owner.props.SetBaseProp((RolebaseAttribute)prop.m_index, prop.m_value);
         }
     }
 

@@ -562,6 +562,7 @@ public partial class GameServer
             player.m_camp = camp;
             player.m_career = career;
             account.players.Add(player);
+            m_roleCreateTime[roleID] = Now();
             Log("GS created player [{0}] career {1} as {2} for account {3}", name, career, roleID, account.id);
         }
         else

@@ -1,4 +1,4 @@
-// Stand-in for the game server's top-up, welfare and activity side: sign-in, exchanges, top-up claims and the activity lists; nothing is ever paid, so no top-up is acknowledged.
+// Stand-in for the game server's top-up, welfare and activity side: sign-in, exchanges, top-up claims, the activity lists, the first top-up gifts, the server switches and the role's creation time; nothing is ever paid, so no top-up is acknowledged.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -42,12 +42,19 @@ public partial class GameServer
         public float payMoney;
     }
 
+    private class Switch
+    {
+        public uint bit;
+        public bool on;
+    }
+
     // The exchanges and campaigns the stand-in runs (recharge.json), open from the server's start for days;
-    // the first top-up gifts.
+    // the first top-up gifts and the server switches.
     private class RechargeSetup
     {
         public int days;
         public List<Gift> gifts;
+        public List<Switch> switches;
         public List<Exchange> exchanges;
         public List<Campaign> campaigns;
     }
@@ -63,6 +70,7 @@ public partial class GameServer
     private RechargeSetup m_recharge;
     private uint m_activityStart;
     private readonly Dictionary<ulong, WelfareData> m_welfare = new Dictionary<ulong, WelfareData>();
+    private readonly Dictionary<ulong, uint> m_roleCreateTime = new Dictionary<ulong, uint>();
 
     private static uint Now()
     {
@@ -98,8 +106,27 @@ public partial class GameServer
     private void SendRechargeData(Stream stream, UserPlayerData player)
     {
         Send(stream, GS2U_SyncServerTime.ID, w => MessageSerializer.Write_UInt32(w, Now()));
+        SendRoleCreateTime(stream, player);
+        List<SwitchVariantInfo> switches = Recharge().switches.ConvertAll(s => new SwitchVariantInfo { m_bitIndex = s.bit, m_bitValue = s.on });
+        Send(stream, Any_UpdateBitVariant.ID, w => MessageSerializer.WriteList_SwitchVariantInfo(w, switches));
         SendSignIn(stream, player);
         SendExchanges(stream, player);
+    }
+
+    // The role's creation time, with the player's base properties (indexed by RolebaseAttribute).
+    private void SendRoleCreateTime(Stream stream, UserPlayerData player)
+    {
+        uint created;
+        m_roleCreateTime.TryGetValue(player.m_roleID, out created);
+        PropInt_List ints = new PropInt_List { new PropInt { m_index = (ushort)RolebaseAttribute.PriProp_RoleCreateTime, m_value = (int)created } };
+        Send(stream, GS2U_PropSync.ID, w =>
+        {
+            MessageSerializer.Write_UInt32(w, (uint)player.m_roleID);
+            MessageSerializer.WriteList_PropInt(w, ints);
+            MessageSerializer.WriteList_PropInt64(w, null);
+            MessageSerializer.WriteList_PropFloat(w, null);
+            MessageSerializer.WriteList_PropString(w, null);
+        });
     }
 
     private bool OnRechargeRequest(Stream stream, MessageType id, BinaryReader r, UserPlayerData player)
