@@ -1,4 +1,4 @@
-// Stand-in for the game server's top-up, welfare and activity side: sign-in, exchanges, top-up claims, the activity lists, the first top-up gifts, the server switches and the role's creation time; nothing is ever paid, so no top-up is acknowledged.
+// Stand-in for the game server's top-up, welfare and activity side: sign-in, exchanges, top-up claims, the activity lists and campaign claims, the first top-up gifts, the server switches and the role's creation time; nothing is ever paid, so no top-up is acknowledged.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -65,7 +65,13 @@ public partial class GameServer
         public int sevenDays;
         public DateTime sevenDay;
         public Dictionary<uint, byte> exchanged = new Dictionary<uint, byte>();
+        // campaign type * 256 + rule id of the rules taken
+        public HashSet<int> takenRules = new HashSet<int>();
     }
+
+    // What a player has topped up or spent in a campaign: nothing is paid here, and the players
+    // hold no diamonds to spend.
+    private const uint CampaignAmount = 0;
 
     private RechargeSetup m_recharge;
     private uint m_activityStart;
@@ -111,6 +117,10 @@ public partial class GameServer
         Send(stream, Any_UpdateBitVariant.ID, w => MessageSerializer.WriteList_SwitchVariantInfo(w, switches));
         SendSignIn(stream, player);
         SendExchanges(stream, player);
+        foreach (Campaign campaign in Recharge().campaigns)
+        {
+            SendIconLight(stream, player, campaign);
+        }
     }
 
     // The role's creation time, with the player's base properties (indexed by RolebaseAttribute).
@@ -146,7 +156,11 @@ public partial class GameServer
                 OnExchange(stream, MessageSerializer.Read_UInt32(r), player);
                 return true;
             case U2GS_RequestOPActivityConfList.ID:
-                SendCampaign(stream, MessageSerializer.Read_Byte(r));
+                SendCampaign(stream, MessageSerializer.Read_Byte(r), player);
+                return true;
+            case U2GS_GetChargeOrUseGift.ID:
+                byte campaignType = MessageSerializer.Read_Byte(r);
+                OnCampaignClaim(stream, campaignType, MessageSerializer.Read_Byte(r), player);
                 return true;
             case U2GS_RequesForeverLimitID.ID:
                 // Nothing is ever bought here, so no bundle has reached its limit.
@@ -300,15 +314,16 @@ public partial class GameServer
         Send(stream, GS2U_OperateExchangeAck.ID, w => MessageSerializer.Write_UInt32(w, exchangeID));
     }
 
-    // A campaign of the type, if one runs; the player has topped up and spent nothing in it.
-    private void SendCampaign(Stream stream, byte type)
+    // A campaign of the type, if one runs, with the rules the player took.
+    private void SendCampaign(Stream stream, byte type, UserPlayerData player)
     {
         Campaign campaign = Recharge().campaigns.Find(c => c.type == type);
         if (campaign == null)
         {
             return;
         }
-        List<ChargeOrUseRuleInfo> rules = campaign.rules.ConvertAll(rule => new ChargeOrUseRuleInfo { m_ruleID = rule.id, m_diamon = rule.diamonds });
+        HashSet<int> taken = WelfareOf(player).takenRules;
+        List<ChargeOrUseRuleInfo> rules = campaign.rules.ConvertAll(rule => new ChargeOrUseRuleInfo { m_ruleID = rule.id, m_diamon = rule.diamonds, m_hasTake = taken.Contains(type * 256 + rule.id) });
         Send(stream, GS2U_RequestChargeOrUseListAck.ID, w =>
         {
             MessageSerializer.Write_Byte(w, type);
@@ -316,8 +331,48 @@ public partial class GameServer
             MessageSerializer.Write_String(w, campaign.desc);
             MessageSerializer.Write_UInt32(w, m_activityStart);
             MessageSerializer.Write_UInt32(w, ActivityEnd());
-            MessageSerializer.Write_UInt32(w, 0);
+            MessageSerializer.Write_UInt32(w, CampaignAmount);
             MessageSerializer.WriteList_ChargeOrUseRuleInfo(w, rules);
         });
+    }
+
+    // A rule not taken whose amount the player reached while the campaign runs.
+    private bool Claimable(UserPlayerData player, Campaign campaign, CampaignRule rule)
+    {
+        return !WelfareOf(player).takenRules.Contains(campaign.type * 256 + rule.id) && CampaignAmount >= rule.diamonds && Now() <= ActivityEnd();
+    }
+
+    // The campaign's icon is lit while one of its rules can be claimed.
+    private void SendIconLight(Stream stream, UserPlayerData player, Campaign campaign)
+    {
+        bool light = campaign.rules.Exists(rule => Claimable(player, campaign, rule));
+        Send(stream, GS2U_IconLight.ID, w =>
+        {
+            MessageSerializer.Write_Byte(w, campaign.type);
+            MessageSerializer.Write_Boolean(w, light);
+        });
+    }
+
+    // A claim of a campaign rule, refused unless it can be claimed.
+    private void OnCampaignClaim(Stream stream, byte type, byte ruleID, UserPlayerData player)
+    {
+        Campaign campaign = Recharge().campaigns.Find(c => c.type == type);
+        CampaignRule rule = campaign != null ? campaign.rules.Find(r => r.id == ruleID) : null;
+        bool success = rule != null && Claimable(player, campaign, rule);
+        if (success)
+        {
+            WelfareOf(player).takenRules.Add(type * 256 + ruleID);
+        }
+        Log("GS campaign {0} rule {1} of player {2}: {3}", type, ruleID, player.m_roleID, success ? "taken" : "refused");
+        Send(stream, GS2U_GetChargeOrUseGiftAck.ID, w =>
+        {
+            MessageSerializer.Write_Boolean(w, success);
+            MessageSerializer.Write_Byte(w, type);
+            MessageSerializer.Write_Byte(w, ruleID);
+        });
+        if (success)
+        {
+            SendIconLight(stream, player, campaign);
+        }
     }
 }

@@ -296,7 +296,7 @@ namespace ClientTests
             Assert.Null(UIManager.Instance.FindUISceneByType<RechargeReturnPanel>());
         }
 
-        static List<string> Tabs(RechargeActivityPanel hub)
+        internal static List<string> Tabs(RechargeActivityPanel hub)
         {
             List<string> tabs = new List<string>();
             foreach (Transform item in Child(hub, "Anchor/Activities/List/Grid").transform)
@@ -454,6 +454,30 @@ namespace ClientTests
             Assert.NotNull(UIManager.Instance.FindUISceneByType<MainPanel>());
             Assert.Null(UIManager.Instance.FindUISceneByType<PromotionPanel>());
             PlayerPrefs.SetInt(GamePlayerSettings.Player_enterWorld_Promotion.ToString(), 0);
+        }
+
+        // A player made seconds ago sees the new-player pages; the server's campaign lists its
+        // rules, and a claim of a rule the player has not reached is refused.
+        [Fact]
+        public void CampaignPageListsItsRulesAndRefusesAClaimNotReached()
+        {
+            EnterWorld("claimer");
+            LocalPlayer lp = WorldState.activeScene.GetLocalPlayer();
+            Assert.True(RunUntil(() => lp.props.GetBaseProp<int>(RolebaseAttribute.PriProp_RoleCreateTime) != 0));
+            int created = lp.props.GetBaseProp<int>(RolebaseAttribute.PriProp_RoleCreateTime);
+            Assert.True(RunUntil(() => (int)GameTime.GetCurTime > created));
+            RechargeActivityPanel hub = RechargeActivityPanel.Open();
+            string[] tabs = { "Suggested", "First top-up", "Cumulative top-up", "Privilege card", "Spend and win" };
+            Assert.True(RunUntil(() => RechargeWelfareTests.Tabs(hub).Count == tabs.Length));
+            Assert.Equal(tabs, RechargeWelfareTests.Tabs(hub));
+
+            Transform grid = RechargeWelfareTests.Child(hub, "Anchor/Activities/List/Grid").transform;
+            RechargeWelfareTests.Click(grid.GetChild(4).Find("Bg").gameObject);
+            Transform rules = RechargeWelfareTests.Child(hub, "Anchor/Pages/OptActivity(Clone)/Rules/Grid").transform;
+            Assert.Equal("300 Diamonds", RechargeWelfareTests.Text(rules.Find("1"), "Cond"));
+            Assert.Equal("1000 Diamonds", RechargeWelfareTests.Text(rules.Find("2"), "Cond"));
+            RechargeWelfareTests.Click(RechargeWelfareTests.Child(rules.Find("1"), "Get"));
+            Assert.True(WaitForMessage("Could not take the reward"));
         }
     }
 }
