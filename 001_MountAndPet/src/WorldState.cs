@@ -31,7 +31,8 @@ public class WorldState : LoginModule
             NetMessageReg.Bind<GS2U_AllBattleProp>(OnAllBattleProp),
             NetMessageReg.Bind<GS2U_BattlePropList>(OnBattlePropList),
             NetMessageReg.Bind<GS2U_MoneyChanges>(OnMoneyChanges),
-            NetMessageReg.Bind<Any_ChangeMap>(OnChangeMap));
+            NetMessageReg.Bind<Any_ChangeMap>(OnChangeMap),
+            NetMessageReg.Bind<GS2U_PropSync>(OnPropSync));
         if (SceneLoadingState.playerBaseInfo != null)
         {
             OnPlayerBaseInfo(SceneLoadingState.playerBaseInfo);
@@ -39,12 +40,24 @@ public class WorldState : LoginModule
         EnterMap(map);
         // The game's managers listen to the server while the player is in the world.
         Singleton<PanelLogicManager>.Instance.Initialize();
+        OpenWorldPanels();
         Networker.Instance.SendMessage(new U2GS_EnteredMap());
+    }
+
+    // The main screen, and over it the promotion popup unless the player chose not to see it again.
+    private static void OpenWorldPanels()
+    {
+        MainPanel.Open();
+        if (PlayerSetting.GetPlayerSettings_int(GamePlayerSettings.Player_enterWorld_Promotion) != 1)
+        {
+            UIManager.Instance.OpenScene<PromotionPanel>("UI/Panel/Promotion/PromotionPanel", true, true);
+        }
     }
 
     public override void UnLoadModule()
     {
         StopListening();
+        MainPanel.Close();
         Singleton<PanelLogicManager>.Instance.Uninitialize();
         if (activeScene != null)
         {
@@ -172,6 +185,24 @@ public class WorldState : LoginModule
             {
                 owner.SetMoneys(msg.m_changes[i].m_moneys);
             }
+        }
+    }
+
+    // Indexed base properties of a character (the local player's role creation time among them).
+    private void OnPropSync(GS2U_PropSync msg)
+    {
+        if (!IsLive())
+        {
+            return;
+        }
+        Character owner = activeScene.Find<Character>(msg.m_code);
+        if (owner == null || msg.m_ints == null)
+        {
+            return;
+        }
+        foreach (PropInt prop in msg.m_ints)
+        {
+            owner.props.SetBaseProp((RolebaseAttribute)prop.m_index, prop.m_value);
         }
     }
 

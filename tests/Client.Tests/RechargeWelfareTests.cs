@@ -56,24 +56,24 @@ namespace ClientTests
             EngineLoop.RunFrame();
         }
 
-        static void Click(GameObject go)
+        internal static void Click(GameObject go)
         {
             UICamera.Notify(go, "OnClick", null);
         }
 
-        static GameObject Child(Component c, string path)
+        internal static GameObject Child(Component c, string path)
         {
             Transform t = c.transform.Find(path);
             Assert.NotNull(t);
             return t.gameObject;
         }
 
-        static string Text(Component c, string path)
+        internal static string Text(Component c, string path)
         {
             return Child(c, path).GetComponent<UILabel>().text;
         }
 
-        static string MessageText()
+        internal static string MessageText()
         {
             MessageBoxPanel box = UIManager.Instance.FindUISceneByType<MessageBoxPanel>();
             return box != null ? box.GetChildComponent<UILabel>("Anchor/Offset/InformationText/Text").text : null;
@@ -296,7 +296,7 @@ namespace ClientTests
             Assert.Null(UIManager.Instance.FindUISceneByType<RechargeReturnPanel>());
         }
 
-        static List<string> Tabs(RechargeActivityPanel hub)
+        internal static List<string> Tabs(RechargeActivityPanel hub)
         {
             List<string> tabs = new List<string>();
             foreach (Transform item in Child(hub, "Anchor/Activities/List/Grid").transform)
@@ -327,7 +327,7 @@ namespace ClientTests
                 MessageSerializer.WriteList_ChargeOrUseRuleInfo(w, new List<ChargeOrUseRuleInfo> { new ChargeOrUseRuleInfo { m_ruleID = 1, m_diamon = 300 } });
             });
             EngineLoop.RunFrame();
-            Assert.Equal(new[] { "New player", "New player gift", "Suggested", "Privilege card", "Spend and win" }, Tabs(hub));
+            Assert.Equal(new[] { "Suggested", "First top-up", "Cumulative top-up", "Privilege card", "Spend and win" }, Tabs(hub));
             Assert.True(Child(hub, "Anchor/Pages/Suggest").activeSelf);
 
             Click(Child(hub, "Anchor/Activities/List/Grid").transform.GetChild(4).Find("Bg").gameObject);
@@ -338,26 +338,8 @@ namespace ClientTests
             EnterWorld(30, 8 * 86400);
             hub = RechargeActivityPanel.Open();
             EngineLoop.RunFrame();
-            Assert.Equal(new[] { "Suggested", "Privilege card" }, Tabs(hub));
+            Assert.Equal(new[] { "Cumulative top-up", "Privilege card" }, Tabs(hub));
             Assert.True(Child(hub, "Anchor/Pages/CumulativeCharge").activeSelf);
-        }
-
-        // The promotion popup's tick box shows the saved choice inverted and saves a change.
-        [Fact]
-        public void PromotionDontShowToggleIsSaved()
-        {
-            PlayerPrefs.SetInt(GamePlayerSettings.Player_enterWorld_Promotion.ToString(), 0);
-            PromotionPanel panel = UIManager.Instance.OpenScene<PromotionPanel>("UI/Panel/Promotion/PromotionPanel");
-            UIToggle toggle = Child(panel, "CenterAnchor/Buttons/Promition_CheckBox/Switch").GetComponent<UIToggle>();
-            Assert.True(toggle.value);
-            EngineLoop.RunFrame();
-            Assert.Equal("Don't show this again", Text(panel, "CenterAnchor/Buttons/Promition_CheckBox/Detail/Label_Font"));
-
-            toggle.value = false;
-            Assert.Equal(1, PlayerSetting.GetPlayerSettings_int(GamePlayerSettings.Player_enterWorld_Promotion));
-            toggle.value = true;
-            Assert.Equal(0, PlayerSetting.GetPlayerSettings_int(GamePlayerSettings.Player_enterWorld_Promotion));
-            PlayerPrefs.SetInt(GamePlayerSettings.Player_enterWorld_Promotion.ToString(), 0);
         }
 
         // How welfare entries show: offline experience hides without minutes, the level gifts follow
@@ -383,6 +365,116 @@ namespace ClientTests
             List<WelfareInfo> list = Singleton<WelfareManager>.Instance.m_dailyInfo;
             Assert.Equal(new[] { WelfareType.GrowGift, WelfareType.MobileBind }, list.GetRange(0, 2).ConvertAll(o => o.type));
             Assert.Equal(WelfareType.LeavedExp, list[list.Count - 1].type);
+        }
+    }
+
+    // The welfare, promotion and activity screens in the world, from the program's start against
+    // the GameServer stand-in.
+    [Collection("Lua")]
+    public class RechargeWelfareWorldTests : GameServerTests
+    {
+        static MainPanel EnterWorld(string account)
+        {
+            Boot(account);
+            Assert.True(RunUntil(() => LoginLogic.getCurrentGameStateID == GameStateId.World));
+            Assert.True(RunUntil(() => UIManager.Instance.FindUISceneByType<MessageBoxPanel>() == null));
+            return UIManager.Instance.FindUISceneByType<MainPanel>();
+        }
+
+        // Frames run until the message box shows the text; the boxes before it are closed.
+        static bool WaitForMessage(string text)
+        {
+            return RunUntil(() =>
+            {
+                MessageBoxPanel box = UIManager.Instance.FindUISceneByType<MessageBoxPanel>();
+                if (box != null && RechargeWelfareTests.MessageText() != text)
+                {
+                    RechargeWelfareTests.Click(box.GetChild("Anchor/Offset/Buttons/OK"));
+                }
+                return box != null && RechargeWelfareTests.MessageText() == text;
+            });
+        }
+
+        // The world opens its main screen; the server's sign-in data lights the welfare button,
+        // which opens the welfare screen.
+        [Fact]
+        public void WorldShowsTheMainScreenWhoseLitWelfareButtonOpensWelfare()
+        {
+            MainPanel main = EnterWorld("dawn");
+            Assert.NotNull(main);
+            Assert.True(RunUntil(() => RechargeWelfareTests.Child(main, "Anchor/Activity/Welfare/Vfx").activeSelf));
+            RechargeWelfareTests.Click(RechargeWelfareTests.Child(main, "Anchor/Activity/Welfare"));
+            Assert.NotNull(UIManager.Instance.FindUISceneByType<WelfarePanel>());
+        }
+
+        // The daily sign-in button signs in and a second sign-in is refused by the server; the
+        // seven-day button signs the first day, whose mark turns to signed.
+        [Fact]
+        public void DailyAndSevenDaySignInAreMadeFromTheirButtons()
+        {
+            EnterWorld("sigrun");
+            WelfareManager mgr = Singleton<WelfareManager>.Instance;
+            Assert.True(RunUntil(() => mgr.m_checkInInfo[1] != null));
+            WelfarePanel welfare = WelfarePanel.Open();
+            RechargeWelfareTests.Click(RechargeWelfareTests.Child(welfare, "Anchor/List/Grid/EveryDay_0"));
+            GameObject signIn = RechargeWelfareTests.Child(welfare, "Anchor/Pages/EveryDay/SignIn");
+            RechargeWelfareTests.Click(signIn);
+            Assert.True(RunUntil(() => mgr.m_checkInInfo[0].m_signState == (byte)CheckState.Checked));
+            RechargeWelfareTests.Click(signIn);
+            Assert.True(WaitForMessage(GameLogic.ErrorDesc.GetText((uint)pbc.ErrorCode.SignIn_Have_Signed, null)));
+
+            RechargeWelfareTests.Click(RechargeWelfareTests.Child(welfare, "Anchor/List/Grid/SevenDay_0"));
+            Assert.True(RechargeWelfareTests.Child(welfare, "Anchor/Pages/SevenDay/Day1/UnCheck").activeSelf);
+            RechargeWelfareTests.Click(RechargeWelfareTests.Child(welfare, "Anchor/Pages/SevenDay/SignIn"));
+            Assert.True(RunUntil(() => RechargeWelfareTests.Child(welfare, "Anchor/Pages/SevenDay/Day1/Checked").activeSelf));
+        }
+
+        // The promotion popup opens over the world; once "don't show again" is checked it stays
+        // closed at the next world entry. The main screen goes with the world.
+        [Fact]
+        public void PromotionPopupOpensOnWorldEntryUntilDontShowAgainIsChecked()
+        {
+            PlayerPrefs.SetInt(GamePlayerSettings.Player_enterWorld_Promotion.ToString(), 0);
+            EnterWorld("crier");
+            PromotionPanel popup = UIManager.Instance.FindUISceneByType<PromotionPanel>();
+            EngineLoop.RunFrame();
+            Assert.Equal("Don't show this again", RechargeWelfareTests.Text(popup, "CenterAnchor/Buttons/Promition_CheckBox/Detail/Label_Font"));
+            UIToggle dontShow = RechargeWelfareTests.Child(popup, "CenterAnchor/Buttons/Promition_CheckBox/Switch").GetComponent<UIToggle>();
+            Assert.False(dontShow.value);
+            RechargeWelfareTests.Click(dontShow.gameObject);
+            Assert.Equal(1, PlayerSetting.GetPlayerSettings_int(GamePlayerSettings.Player_enterWorld_Promotion));
+            RechargeWelfareTests.Click(RechargeWelfareTests.Child(popup, "CenterAnchor/Buttons/Close_Button"));
+
+            LoginLogic.QuitToStartGame(null, true);
+            Assert.True(RunUntil(() => UIManager.Instance.FindUISceneByType<MainPanel>() == null));
+            Assert.True(RunUntil(() => LoginLogic.getCurrentGameStateID == GameStateId.World));
+            Assert.NotNull(UIManager.Instance.FindUISceneByType<MainPanel>());
+            Assert.Null(UIManager.Instance.FindUISceneByType<PromotionPanel>());
+            PlayerPrefs.SetInt(GamePlayerSettings.Player_enterWorld_Promotion.ToString(), 0);
+        }
+
+        // A player made seconds ago sees the new-player pages; the server's campaign lists its
+        // rules, and a claim of a rule the player has not reached is refused.
+        [Fact]
+        public void CampaignPageListsItsRulesAndRefusesAClaimNotReached()
+        {
+            EnterWorld("claimer");
+            LocalPlayer lp = WorldState.activeScene.GetLocalPlayer();
+            Assert.True(RunUntil(() => lp.props.GetBaseProp<int>(RolebaseAttribute.PriProp_RoleCreateTime) != 0));
+            int created = lp.props.GetBaseProp<int>(RolebaseAttribute.PriProp_RoleCreateTime);
+            Assert.True(RunUntil(() => (int)GameTime.GetCurTime > created));
+            RechargeActivityPanel hub = RechargeActivityPanel.Open();
+            string[] tabs = { "Suggested", "First top-up", "Cumulative top-up", "Privilege card", "Spend and win" };
+            Assert.True(RunUntil(() => RechargeWelfareTests.Tabs(hub).Count == tabs.Length));
+            Assert.Equal(tabs, RechargeWelfareTests.Tabs(hub));
+
+            Transform grid = RechargeWelfareTests.Child(hub, "Anchor/Activities/List/Grid").transform;
+            RechargeWelfareTests.Click(grid.GetChild(4).Find("Bg").gameObject);
+            Transform rules = RechargeWelfareTests.Child(hub, "Anchor/Pages/OptActivity(Clone)/Rules/Grid").transform;
+            Assert.Equal("300 Diamonds", RechargeWelfareTests.Text(rules.Find("1"), "Cond"));
+            Assert.Equal("1000 Diamonds", RechargeWelfareTests.Text(rules.Find("2"), "Cond"));
+            RechargeWelfareTests.Click(RechargeWelfareTests.Child(rules.Find("1"), "Get"));
+            Assert.True(WaitForMessage("Could not take the reward"));
         }
     }
 }
