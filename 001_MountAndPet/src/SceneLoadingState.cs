@@ -5,7 +5,7 @@ using Network.Messages;
 
 /// <summary>
 /// Waits for the chosen player's data and the map to enter; maps ship no scene art, so the map
-/// counts as loaded at once and the world state follows.
+/// counts as loaded at once and the world state follows once the HUD made here listens.
 /// </summary>
 public class SceneLoadingState : LoginModule
 {
@@ -15,11 +15,17 @@ public class SceneLoadingState : LoginModule
 
     private static NetMessageReg ms_reg;
 
+    // The map loaded, waiting for the HUD; and the frame the HUD was made in.
+    private Any_ChangeMap m_loaded;
+    private int m_hudFrame;
+
     public override void InitModule(IGameScene gamescene, object arg)
     {
         base.InitModule(gamescene, arg);
         // The HUD is made while the map loads, so it hears the world's first map signals.
         Singleton<HUD.HUDTextMonoBehaviour>.Instance.CreateHUD();
+        m_loaded = null;
+        m_hudFrame = UnityEngine.Time.frameCount;
         StopStep(null);
         ms_reg = new NetMessageReg(
             NetMessageReg.Bind<GS2U_PlayerBaseInfo>(OnPlayerBaseInfo),
@@ -30,6 +36,16 @@ public class SceneLoadingState : LoginModule
     {
         StopStep(null);
         base.UnLoadModule();
+    }
+
+    // The HUD subscribes to the signals in its Start, which runs before the first update of the
+    // frame after the one it was made in; the world enters no earlier.
+    public override void OnUpdateModule(float deltaTime)
+    {
+        if (m_loaded != null && UnityEngine.Time.frameCount > m_hudFrame)
+        {
+            gameScene.ChangeToState<GameStateId>(GameStateId.World, m_loaded, ReservedAction.ExitOne);
+        }
     }
 
     // Stops waiting for the GS.
@@ -53,6 +69,6 @@ public class SceneLoadingState : LoginModule
         changeMap = msg;
         LoginLogic.LogToFile(string.Format("Map {0} at ({1}, {2}) loaded", msg.m_mapId, msg.m_x, msg.m_y));
         Networker.Instance.SendMessage(new U2GS_LoadedMap());
-        gameScene.ChangeToState<GameStateId>(GameStateId.World, msg, ReservedAction.ExitOne);
+        m_loaded = msg;
     }
 }

@@ -36,8 +36,9 @@ namespace ClientTests
             new GameObject("Start").AddComponent<Start>();
         }
 
-        // Frames run, a few milliseconds apart for the HTTP and socket threads, until done says so.
-        protected static bool RunUntil(Func<bool> done)
+        // Frames run, a few milliseconds apart for the HTTP and socket threads (or pauseMs, such as
+        // the Player's frame time), until done says so.
+        protected static bool RunUntil(Func<bool> done, int pauseMs = 2)
         {
             Stopwatch clock = Stopwatch.StartNew();
             while (!done())
@@ -47,7 +48,7 @@ namespace ClientTests
                     return false;
                 }
                 EngineLoop.RunFrame();
-                Thread.Sleep(2);
+                Thread.Sleep(pauseMs);
             }
             return true;
         }

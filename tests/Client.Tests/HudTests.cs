@@ -41,6 +41,24 @@ namespace ClientTests
             return Singleton<HUDTextMonoBehaviour>.Instance.JS.TryGetEntryGens(code);
         }
 
+        // At the Player's pace the chosen player's data and map come in one frame. The HUD made
+        // then hears the world's first map signals: the local player's entry stays its own, with
+        // name and hp, past the time others are freed.
+        [Fact]
+        public void LocalPlayerEntryKeepsNameAndHp()
+        {
+            Boot("keeper");
+            Assert.True(RunUntil(() => HUDHelper.GetLP() != null && HUDHelper.GetLP().GetProp_Name() == "keeper", (int)(Time.deltaTime * 1000)));
+            LocalPlayer lp = HUDHelper.GetLP();
+            EngineLoop.Run(480);
+            EntryGens gen = Entry(lp.code);
+            Assert.NotNull(gen);
+            Assert.False(gen.isFree);
+            Assert.True(gen.nameLabel.gameObject.activeInHierarchy);
+            Assert.Equal("keeper", gen.nameLabel.text);
+            Assert.Equal(1f, gen.hpBar.value);
+        }
+
         // The local player and a player entering the scene get an entry with name and hp over
         // their heads that moves with them; one that leaves is freed, then destroyed.
         [Fact]
