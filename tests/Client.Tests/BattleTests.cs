@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using Common;
+using HUD;
+using Locale;
 using MountAndPet;
 using Network;
 using Network.Messages;
@@ -88,14 +90,14 @@ namespace ClientTests
 
         // After the 3 s countdown the melee bite plays as move, animeffect and move back, the missile
         // roar as animeffect only; the hit targets take their hp and the pet dies. With the results
-        // used up the end goes to the server and the field closes.
+        // used up the end goes to the server with the battle's type (that of the monster) and the
+        // field closes; the result panel shows the defeat and the pet's hp.
         [Fact]
         public void BattlePlaysEachResultAndEndsWithRequestBattleEnd()
         {
             List<int> turns = new List<int>();
             Game.SigDef.PetBattleTurn onTurn = turn => turns.Add(turn);
             Game.Sig.PetRoundBattle.slot_PetBattleTurn += onTurn;
-            Singleton<PetActivityManager>.Instance.BattleType = 3;
 
             TurnBasedMultiplayerController battle = StartBattle();
             Character pet = battle.GetActor(1);
@@ -153,10 +155,13 @@ namespace ClientTests
             Assert.Equal(7, m_peer.Got(MessageType.MSG_U2GS_RequestBattleAck)[0].ReadByte());
             List<BinaryReader> ends = m_peer.Got(MessageType.MSG_U2GS_RequestBattleEnd);
             Assert.Single(ends);
-            Assert.Equal(3, ends[0].ReadByte());
+            Assert.Equal(1, ends[0].ReadByte());
             Assert.False(battle.initialized);
             Assert.Null(pet.gameObject);
             Assert.True(UIManager.Instance.canvas.baseChain.gameObject.activeSelf);
+            PetRoundBattleResultPanel result = UIManager.Instance.FindUISceneByType<PetRoundBattleResultPanel>();
+            Assert.Equal(TextManager.GetText_S(TextDef.common_PetBattle_Loose), result.GetChildComponent<UILabel>("Anchor/Result").text);
+            Assert.Equal("Frost Wolf 0/100", result.GetChildComponent<UILabel>("Anchor/Hp").text);
         }
 
         // A skipped battle asks the server to close it (RequestBattleAck 0), sends its end and closes
@@ -174,6 +179,58 @@ namespace ClientTests
             Assert.False(battle.initialized);
             Assert.Null(Singleton<SinglePanelMgr>.Instance.TryGetCountDownPanel());
             Assert.True(UIManager.Instance.canvas.baseChain.gameObject.activeSelf);
+        }
+    }
+
+    // A pet battle the GameServer stand-in starts as the player enters the world (against its
+    // monster group 1): the Frost Wolf (120 hp, 35 attack) meets a monster of 100 hp and 20 attack.
+    [Collection("Lua")]
+    public class BattleWorldTests : GameServerTests
+    {
+        static TurnBasedMultiplayerController Battle()
+        {
+            GameObject go = GameObject.Find("TurnBasedBattle");
+            return go != null && go.GetComponent<TurnBasedMultiplayerController>().initialized ? go.GetComponent<TurnBasedMultiplayerController>() : null;
+        }
+
+        // The HUD finds the battle's actors: each of the wolf's bites flies the hp the monster lost
+        // over the monster, the last one down to 0.
+        [Fact]
+        public void EachHitFliesItsHpChangeOverTheActorHit()
+        {
+            m_server.battleOnEnterGroup = 1;
+            Boot("tamer");
+            Assert.True(RunUntil(() => Battle() != null && Battle().GetActor(2) != null));
+            Character monster = Battle().GetActor(2);
+            Assert.IsType<MonsterActor>(monster);
+            List<string> flown = new List<string>();
+            List<Entry_CombatMsg> playing = new List<Entry_CombatMsg>();
+            Assert.True(RunUntil(() =>
+            {
+                EntryGens gen = HudWorldTests.Entry(monster.code);
+                List<Entry_CombatMsg> now = gen != null ? new List<Entry_CombatMsg>(gen.m_playingMsgs) : new List<Entry_CombatMsg>();
+                flown.AddRange(now.FindAll(m => !playing.Contains(m)).ConvertAll(m => m.picNames));
+                playing = now;
+                return Battle() == null;
+            }));
+            Assert.Equal(new[] { "ab35", "ab35", "ab30" }, flown);
+        }
+
+        // The wolf wins in three bites, taking two hits: the result panel shows the victory and the
+        // wolf's hp left; its button closes it.
+        [Fact]
+        public void BattleEndShowsTheOutcomeAndThePetsHp()
+        {
+            m_server.battleOnEnterGroup = 1;
+            Boot("victor");
+            PetRoundBattleResultPanel panel = null;
+            Assert.True(RunUntil(() => (panel = UIManager.Instance.FindUISceneByType<PetRoundBattleResultPanel>()) != null));
+            Assert.Equal(TextManager.GetText_S(TextDef.common_PetBattle_Win), panel.GetChildComponent<UILabel>("Anchor/Result").text);
+            Assert.Equal("Frost Wolf 80/120", panel.GetChildComponent<UILabel>("Anchor/Hp").text);
+
+            UIEventListener.Get(panel.transform.Find("Anchor/ButtonClose").gameObject).onClick(null);
+            EngineLoop.RunFrame();
+            Assert.Null(UIManager.Instance.FindUISceneByType<PetRoundBattleResultPanel>());
         }
     }
 }

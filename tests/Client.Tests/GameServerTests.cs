@@ -11,7 +11,7 @@ namespace ClientTests
     // the deriving classes join the Lua collection.
     public abstract class GameServerTests : IDisposable
     {
-        private readonly GameServer m_server;
+        protected readonly GameServer m_server;
 
         protected GameServerTests()
         {

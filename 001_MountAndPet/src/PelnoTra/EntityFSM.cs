@@ -113,6 +113,11 @@ namespace PelnoTra
                 // no state runs this command: drop it so the ones behind it can run
                 m_cmd.Finish();
             }
+            else if (next == EntityState._Begin && !m_cmd.finished && GetStateIdOfCmd(m_cmd) != next)
+            {
+                // a state that gave way to idle hands the waiting command on in the same update
+                Update(0f);
+            }
         }
     }
 }

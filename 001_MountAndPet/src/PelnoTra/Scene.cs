@@ -13,6 +13,10 @@ namespace PelnoTra
 
         public int mapId;
 
+        // The scene of a turn-based battle on this map while one is fought: its actors tick with
+        // the battle, and are found here by code after the map's own entities.
+        public Scene battleScene;
+
         // Scales every camera shake.
         public static float cameraShakeGlobalPowerScale = 1f;
 
@@ -62,7 +66,11 @@ namespace PelnoTra
         public Entity FindEntity(uint code)
         {
             Entity entity;
-            return m_entities.TryGetValue(code, out entity) ? entity : null;
+            if (m_entities.TryGetValue(code, out entity))
+            {
+                return entity;
+            }
+            return battleScene != null ? battleScene.FindEntity(code) : null;
         }
 
         public T Find<T>(uint code) where T : Entity
