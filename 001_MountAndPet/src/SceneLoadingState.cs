@@ -26,6 +26,8 @@ public class SceneLoadingState : LoginModule
         Singleton<HUD.HUDTextMonoBehaviour>.Instance.CreateHUD();
         m_loaded = null;
         m_hudFrame = UnityEngine.Time.frameCount;
+        // The dark-land standing comes before the map it is for, and the world's HUD reads it.
+        Singleton<PanelLogicManager>.Instance.darkLandLogic.Initialize();
         StopStep(null);
         ms_reg = new NetMessageReg(
             NetMessageReg.Bind<GS2U_PlayerBaseInfo>(OnPlayerBaseInfo),

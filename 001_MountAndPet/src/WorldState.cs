@@ -6,9 +6,10 @@ using PelnoTra;
 /// <summary>
 /// The game world, entered with the map the GS put the player on (arg). It makes the scene of the
 /// map and the local player from the GS's pushes, keeps LPersistentData filled, and ticks the scene
-/// each frame. Leaving it drops the scene and clears LPersistentData.
+/// each frame. Leaving it drops the scene and clears LPersistentData. The characters the player sees
+/// come and go in WorldState.2.cs.
 /// </summary>
-public class WorldState : LoginModule
+public partial class WorldState : LoginModule
 {
     // The scene of the map the player is in; null outside the world.
     public static Scene activeScene;
@@ -28,6 +29,11 @@ public class WorldState : LoginModule
             NetMessageReg.Bind<GS2U_PlayerBaseInfo>(OnPlayerBaseInfo),
             NetMessageReg.Bind<GS2U_AllBattleProp>(OnAllBattleProp),
             NetMessageReg.Bind<GS2U_BattlePropList>(OnBattlePropList),
+            NetMessageReg.Bind<GS2U_LookInfoPlayer>(OnLookInfoPlayer),
+            NetMessageReg.Bind<GS2U_MonsterList>(OnMonsterList),
+            NetMessageReg.Bind<GS2U_NpcList>(OnNpcList),
+            NetMessageReg.Bind<GS2U_BroadcastDisapear>(OnBroadcastDisapear),
+            NetMessageReg.Bind<GS2U_SkillInfoList>(OnSkillInfoList),
             NetMessageReg.Bind<Any_ChangeMap>(OnChangeMap));
         if (SceneLoadingState.playerBaseInfo != null)
         {
@@ -93,11 +99,7 @@ public class WorldState : LoginModule
             return;
         }
 
-        RoleLoader.PlayerInitInfo initInfo = new RoleLoader.PlayerInitInfo();
-        initInfo.m_baseInfo = info;
-        initInfo.m_code = info.m_code;
-        initInfo.m_x = info.m_x;
-        initInfo.m_z = info.m_y;
+        RoleLoader.PlayerInitInfo initInfo = new RoleLoader.PlayerInitInfo(info);
         lp = new LocalPlayer();
         if (!lp.Initialize(activeScene, initInfo))
         {

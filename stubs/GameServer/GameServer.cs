@@ -269,6 +269,10 @@ public partial class GameServer
         catch (Exception e) when (e is IOException || e is ObjectDisposedException)
         {
         }
+        lock (m_lock)
+        {
+            LeaveSight(stream);
+        }
         client.Close();
         lock (m_clients)
         {
@@ -477,6 +481,7 @@ public partial class GameServer
                 {
                     SendBattleProps(stream, account.playing);
                     SendWorldData(stream, account.playing);
+                    EnterSight(stream, account.playing);
                 }
                 return account;
             default:
@@ -611,7 +616,7 @@ public partial class GameServer
         Send(stream, GS2U_PlayerBaseInfo.ID, w => MessageSerializer.Write_RoleBaseInfo(w, info));
 
         Any_ChangeMap map = new Any_ChangeMap();
-        map.m_mapId = MainCityMapId;
+        map.m_mapId = StartMap(stream, info);
         map.m_x = info.m_x;
         map.m_y = info.m_y;
         Send(stream, map);

@@ -1,6 +1,7 @@
 // Stand-in for the game's servers: runs GameServer until the process is stopped.
 // Arguments: [login server port] [game server port] [monster group of a pet battle started on
-// entering the world]; the host and HTTP port come from the client settings.
+// entering the world] [map of world.json players start on]; the host and HTTP port come from the
+// client settings.
 using System;
 using System.Threading;
 
@@ -12,6 +13,7 @@ public static class Program
         int gsPort = args.Length > 1 ? int.Parse(args[1]) : GameServer.DefaultGameServerPort;
         GameServer server = new GameServer(lsPort, gsPort);
         server.battleOnEnterGroup = args.Length > 2 ? int.Parse(args[2]) : 0;
+        server.startMapId = args.Length > 3 ? uint.Parse(args[3]) : GameServer.MainCityMapId;
         server.Start();
         ManualResetEvent stop = new ManualResetEvent(false);
         Console.CancelKeyPress += (sender, e) => { e.Cancel = true; stop.Set(); };

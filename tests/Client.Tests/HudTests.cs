@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Net.Sockets;
 using Common;
 using HUD;
 using Network;
@@ -39,6 +41,97 @@ namespace ClientTests
         internal static EntryGens Entry(uint code)
         {
             return Singleton<HUDTextMonoBehaviour>.Instance.JS.TryGetEntryGens(code);
+        }
+
+        // Another client, played by hand: logs the account in, makes its player and enters the
+        // world; the game server's stream stays open.
+        static NetworkStream EnterWorldByHand(string account)
+        {
+            string host = new Uri(ClientSettings.Get("serverListURL")).Host;
+            using (TcpClient ls = new TcpClient(host, GameServer.DefaultLoginServerPort))
+            {
+                Write(ls.GetStream(), new U2LS_Login_Normal { m_platformAccount = account, m_platformName = GameServer.LocalPlatform,
+                    m_versionRes = GameServer.ResourceVersion, m_versionPro = GameServer.ProtocolVersion });
+                LS2U_LoginResult login = (LS2U_LoginResult)LS2U_LoginResult.Create(Next(ls.GetStream(), MessageType.MSG_LS2U_LoginResult));
+                NetworkStream gs = new TcpClient(host, GameServer.DefaultGameServerPort).GetStream();
+                gs.ReadTimeout = 10000;
+                Write(gs, new U2GS_RequestLogin { m_accountID = login.m_accountID, m_key = login.m_identity, m_protocolVer = GameServer.ProtocolVersion });
+                Write(gs, new U2GS_RequestCreatePlayer { m_name = account, m_career = 1 });
+                GS2U_CreatePlayerResult created = (GS2U_CreatePlayerResult)GS2U_CreatePlayerResult.Create(Next(gs, MessageType.MSG_GS2U_CreatePlayerResult));
+                Write(gs, new U2GS_SelPlayerEnterGame { m_roleID = created.m_roleID });
+                Write(gs, new U2GS_EnteredMap());
+                return gs;
+            }
+        }
+
+        static void Write(NetworkStream stream, BaseMessage msg)
+        {
+            byte[] frame = SocketClient.Pack(msg);
+            stream.Write(frame, 0, frame.Length);
+        }
+
+        // The body of the next message of the id on the stream; the ones before it are skipped.
+        static BinaryReader Next(NetworkStream stream, MessageType id)
+        {
+            byte[] frame;
+            while ((frame = SocketClient.ReadFrame(stream)) != null && BitConverter.ToUInt16(frame, 0) != (ushort)id)
+            {
+            }
+            return new BinaryReader(new MemoryStream(frame, 2, frame.Length - 2));
+        }
+
+        // The local player of the account, in the world beside one other player.
+        static LocalPlayer EnterWorldBeside(string account, out RemotePlayer other)
+        {
+            LocalPlayer lp = EnterWorld(account);
+            Assert.True(RunUntil(() => WorldState.activeScene.FindAll<RemotePlayer>().Count == 1));
+            other = WorldState.activeScene.FindAll<RemotePlayer>()[0];
+            EngineLoop.RunFrame();
+            return lp;
+        }
+
+        // Two clients on the main city see each other's name and hp over each other, and one loses
+        // the other's entry when it leaves; the city's monsters get entries, and the player's
+        // general skills are the combo starters the server lists.
+        [Fact]
+        public void PlayersOnOneMapSeeEachOtherAndTheMapsMonsters()
+        {
+            using (NetworkStream bob = EnterWorldByHand("bob"))
+            {
+                RemotePlayer rp;
+                LocalPlayer lp = EnterWorldBeside("alice", out rp);
+                Assert.Equal("bob", Entry(rp.code).nameLabel.text);
+                Assert.Equal(1f, Entry(rp.code).hpBar.value);
+                GS2U_LookInfoPlayer seen = (GS2U_LookInfoPlayer)GS2U_LookInfoPlayer.Create(Next(bob, MessageType.MSG_GS2U_LookInfoPlayer));
+                Assert.Equal(lp.code, seen.m_code);
+                Assert.Equal("alice", seen.m_name);
+                Assert.Equal(100, seen.m_hp_per);
+
+                List<Monster> monsters = WorldState.activeScene.FindAll<Monster>();
+                Assert.Equal(2, monsters.Count);
+                Assert.All(monsters, m => Assert.True(Entry(m.code).hpBar.gameObject.activeSelf));
+                Assert.Equal(new uint[] { 1001, 2001 }, new[] { lp.skillComponent.generalSkill1.m_id, lp.skillComponent.generalSkill2.m_id });
+
+                bob.Close();
+                Assert.True(RunUntil(() => WorldState.activeScene.FindEntity(rp.code) == null && Entry(rp.code).isFree));
+            }
+        }
+
+        // A player starting on the dark land is in its camp there: other players' names and its
+        // own hide, their hp bars show.
+        [Fact]
+        public void DarkLandStartHidesPlayerNames()
+        {
+            m_server.startMapId = 3001;
+            using (NetworkStream nyx = EnterWorldByHand("nyx"))
+            {
+                RemotePlayer rp;
+                LocalPlayer lp = EnterWorldBeside("umbra", out rp);
+                Assert.Equal("nyx", Entry(rp.code).nameLabel.text);
+                Assert.False(Entry(rp.code).nameLabel.gameObject.activeSelf);
+                Assert.True(Entry(rp.code).hpBar.gameObject.activeSelf);
+                Assert.False(Entry(lp.code).nameLabel.gameObject.activeSelf);
+            }
         }
 
         // At the Player's pace the chosen player's data and map come in one frame. The HUD made

@@ -219,9 +219,17 @@ namespace PelnoTra
             transform.rotation = Quaternion.Euler(0f, angle, 0f);
         }
 
+        // The model the init info names, if any.
         protected virtual EntitySkin LoadSkin(EntityInitInfo baseInfo)
         {
-            return null;
+            ResHolder resource = Scene.LoadModelAsyncEx(baseInfo, null, null, ModelLODLevel.Default, AssetLoadOption.AsyncLoadPrefabOnly);
+            if (!resource)
+            {
+                return null;
+            }
+            EntitySkin skin = new EntitySkin();
+            skin.Initialize((int)baseInfo.m_id, resource);
+            return skin;
         }
 
         // Stands on the ground and runs idle, move and wait.

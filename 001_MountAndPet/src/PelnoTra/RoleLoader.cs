@@ -10,6 +10,7 @@ namespace PelnoTra
     {
         public const string MonsterModelDir = "Prefab/role/monster/";
         public const string PetModelDir = "Prefab/role/pet/";
+        public const string NpcModelDir = "Prefab/role/npc/";
 
         public class MonsterInitInfo : EntityInitInfo
         {
@@ -37,10 +38,31 @@ namespace PelnoTra
             }
         }
 
+        public class NpcInitInfo : EntityInitInfo
+        {
+            public override string GetModelPath()
+            {
+                return NpcModelDir + "npc_" + m_id;
+            }
+        }
+
         // A player as the game server describes it; the model is the base body of its career.
         public class PlayerInitInfo : EntityInitInfo
         {
             public RoleBaseInfo m_baseInfo;
+
+            public PlayerInitInfo()
+            {
+            }
+
+            // The player where its base info puts it.
+            public PlayerInitInfo(RoleBaseInfo info)
+            {
+                m_baseInfo = info;
+                m_code = info.m_code;
+                m_x = info.m_x;
+                m_z = info.m_y;
+            }
 
             public override string MakeName()
             {
