@@ -91,8 +91,8 @@ namespace ClientTests
         }
 
         // Two clients on the main city see each other's name and hp over each other, and one loses
-        // the other's entry when it leaves; the city's monsters get entries, and the player's
-        // general skills are the combo starters the server lists.
+        // the other's entry when it leaves; the city's monsters and NPCs get entries (an NPC's name
+        // from its table), and the player's general skills are the combo starters listed.
         [Fact]
         public void PlayersOnOneMapSeeEachOtherAndTheMapsMonsters()
         {
@@ -110,6 +110,7 @@ namespace ClientTests
                 List<Monster> monsters = WorldState.activeScene.FindAll<Monster>();
                 Assert.Equal(2, monsters.Count);
                 Assert.All(monsters, m => Assert.True(Entry(m.code).hpBar.gameObject.activeSelf));
+                Assert.Contains("Elder Rowan", WorldState.activeScene.FindAll<Npc>().ConvertAll(npc => Entry(npc.code).nameLabel.text));
                 Assert.Equal(new uint[] { 1001, 2001 }, new[] { lp.skillComponent.generalSkill1.m_id, lp.skillComponent.generalSkill2.m_id });
 
                 bob.Close();
