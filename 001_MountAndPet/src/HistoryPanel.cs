@@ -27,6 +27,11 @@ class HistoryPanel : UIScene
         }
 
         obj.OnOpen(callback, refGo);
+        if (obj.m_started)
+        {
+            obj.ResetPosition();
+            obj.RefreshList();
+        }
 
         return obj;
     }
@@ -39,6 +44,32 @@ class HistoryPanel : UIScene
 
     private DelegateOnSelect m_callback;
     private GameObject m_refGo;
+    private bool m_started;
+
+    private void RefreshList()
+    {
+        Transform tmpTrans = transform.FindChild("Anchor/List/Grid");
+        UIGrid grid = tmpTrans != null ? tmpTrans.GetComponent<UIGrid>() : null;
+        if (grid == null) return;
+        for (int i = grid.transform.childCount - 1; i >= 0; --i)
+        {
+            GameObject child = grid.transform.GetChild(i).gameObject;
+            child.transform.parent = null;
+            Destroy(child);
+        }
+        List<List<CNode>> messages = ChatPanel.GetHistory();
+        if (messages != null)
+        {
+            for (int i = messages.Count - 1; i >= 0; --i)
+            {
+                AddHistory(messages[i], grid, i);
+            }
+        }
+        grid.repositionNow = true;
+        UIScrollView sv = transform.FindChild("Anchor/List").GetComponent<UIScrollView>();
+        if (sv)
+            sv.ResetPosition();
+    }
 
     private void OnOpen(DelegateOnSelect callback, GameObject refGo)
     {
@@ -49,6 +80,7 @@ class HistoryPanel : UIScene
     void Start()
     {
         base.Start();
+        m_started = true;
 
         // Runs before the list is built so the panel is positioned at the anchor before any rows
         // appear.
@@ -146,7 +178,7 @@ class HistoryPanel : UIScene
         UILabel lb = textGo.AddComponent<UILabel>();
         UIResourPath.SetNormalFont(lb);
         lb.pivot = UIWidget.Pivot.Left;
-        lb.overflowMethod = UILabel.Overflow.ShrinkContent;
+        lb.overflowMethod = UILabel.Overflow.ResizeFreely;
         lb.depth = si.depth + 1;
 
         String sText = String.Empty;
