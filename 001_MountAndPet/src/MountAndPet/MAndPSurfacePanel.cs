@@ -104,9 +104,9 @@ namespace MountAndPet
                 m_roleSkinUi.SetEnhanceLevel(LPersistentData.props.minEnhanceLevel);
             }
 
-			// Equipment is reapplied on the first show or when the rebirth level changed; a pet
-			// switch with the same rebirth level does not reapply it here.
-			if ((m_data == null) || (m_postReBorn != info.reBorn))
+			// Equipment is reapplied on the first show, when the pet changed, or when the rebirth
+			// level changed.
+			if ((m_data == null) || (m_postReBorn != info.reBorn) || (m_postID != info.ID))
             {
                 // 装备更新-变更
                 m_roleSkinUi.SetEquipData(1, info.reBorn);
