@@ -33,8 +33,8 @@ internal class MountUpProcess : UIScene
             s_panel.gameObject.SetActive(true);
         }
 
-        // Reopening an existing panel restarts the timer without re-running Awake, so the HP
-        // baseline stays from the first open.
+        // Reopening an existing panel restarts the timer and the HP baseline without re-running
+        // Awake.
         s_panel.OnOpen(time);
 
         return s_panel;
@@ -105,6 +105,12 @@ internal class MountUpProcess : UIScene
     {
         m_endTime = time;
         m_timer = 0f;
+
+        PelnoTra.LocalPlayer localPlayer = WorldState.activeScene != null ? WorldState.activeScene.GetLocalPlayer() : null;
+        if (localPlayer != null)
+        {
+            m_lpBlood = localPlayer.props.GetBaseProp<int>(RolebaseAttribute.Hp);
+        }
     }
 
 	void Update()
