@@ -57,9 +57,9 @@ public class OperatorActivity : MonoBehaviour
 
 	private void OnNetMessage(GS2U_OperateExchangeAck msg)
 	{
-		// Acks carry an exchange ID, so one for another event panel is ignored; m_data is
-		// dereferenced here, so an ack arriving before any data is set would throw.
-		if (msg != null && msg.m_exchangeID == m_data.m_exchangeID)
+		// Acks carry an exchange ID, so one for another event panel is ignored; an ack
+		// arriving before any data is set is ignored too.
+		if (msg != null && m_data != null && msg.m_exchangeID == m_data.m_exchangeID)
 		{
 			//兑换一次
 			if (m_data.m_roleExchangedNum < m_data.m_roleMaxExchangeNum)
@@ -163,6 +163,7 @@ public class OperatorActivity : MonoBehaviour
 			}
 			if (trGrid != null)
 			{
+				trGrid.gameObject.SetActive(true);
 				SetupGrid(trGrid, 0, m_data.m_exchangeArg, m_data.m_exchangeNum, false, false);
 				var grid = trGrid.GetComponent<UIGrid>();
 				if (grid)
@@ -185,6 +186,7 @@ public class OperatorActivity : MonoBehaviour
 
 			if (trMoney != null)
 			{
+				trMoney.gameObject.SetActive(true);
 				var trItem = trMoney.FindChild("Item");
                 var addType = (WealthType)m_data.m_exchangeArg;
 				var w_id = ItemSet.GetWealthyItemId(addType);
