@@ -76,7 +76,7 @@ namespace PelnoTra
         /// </summary>
         public static bool SetPosIndex(uint petCode, int index)
         {
-            if (index < petPosIndexList.Count && petPosIndexList[index] == 0 && index >= 0)
+            if (index >= 0 && index < petPosIndexList.Count && petPosIndexList[index] == 0)
             {
                 petPosIndexList[index] = petCode;
                 return true;
