@@ -106,6 +106,7 @@ public class PromotionPanel : UIScene
             if (m_ItemFrame_ItemShow_Transform != null)
             {
                 m_ItemFrame_ItemShow_GameObject = m_ItemFrame_ItemShow_Transform.gameObject;
+                m_ItemShowBaseScale = m_ItemFrame_ItemShow_Transform.localScale;
             }
             //手写代码部分
             if (m_ItemFrame_BuyButton_Label_UILabel != null)
@@ -135,6 +136,7 @@ public class PromotionPanel : UIScene
         //自定义变量处
         //-----------------------
         private UIWidget[] baseUIW;
+        private Vector3 m_ItemShowBaseScale = Vector3.one;
         #endregion
 
         /// <summary>
@@ -188,10 +190,10 @@ public class PromotionPanel : UIScene
                         float ratioX = sizeOffset.x / s.width;
                         float ratioY = sizeOffset.y / s.height;
                         // The item icon is scaled to 80% of the fitted size so it sits inside the
-                        // frame with a margin. The scale multiplies the current scale, so calling
-                        // this twice on one frame compounds the shrink.
+                        // frame with a margin. The scale multiplies the scale the frame was created
+                        // with, so calling this again on one frame does not compound the shrink.
                         float ratio = Mathf.Min(ratioX, ratioY) * 0.8f;
-                        Vector3 preScale = m_ItemFrame_ItemShow_Transform.localScale;
+                        Vector3 preScale = m_ItemShowBaseScale;
                         m_ItemFrame_ItemShow_Transform.localScale = preScale * ratio;
                     }
                 }
