@@ -115,6 +115,8 @@ public class RechargeActivityPanel : UIScene {
 		else
 		{
 			rap.gameObject.SetActive(true);
+			rap.m_defaultType = pt;
+			rap.ResetUI();
 		}
 
 		rap.m_defaultType = pt;
@@ -378,7 +380,7 @@ public class RechargeActivityPanel : UIScene {
 			}
 		}
 
-		SetPage(defaultType, param);
+		SetPage(defaultType, defaultType == (int)TPageType.OperatorActivity ? param : 0);
 	}
 
 	void InitEvent()
@@ -494,6 +496,11 @@ public class RechargeActivityPanel : UIScene {
 						m_defaultType = TPageType.CamulativeCharge;
 					}
 
+					Transform expired = null;
+					if (m_pages.TryGetValue(GetID(TPageType.OperatorActivity, s_optActivity[i].m_info.m_type), out expired) && expired != null)
+					{
+						Destroy(expired.gameObject);
+					}
 					m_pages.Remove(GetID(TPageType.OperatorActivity, s_optActivity[i].m_info.m_type));
 					s_optActivity.RemoveAt(i);
 					refresh = true;
