@@ -91,25 +91,33 @@ public class RechargeData
 				item.description = result[idx]["description"] != null ? result[idx]["description"].Value : string.Empty;
 				item.item_code = result[idx]["item_code"] != null ? result[idx]["item_code"].Value : string.Empty;
 				item.category = result[idx]["category"] != null ? result[idx]["category"].Value : string.Empty;
-				item.price = result[idx]["price"]   != null ? Convert.ToSingle(result[idx]["price"].Value) : 0.0f;
+				item.price = result[idx]["price"]   != null ? Convert.ToSingle(result[idx]["price"].Value, System.Globalization.CultureInfo.InvariantCulture) : 0.0f;
 				item.end_date = result[idx]["end_date"]   != null ? Convert.ToUInt64(result[idx]["end_date"].Value) : 0;
 				item.currency = result[idx]["currency"]   != null ? result[idx]["currency"].Value : string.Empty;
 				item.start_date = result[idx]["start_date"]   != null ? Convert.ToUInt64(result[idx]["start_date"].Value) : 0;
 				item.amount = result[idx]["amount"]   != null ? Convert.ToInt32(result[idx]["amount"].Value) : 0;
-				item.discount_price = result[idx]["discount_price"]   != null ? Convert.ToSingle(result[idx]["discount_price"].Value) : 0.0f;
+				item.discount_price = result[idx]["discount_price"]   != null ? Convert.ToSingle(result[idx]["discount_price"].Value, System.Globalization.CultureInfo.InvariantCulture) : 0.0f;
 
-				// category has to name a TRechargeType (case is ignored). Otherwise Enum.Parse
-				// throws and stops processing the whole reply before any callback runs.
-				TRechargeType itemType = (TRechargeType)Enum.Parse(typeof(TRechargeType), item.category, true);
+				// category has to name a TRechargeType (case is ignored). Otherwise the entry
+				// is skipped.
+				TRechargeType itemType;
+				try
+				{
+					itemType = (TRechargeType)Enum.Parse(typeof(TRechargeType), item.category, true);
+				}
+				catch (ArgumentException)
+				{
+					continue;
+				}
 
 				List<TPayData> payList = null;
-				if (!s_rcData.TryGetValue(itemType, out payList))
+				if (!dealTypes.Contains(itemType) || !s_rcData.TryGetValue(itemType, out payList))
 				{
 					payList = new List<TPayData>();
-					s_rcData.Add(itemType, payList);
+					s_rcData[itemType] = payList;
 				}
-				// Entries are appended to any list already cached for the type.
-				// RequestRechargeList removes that list before each request.
+				// The first entry of a type in this reply starts a new cached list for it;
+				// later entries of that type are appended to it.
 				payList.Add(item);
 				if (!dealTypes.Contains(itemType))
 				{
