@@ -94,7 +94,7 @@ public class ShowEffectUIController
 
                 effectNeedInfo.onBegin = null;
                 effectNeedInfo.onEnd = null;
-				if ( !needEnable )
+				if ( needEnable )
 					panel.Enable();
                 break;
             case ShowType.TaskCompleted:

@@ -23,10 +23,16 @@ namespace NewMission
             Begin();
         }
 
-        // Shows an already open box again, for the next model.
+        // Shows the box that was not shown yet.
         public void Enable()
         {
             gameObject.SetActive(true);
+            Begin();
+        }
+
+        // A box already shown takes the next model's begin on its next frame.
+        void Update()
+        {
             Begin();
         }
 
