@@ -125,9 +125,9 @@ public class TurnBasedMultiplayerController : MonoBehaviour
                     // A code of 0 marks an empty slot; CreateActor fills it in later.
                     m_groups[i].Add(0);
                 }
-                // This still runs after the inner loop when the group has no points at all, in
-                // which case the list is null.
-                m_slots[i].TrimExcess();
+                // When the group has no points at all the list is null, so trimming is skipped.
+                if (m_slots[i] != null)
+                    m_slots[i].TrimExcess();
                 m_groups[i].TrimExcess();
             }
         }
