@@ -231,7 +231,7 @@ public class UIScene : MonoBehaviour
                 return false;
             }
 
-            if (skipOneFrame)
+            if (skipOneFrame && GetComponent<UIPanel>() != null)
             {
                 gameObject.SetActive(true);
                 StartCoroutine( _PostPlayTransition(type, notifyCallback) );
@@ -414,7 +414,8 @@ public class UIScene : MonoBehaviour
     {
         try
         {
-            m_transAnim = GetComponent<Animation>();
+            if (m_transAnim == null)
+                m_transAnim = GetComponent<Animation>();
             if (m_transAnim != null)
             {
                 m_transAnim.playAutomatically = false;
