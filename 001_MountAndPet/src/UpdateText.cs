@@ -755,7 +755,7 @@ public static class UpdateText
 			switch( Database.Localize.language){
 				case Database.LanguageType.Chinese_Simp:  rets = "请手动退出游戏" ; break ;								// 简体
 				case Database.LanguageType.Chinese_Trad:  rets = string.Empty ; break ;								// 繁体
-				case Database.LanguageType.Korean:             rets = "WiFi 환경에서 다운로드 하는 것을 권장합니다." ; break ;							//朝鲜
+				case Database.LanguageType.Korean:             rets = "게임을 수동으로 종료해 주세요." ; break ;							//朝鲜
 				case Database.LanguageType.English:            rets = "Please exit from game manually" ; break ;			//英语
 				case Database.LanguageType.Japanese:           rets = string.Empty ; break ;					//日本
 				case Database.LanguageType.Italian:            rets = string.Empty ; break ;					//意大利
