@@ -192,10 +192,10 @@ namespace ClientTests
 
             GameTime.SetCurTime = Monday(4, 0, 3);
             EngineLoop.RunFrame();
-            Assert.Equal((byte)CheckState.Check, mgr.m_checkInInfo[0].m_signState);
+            Assert.Equal((byte)CheckState.UnCheck, mgr.m_checkInInfo[0].m_signState);
             Assert.Equal((byte)CheckState.Check, mgr.m_checkInInfo[2].m_signState);
             Assert.Equal((byte)CheckState.UnCheck, mgr.m_checkInInfo[3].m_signState);
-            Assert.Equal(WelfareShowType.GrayShow, Entry(WelfareType.EveryDay).showType);
+            Assert.Equal(WelfareShowType.ShowAndVfx, Entry(WelfareType.EveryDay).showType);
 
             m_peer.Send(MessageType.MSG_EveryDaySignIn, w => { });
             Assert.Equal((byte)CheckState.Checked, mgr.m_checkInInfo[0].m_signState);

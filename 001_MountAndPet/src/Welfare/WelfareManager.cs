@@ -175,6 +175,7 @@ namespace Welfare
             isInitRechargeDay = false;
             leavedExp = null;
             m_signinAwardModel.Clear();
+            m_operatorActivity.Clear();
         }
 
         public GS2U_OperateAct_Exchange GetOptActInfo(int id)
@@ -267,7 +268,7 @@ namespace Welfare
                 // unclaimed seven-day slot becomes claimable.
                 Action func = () =>
                 {
-                    ChangeCheckState((int)CheckType.EveryDay, CheckState.Check);
+                    ChangeCheckState((int)CheckType.EveryDay, CheckState.UnCheck);
                     int state = GetSevenDayCheckState(CheckState.UnCheck);
                     if (state != 0)
                     {
