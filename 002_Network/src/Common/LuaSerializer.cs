@@ -317,9 +317,8 @@ namespace Common
 
             if (index >= 0)
             {
-                // This array overload stores by index with Set, whereas the List overload uses
-                // ArraySet.
-                table.Set(index, newTable);
+                // This array overload stores by index with ArraySet, as the List overload does.
+                table.ArraySet(index, newTable);
             }
             else
             {
@@ -563,8 +562,8 @@ namespace Common
                 }
                 else
                 {
-                    // Reads the enum by positional key with Get, not ArrayGet.
-                    val = table.Get(index, (string)null);
+                    // Reads the enum from its array slot with ArrayGet.
+                    val = table.ArrayGet(index, (string)null);
                 }
                 if (!string.IsNullOrEmpty(val))
                 {
