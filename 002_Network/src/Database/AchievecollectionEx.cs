@@ -55,7 +55,10 @@ namespace Database
             {
                 Achievecollection achieveCollection = Get(keyList[i]);
                 List<int> items = achieveCollection.GetItems();
-                totalCount += items.Count;
+                if (items != null)
+                {
+                    totalCount += items.Count;
+                }
             }
 
             return totalCount;
