@@ -213,7 +213,7 @@ namespace Database
 			dicTypeToDetails.TryGetValue(type, out detail);
 
 			List<Achievement> achis = null;
-			if(detail != null && detail.Count > 1)
+			if(detail != null && detail.Count > 0)
 			{
 				achis = new List<Achievement>();
 				for (int i = 0; i < detail.Count; i++)
