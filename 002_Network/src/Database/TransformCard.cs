@@ -75,7 +75,7 @@ namespace Database
         public static bool Reload()
         {
             bool ret = LuaDatabase.sharedInstance.Reload(DBName);
-            ClearCache();
+            ClearCacheEx();
             return ret;
         }
 
