@@ -421,10 +421,9 @@ namespace GameLogic
 			ErrorDesc.errorDescErrorCode_CHT.Add(ErrorCode.EnterCopyMapReputationNotJiShu, new ErrorDesc.Desc("爵位福利:本次開啟的副本不計入每日次數限制", string.Empty, ErrorDesc.DescType.Tips));
 			ErrorDesc.errorDescErrorCode_CHT.Add(ErrorCode.ActivityHDBattleEnd, new ErrorDesc.Desc("本次混沌戰場即將結束，謝謝你的參與", string.Empty, ErrorDesc.DescType.Tips));
 			ErrorDesc.errorDescErrorCode_CHT.Add(ErrorCode.ActivityHDBattleGetHonorMax, new ErrorDesc.Desc("你本日通過混沌戰場獲得的榮譽已達上限，不能再繼續獲得", string.Empty, ErrorDesc.DescType.Tips));
-			// This message has three "u" values with {1} and {2} placed next to each other and no
-			// separator in the text. For example, 2, 15, 30 renders the last two numbers as
-			// "1530". Any separator has to come from the argument values.
-			ErrorDesc.errorDescErrorCode_CHT.Add(ErrorCode.ActivityCityMonsterKillMonsterNumber, new ErrorDesc.Desc("第{0}波進攻怪物已擊殺{1}{2}", "u,u,u", ErrorDesc.DescType.Tips));
+			// This message has three "u" values with {2} in brackets after {1}, as in the simplified
+			// text. For example, 2, 15, 30 renders the last two numbers as "15(30)".
+			ErrorDesc.errorDescErrorCode_CHT.Add(ErrorCode.ActivityCityMonsterKillMonsterNumber, new ErrorDesc.Desc("第{0}波進攻怪物已擊殺{1}({2})", "u,u,u", ErrorDesc.DescType.Tips));
 			ErrorDesc.errorDescErrorCode_CHT.Add(ErrorCode.ActivityCityMonsterNextFresh, new ErrorDesc.Desc("下一波進攻將在{0}秒後到來", "u", ErrorDesc.DescType.Tips));
 			ErrorDesc.errorDescErrorCode_CHT.Add(ErrorCode.ActivityCityMonsterAlreadyCollect, new ErrorDesc.Desc("您今天已經拾取過該寶藏，給其他小夥伴留一些吧！", string.Empty, ErrorDesc.DescType.Tips));
 			ErrorDesc.errorDescErrorCode_CHT.Add(ErrorCode.ActivityCityMonsterCollectLevelLower, new ErrorDesc.Desc("等級低於{0}級玩家無法拾取寶藏，請加油升級吧！", "u", ErrorDesc.DescType.Tips));
