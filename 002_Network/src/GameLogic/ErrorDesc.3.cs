@@ -223,7 +223,7 @@ namespace GameLogic
 
             errorDescErrorCode_ENG.Add(ErrorCode.TeamNotJoin, new ErrorDesc.Desc("You are not in a team", string.Empty, ErrorDesc.DescType.Tips));
             errorDescErrorCode_ENG.Add(ErrorCode.GuildNotJoin, new ErrorDesc.Desc("You are not in a legion", string.Empty, ErrorDesc.DescType.Tips));
-            errorDescErrorCode_ENG.Add(ErrorCode.GuildDonateFailed, new ErrorDesc.Desc("Donate is successful. Left donate capacity today: {0}", "u", ErrorDesc.DescType.Tips));
+            errorDescErrorCode_ENG.Add(ErrorCode.GuildDonateFailed, new ErrorDesc.Desc("Donate failed. Left donate capacity today: {0}", "u", ErrorDesc.DescType.Tips));
             errorDescErrorCode_ENG.Add(ErrorCode.GuildDonateSuccess, new ErrorDesc.Desc("Donate is successful. Left donate capacity today: {0}", "u", ErrorDesc.DescType.Tips));
             errorDescErrorCode_ENG.Add(ErrorCode.GuildDonateSuccess2, new ErrorDesc.Desc("Donated", string.Empty, ErrorDesc.DescType.Tips));
             errorDescErrorCode_ENG.Add(ErrorCode.TeamGiveLeaderToOffLine, new ErrorDesc.Desc("cannot make offline teammate captain", string.Empty, ErrorDesc.DescType.Tips));
