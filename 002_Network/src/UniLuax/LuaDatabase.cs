@@ -1315,10 +1315,8 @@ namespace UniLuax
             // An already cached entry is kept; the new table is then not stored or stamped.
             if (L.IsNil(-1))
             {
-                L.Pop(1);
-
                 L.PushValue(datasetIndex);
-                L.SetField(-2, name);
+                L.SetField(-3, name);
 
                 L.PushString(name);
                 // The stamp is what PushDataset and Unload check to tell this table from another
@@ -1362,7 +1360,7 @@ namespace UniLuax
         static int MetaSet(ILuaState L)
         {
             var globalKey = L.ToString(2);
-            var globalValue = L.ToString(3);
+            var globalValue = L.ToObject(3);
             // Stores raw in the env table so the chunk's global writes never reach _G and the
             // handler is not called again.
             L.RawSet(-3);
@@ -1586,26 +1584,13 @@ namespace UniLuax
                 var addupedTables = L.GetTop() - top2;
                 var topIndexAfter = L.GetTop();
 
-                // Only a complete chain of tables is cleared; each segment, from the leaf upward,
-                // is set to nil in its parent, so for "a.b" both Database.a.b and Database.a are
-                // removed.
+                // Only a complete chain of tables is cleared; the leaf is set to nil in its
+                // parent, so for "a.b" only Database.a.b is removed and Database.a stays.
                 if (addupedTables > 0 && addupedTables == namespaces.Length)
                 {
-                    var di = namespaces.Length - 1;
                     L.Pop(1); // pop last table
-
-                    for (var i = 0; i < addupedTables; ++i)
-                    {
-                        var key = namespaces[di--];
-                        L.PushNil();
-                        L.SetField(-2, key);
-
-                        if (i != addupedTables - 1)
-                        {
-                            L.Pop(1); // pop parent table
-                        }
-                    }
-
+                    L.PushNil();
+                    L.SetField(-2, namespaces[namespaces.Length - 1]);
                     return true;
                 }
             }
@@ -1746,6 +1731,7 @@ namespace UniLuax
 
                             CacheLoadedDataset(L, name, resultIndex);
                             ULDebug.Log(string.Format(">>DatasetTool: load dataset: {0} succeeded!", name));
+                            L.PushValue(resultIndex);
                             return 1;
                         }
                     }
@@ -1901,7 +1887,7 @@ namespace UniLuax
 
                 // The registry reference is freed only once; _ref is zeroed so a second call
                 // cannot unref it again.
-                if (L != null && _ref != 0)
+                if (disposing && L != null && _ref != 0)
                 {
                     {
                         L.L_Unref(LuaDef.LUA_REGISTRYINDEX, _ref);
@@ -1910,7 +1896,7 @@ namespace UniLuax
                     }
                 }
 
-                if (L != null)
+                if (disposing && L != null)
                 {
                     // Restores the stack height recorded at construction, removing the pushed
                     // registry copy along with anything above it.
