@@ -23,6 +23,7 @@ namespace UniLuax
 			if(L != null)
 			{
 				this.L = L;
+				ReleasePending(L);
 				L.NewTable();
 				m_ref = L.L_Ref(LuaDef.LUA_REGISTRYINDEX);
 			}
@@ -33,6 +34,7 @@ namespace UniLuax
 			if(L != null)
 			{
 				this.L = L;
+				ReleasePending(L);
 				if(L.IsTable(index))
 				{
 					L.PushValue(index);
@@ -65,6 +67,7 @@ namespace UniLuax
 			{
 				if(value != null)
 				{
+					m_pending = s_pending.GetOrCreateValue(value);
 					if(m_L == null)
 					{
 						m_L = new WeakReference(value);
@@ -112,9 +115,36 @@ namespace UniLuax
 			return L.RawLen(index);
 		}
 
+		// Refs of collected tables, one list per state, released on the thread that uses the state.
+		private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<ILuaState, System.Collections.Generic.List<int>> s_pending =
+			new System.Runtime.CompilerServices.ConditionalWeakTable<ILuaState, System.Collections.Generic.List<int>>();
+
+		private System.Collections.Generic.List<int> m_pending;
+
 		~LuaTable()
 		{
-			Dispose ();
+			// Runs on the finalizer thread, so the state is not touched here, nor m_L (collected
+			// with this table, its target already reads null); the ref is queued on the state's list.
+			if(m_pending != null && m_ref != LUA_NOREF)
+			{
+				lock(m_pending)
+				{
+					m_pending.Add(m_ref);
+				}
+			}
+		}
+
+		private static void ReleasePending(ILuaState L)
+		{
+			var pending = s_pending.GetOrCreateValue(L);
+			lock(pending)
+			{
+				foreach(int r in pending)
+				{
+					L.L_Unref(LuaDef.LUA_REGISTRYINDEX, r);
+				}
+				pending.Clear();
+			}
 		}
 		/// <summary>
 		/// 将table压入lua堆栈，返回被压入栈的LuaTinker.Table对象
@@ -161,6 +191,11 @@ namespace UniLuax
 			if(m_L != null)
 			{
 				var L = this.L;
+
+				if(L != null)
+				{
+					ReleasePending(L);
+				}
 
 				if(L != null && m_ref != LUA_NOREF)
 				{
