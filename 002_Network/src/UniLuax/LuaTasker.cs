@@ -76,9 +76,9 @@ namespace UniLuax
 			int		done = _CurrentContext.postRunInfo.Count;
 			if (done > 0)
 			{
-				// The loop stops at the count taken before it starts, and Clear then empties the
-				// whole list, so a request added to postRunInfo while this loop runs is dropped
-				// and never started.
+				// The loop stops at the count taken before it starts, and only those entries are
+				// removed afterwards, so a request added to postRunInfo while this loop runs
+				// waits for the next pass.
 				for (int i = 0; i < done; ++i) {
 					PostRunInfo	info = _CurrentContext.postRunInfo [i];
 					if (!string.IsNullOrEmpty (info.fileName)) {
@@ -107,7 +107,7 @@ namespace UniLuax
 						}
 					}
 				}
-				_CurrentContext.postRunInfo.Clear ();
+				_CurrentContext.postRunInfo.RemoveRange (0, done);
 			}
 
 			return ResultCode.OK;
@@ -275,7 +275,7 @@ namespace UniLuax
 		static ResultCode _InternalRunOnMainThread(RawSourceLoaderFunc loader, string loaderArg, EnvType envType,
 			int envIndex, CSharpFunctionDelegate compileErrorCallback, CSharpFunctionDelegate runtimeErrorCallback)
 		{
-			ResultCode	resultCode = ResultCode.OK;
+			ResultCode	resultCode = ResultCode.Failed;
 			ILuaState	currentThread = null == _CurrentContext ? null : _CurrentContext.mainThread;
 			if (null == currentThread || currentThread.Status == ThreadStatus.LUA_YIELD)
 				return ResultCode.Failed;
@@ -330,6 +330,7 @@ namespace UniLuax
 						currentThread.L_Unref (LuaDef.LUA_REGISTRYINDEX, refEnv);
 						refEnv = LuaConst.LUA_NOREF;
 					}
+					currentThread.SetTop (stackTop);
 				}
 			} else {
 				if (compileErrorCallback != null)
@@ -359,7 +360,7 @@ namespace UniLuax
 			ref int threadId)
 		{
 			LuaThread	thread = script;
-			ResultCode	resultCode = ResultCode.OK;
+			ResultCode	resultCode = ResultCode.Failed;
 			ILuaState	currentThread = null == _CurrentContext ? null : _CurrentContext.mainThread;
 			ILuaState	currentCoroutine;
 			// A passed-in thread that is currently suspended cannot be reloaded.
@@ -488,6 +489,7 @@ namespace UniLuax
 				if (compileErrorCallback != null)
 					compileErrorCallback(thread.handle);
 				thread.handle.SetTop (stackTop);
+				resultCode = ResultCode.CompileError;
 			}
 
 			// Any non-OK result, including a failed load or a missing entry function, destroys the
@@ -815,7 +817,7 @@ namespace UniLuax
 					self.Resume (self, 0);
 					if (self.Status == ThreadStatus.LUA_OK)
 						Destroy ();
-					else if (self.Status != ThreadStatus.LUA_OK)
+					else if (self.Status != ThreadStatus.LUA_YIELD)
 						return ResultCode.Failed;
 					return ResultCode.OK;
 				}
@@ -1088,9 +1090,11 @@ namespace UniLuax
 				if (self != null && L.IsString(1)) {
 					string		name = L.ToString (1);
 					object		value = self.TlsGetValue (name);
-					// A missing key still returns one value, which is left unset.
+					// A missing key still returns one value, which is nil.
 					if (value != null) {
 						LuaTinker.PushObject (L, value);
+					} else {
+						L.PushNil ();
 					}
 					return 1;
 				}	
