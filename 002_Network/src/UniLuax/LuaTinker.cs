@@ -453,6 +453,18 @@ namespace UniLuax
                                 {
                                     value = number.ToString();
                                 }
+                                else if (type == typeof(long))
+                                {
+                                    value = (long)L.ToUInt64(index);
+                                }
+                                else if (type == typeof(ulong))
+                                {
+                                    value = L.ToUInt64(index);
+                                }
+                                else if (type == typeof(object))
+                                {
+                                    value = ReadObjectAsLuaType(L, index);
+                                }
                                 else
                                 {
                                     Invaild = true;
@@ -689,7 +701,7 @@ namespace UniLuax
 
         /// <summary>
         /// Calls a global Lua function through PCall with OnError as handler. The handler sits
-        /// below the function; Remove(-2) drops it afterwards so the stack ends where it began.
+        /// below the function; SetTop drops it afterwards so the stack ends where it began.
         /// </summary>
         public static void VCall(ILuaState L, string name)
         {
@@ -710,7 +722,7 @@ namespace UniLuax
                 LogError("LuaCall() attempt to call global `{0}' (not a function)", name);
             }
 
-            L.Remove(-2);
+            L.SetTop(errfunc - 1);
         }
 
         public static void VCall<TArg>(ILuaState L, string name, TArg arg)
@@ -733,7 +745,7 @@ namespace UniLuax
                 LogError("LuaCall() attempt to call global `{0}' (not a function)", name);
             }
 
-            L.Remove(-2);
+            L.SetTop(errfunc - 1);
         }
 
         public static void VCall<TArg1, TArg2>(ILuaState L, string name, TArg1 arg1, TArg2 arg2)
@@ -757,7 +769,7 @@ namespace UniLuax
                 LogError("LuaCall() attempt to call global `{0}' (not a function)", name);
             }
 
-            L.Remove(-2);
+            L.SetTop(errfunc - 1);
         }
 
         public static void VCall<TArg1, TArg2, TArg3>(ILuaState L, string name, TArg1 arg1, TArg2 arg2, TArg3 arg3)
@@ -782,7 +794,7 @@ namespace UniLuax
                 LogError("LuaCall() attempt to call global `{0}' (not a function)", name);
             }
 
-            L.Remove(-2);
+            L.SetTop(errfunc - 1);
         }
 
         /// <summary>
@@ -799,7 +811,8 @@ namespace UniLuax
             {
                 if (L.PCall(0, 1, errfunc) != ThreadStatus.LUA_OK)
                 {
-                    L.Pop(1);
+                    L.SetTop(errfunc - 1);
+                    return default(RVal);
                 }
             }
             else
@@ -824,7 +837,8 @@ namespace UniLuax
 
                 if (L.PCall(1, 1, errfunc) != ThreadStatus.LUA_OK)
                 {
-                    L.Pop(1);
+                    L.SetTop(errfunc - 1);
+                    return default(RVal);
                 }
             }
             else
@@ -850,7 +864,8 @@ namespace UniLuax
 
                 if (L.PCall(2, 1, errfunc) != ThreadStatus.LUA_OK)
                 {
-                    L.Pop(1);
+                    L.SetTop(errfunc - 1);
+                    return default(RVal);
                 }
             }
             else
@@ -877,7 +892,8 @@ namespace UniLuax
 
                 if (L.PCall(3, 1, errfunc) != ThreadStatus.LUA_OK)
                 {
-                    L.Pop(1);
+                    L.SetTop(errfunc - 1);
+                    return default(RVal);
                 }
             }
             else
@@ -956,7 +972,11 @@ namespace UniLuax
 
                     if (!tp.IsValueType)
                     {
-                        LuaTinker.PushObject(L, (object)value);
+                        if (value == null)
+                        {
+                            L.PushNil();
+                            return;
+                        }
 
                         // find base meta that already registered to lua
                         L.PushLightUserData(value);
