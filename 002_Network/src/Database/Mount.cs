@@ -94,6 +94,7 @@ namespace Database
         {
             bool ret = UniLuax.LuaDatabase.sharedInstance.Reload(DBName);
             ClearCache();
+            ClearCacheEx();
             return ret;
         }
         

@@ -81,7 +81,7 @@ public class Mysterious_shop
 	public static bool Reload()
 	{
 		bool success= LuaDatabase.sharedInstance.Reload(DBName);
-		ClearCache();
+		ClearCacheEx();
 		return success;
 	}
 

@@ -103,13 +103,12 @@ namespace Database
 		}
 
 		/// <summary>
-		/// The id cache is cleared after reloading so Get cannot return entries from the old data.
-		/// m_idCacheEx is left as is; ClearCacheEx clears both.
+		/// Both caches are cleared after reloading so no entry from the old data survives.
 		/// </summary>
 		public static bool Reload()
 		{
 			bool result = LuaDatabase.sharedInstance.Reload(SigninAward.DBName);
-			SigninAward.ClearCache();
+			SigninAward.ClearCacheEx();
 			return result;
 		}
 

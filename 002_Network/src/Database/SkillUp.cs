@@ -310,13 +310,13 @@ namespace Database
 		}
 
 		/// <summary>
-		/// Only the id cache is cleared here, so per-level arrays cached by GetById survive a
-		/// reload until ClearCacheEx is called.
+		/// Both caches are cleared here, so no per-level array cached by GetById survives a
+		/// reload.
 		/// </summary>
 		public static bool Reload()
 		{
 			var result = LuaDatabase.sharedInstance.Reload(DBName);
-			ClearCache();
+			ClearCacheEx();
 			return result;
 		}
 
@@ -521,7 +521,7 @@ namespace Database
 		}
 
 		/// <summary>
-		/// Clears both caches. Use this after Reload when level data may have changed.
+		/// Clears both caches.
 		/// </summary>
 		public static void ClearCacheEx()
 		{

@@ -71,7 +71,7 @@ namespace Database
         public static bool Reload()
         {
             bool ret = LuaDatabase.sharedInstance.Reload(DBName);
-            ClearCache();
+            ClearCacheEx();
             return ret;
         }
 
@@ -311,7 +311,7 @@ namespace Database
             return null;
         }
         /// <summary>
-        /// Clears both caches. Reload and ClearCache alone leave the per-id lists in place.
+        /// Clears both caches. ClearCache alone leaves the per-id lists in place.
         /// </summary>
         public static void ClearCacheEx()
         {
