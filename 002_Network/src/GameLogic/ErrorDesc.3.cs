@@ -457,9 +457,8 @@ namespace GameLogic
             errorDescErrorCode_ENG.Add(ErrorCode.ActivityHDBattleEnd, new ErrorDesc.Desc("Chaos battle is about to end today. Thanks for your participation.", string.Empty, ErrorDesc.DescType.Tips));
             errorDescErrorCode_ENG.Add(ErrorCode.ActivityHDBattleGetHonorMax, new ErrorDesc.Desc("You have got enough honor from chaos battle today and cannot get more.", string.Empty, ErrorDesc.DescType.Tips));
 
-            // Three "u" slots are used. {1} and {2} print with no separator between them, so the
-            // two numbers run together in the output.
-            errorDescErrorCode_ENG.Add(ErrorCode.ActivityCityMonsterKillMonsterNumber, new ErrorDesc.Desc("Mobs of wave {0} have been killed: {1}{2}", "u,u,u", ErrorDesc.DescType.Tips));
+            // Three "u" slots are used. {2} prints in brackets after {1}.
+            errorDescErrorCode_ENG.Add(ErrorCode.ActivityCityMonsterKillMonsterNumber, new ErrorDesc.Desc("Mobs of wave {0} have been killed: {1}({2})", "u,u,u", ErrorDesc.DescType.Tips));
             errorDescErrorCode_ENG.Add(ErrorCode.ActivityCityMonsterNextFresh, new ErrorDesc.Desc("The next wave will come in {0} sec", "u", ErrorDesc.DescType.Tips));
             errorDescErrorCode_ENG.Add(ErrorCode.ActivityCityMonsterAlreadyCollect, new ErrorDesc.Desc("You have picked the treasure today. Leave some for others!", string.Empty, ErrorDesc.DescType.Tips));
             errorDescErrorCode_ENG.Add(ErrorCode.ActivityCityMonsterCollectLevelLower, new ErrorDesc.Desc("Need to reach Lv.{0} to pick treasure. Level up first!", "u", ErrorDesc.DescType.Tips));

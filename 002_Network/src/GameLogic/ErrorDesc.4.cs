@@ -192,9 +192,8 @@ namespace GameLogic
 			errorDescErrorCode_ENU.Add(ErrorCode.GuildKickGuildMemberFailed, new ErrorDesc.Desc("Failed to kick out {0} from legion", "s", ErrorDesc.DescType.Tips));
 			errorDescErrorCode_ENU.Add(ErrorCode.TeamNotJoin, new ErrorDesc.Desc("You are not in a team", string.Empty, ErrorDesc.DescType.Tips));
 			errorDescErrorCode_ENU.Add(ErrorCode.GuildNotJoin, new ErrorDesc.Desc("You are not in a legion", string.Empty, ErrorDesc.DescType.Tips));
-			// The texts for GuildDonateFailed and GuildDonateSuccess are identical. Both take one
-			// "u" value for {0}.
-			errorDescErrorCode_ENU.Add(ErrorCode.GuildDonateFailed, new ErrorDesc.Desc("Donate is successful. Left donate capacity today: {0}", "u", ErrorDesc.DescType.Tips));
+			// GuildDonateFailed and GuildDonateSuccess both take one "u" value for {0}.
+			errorDescErrorCode_ENU.Add(ErrorCode.GuildDonateFailed, new ErrorDesc.Desc("Donate failed. Left donate capacity today: {0}", "u", ErrorDesc.DescType.Tips));
 			errorDescErrorCode_ENU.Add(ErrorCode.GuildDonateSuccess, new ErrorDesc.Desc("Donate is successful. Left donate capacity today: {0}", "u", ErrorDesc.DescType.Tips));
 			errorDescErrorCode_ENU.Add(ErrorCode.GuildDonateSuccess2, new ErrorDesc.Desc("Donated", string.Empty, ErrorDesc.DescType.Tips));
 			errorDescErrorCode_ENU.Add(ErrorCode.TeamGiveLeaderToOffLine, new ErrorDesc.Desc("cannot make offline teammate captain", string.Empty, ErrorDesc.DescType.Tips));
@@ -382,10 +381,9 @@ namespace GameLogic
 			errorDescErrorCode_ENU.Add(ErrorCode.EnterCopyMapReputationNotJiShu, new ErrorDesc.Desc("Nobility welfare: this time will not be counted in daily times limit", string.Empty, ErrorDesc.DescType.Tips));
 			errorDescErrorCode_ENU.Add(ErrorCode.ActivityHDBattleEnd, new ErrorDesc.Desc("Chaos battle is about to end today. Thanks for your participation.", string.Empty, ErrorDesc.DescType.Tips));
 			errorDescErrorCode_ENU.Add(ErrorCode.ActivityHDBattleGetHonorMax, new ErrorDesc.Desc("You have got enough honor from chaos battle today and cannot get more.", string.Empty, ErrorDesc.DescType.Tips));
-			// The text has three "u" placeholders: the wave in {0}, then {1} and {2} written next
-			// to each other with nothing between them. The type list must keep exactly three
-			// entries to match.
-			errorDescErrorCode_ENU.Add(ErrorCode.ActivityCityMonsterKillMonsterNumber, new ErrorDesc.Desc("Mobs of wave {0} have been killed: {1}{2}", "u,u,u", ErrorDesc.DescType.Tips));
+			// The text has three "u" placeholders: the wave in {0}, then {1} with {2} in brackets
+			// after it. The type list must keep exactly three entries to match.
+			errorDescErrorCode_ENU.Add(ErrorCode.ActivityCityMonsterKillMonsterNumber, new ErrorDesc.Desc("Mobs of wave {0} have been killed: {1}({2})", "u,u,u", ErrorDesc.DescType.Tips));
 			errorDescErrorCode_ENU.Add(ErrorCode.ActivityCityMonsterNextFresh, new ErrorDesc.Desc("The next wave will come in {0} sec", "u", ErrorDesc.DescType.Tips));
 			errorDescErrorCode_ENU.Add(ErrorCode.ActivityCityMonsterAlreadyCollect, new ErrorDesc.Desc("You have picked the treasure today. Leave some for others!", string.Empty, ErrorDesc.DescType.Tips));
 			errorDescErrorCode_ENU.Add(ErrorCode.ActivityCityMonsterCollectLevelLower, new ErrorDesc.Desc("Need to reach Lv.{0} to pick treasure. Level up first!", "u", ErrorDesc.DescType.Tips));
