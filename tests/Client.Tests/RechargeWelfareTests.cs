@@ -309,8 +309,8 @@ namespace ClientTests
             return tabs;
         }
 
-        // The activity hub lists its pages and the server's campaigns as tabs; the new-player pages
-        // go once seven days have passed since the role was made.
+        // The activity hub lists its pages and the server's campaigns as tabs; an ended campaign's
+        // page goes, and the new-player pages go once seven days have passed since the role was made.
         [Fact]
         public void ActivityHubOpensWithItsTabsAndHidesNewPlayerPagesAfterSevenDays()
         {
@@ -332,6 +332,12 @@ namespace ClientTests
 
             Click(Child(hub, "Anchor/Activities/List/Grid").transform.GetChild(4).Find("Bg").gameObject);
             Assert.Equal("Spend and win", Text(hub, "Anchor/Pages/OptActivity(Clone)/Name"));
+
+            // The open campaign ends: its page goes and the hub falls back to cumulative top-up.
+            GameTime.SetCurTime = GameTime.GetCurTime + 2 * 86400;
+            EngineLoop.Run(90);
+            Assert.Null(hub.transform.Find("Anchor/Pages/OptActivity(Clone)"));
+            Assert.True(Child(hub, "Anchor/Pages/CumulativeCharge").activeSelf);
             RechargeActivityPanel.Close();
             EngineLoop.RunFrame();
 
