@@ -211,5 +211,32 @@ namespace ClientTests
             Assert.Contains("Database: load dataset failed", log);
             Assert.Equal(top, L.GetTop());
         }
+
+        // Two datasets under one namespace: Lua's Load returns each, unloading one keeps the
+        // other's entry, and a global set by a query chunk keeps its number type.
+        [Fact]
+        public void DottedDatasetsLoadAndUnloadApart()
+        {
+            LuaDatabase db = LuaDatabase.sharedInstance;
+            string dir = Path.Combine(FileUtils.DataBaseFile_DB_ROOT, "probe");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "a.lua"), "return { v = 1 }");
+            File.WriteAllText(Path.Combine(dir, "b.lua"), "return { v = 2 }");
+            try
+            {
+                RunOnMain("function ProbeLoad(n) local t = DBLib.Load(n) return t and t.v or -1 end");
+                Assert.Equal(1, LuaTinker.RCall<int, string>(L, "ProbeLoad", "probe.a"));
+                Assert.Equal(2, LuaTinker.RCall<int, string>(L, "ProbeLoad", "probe.b"));
+
+                Assert.True(db.Unload("probe.a"));
+                Assert.Equal(2, db.QueryValue<int>("Database.probe.b.v"));
+                Assert.Equal("number", db.QueryStringValue<string>("x = 5 return type(x)"));
+            }
+            finally
+            {
+                db.Unload("probe.b");
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }
