@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.CompilerServices;
 using Common;
 using Common.GameManager;
 using UniLua;
@@ -237,6 +238,40 @@ namespace ClientTests
                 db.Unload("probe.b");
                 Directory.Delete(dir, true);
             }
+        }
+
+        // A LuaTable left to the collector: the finalizer thread leaves the registry alone, and the
+        // slot is freed by the next LuaTable made on the script's thread.
+        [Fact]
+        public void CollectedLuaTableFreesItsSlotOnTheScriptThread()
+        {
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            new UniLuax.LuaTable(L).Dispose();
+            L.NewTable();
+            int slot = L.L_Ref(LuaDef.LUA_REGISTRYINDEX);
+            L.L_Unref(LuaDef.LUA_REGISTRYINDEX, slot);
+            MakeAndDrop();
+
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.True(SlotHoldsTable(slot));
+            new UniLuax.LuaTable(L).Dispose();
+            Assert.False(SlotHoldsTable(slot));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void MakeAndDrop()
+        {
+            new UniLuax.LuaTable(L);
+        }
+
+        private static bool SlotHoldsTable(int slot)
+        {
+            L.RawGetI(LuaDef.LUA_REGISTRYINDEX, slot);
+            bool held = L.IsTable(-1);
+            L.Pop(1);
+            return held;
         }
     }
 }
