@@ -113,6 +113,29 @@ namespace ClientTests
             Assert.Null(LuaTasker.GetThread(id));
         }
 
+        // Failed runs say so, chunk results leave the main stack, a request posted by a posted
+        // script runs on the next pass, and an unset thread-local reads as nil.
+        [Fact]
+        public void TaskerReportsFailuresAndRunsChainedPostedScripts()
+        {
+            int top = L.GetTop(), id = 0;
+            RunOnMain("return 1, 2");
+            Assert.Equal(top, L.GetTop());
+            Capture(() =>
+            {
+                Assert.Equal(LuaTasker.ResultCode.Failed, LuaTasker.RunStringOnMainThread("error('broken')", EnvType.None));
+                Assert.Equal(LuaTasker.ResultCode.CompileError, LuaTasker.RunString("function main(", ref id));
+                Assert.Equal(LuaTasker.ResultCode.Failed, LuaTasker.RunString("error('broken')", ref id));
+            });
+            LuaTasker.GetContext().PostRunSource("function main() LuaThread.PostRunSource("
+                + "'function main() chained = LuaThread.TlsGetValue(\"unset\") == nil end') end", null, EnvType.None);
+            LuaTasker.Run(1);
+            LuaTasker.Run(1);
+            L.GetGlobal("chained");
+            Assert.True(L.ToBoolean(-1));
+            L.Pop(1);
+        }
+
         // A C# class exposed through LuaTinker: Lua builds and drives a GameObject, C# gets it back.
         [Fact]
         public void ClassExposedThroughLuaTinkerIsCalledFromLua()
