@@ -223,6 +223,35 @@ namespace ClientTests
             Assert.Equal(top, L.GetTop());
         }
 
+        // Calls from C# leave the caller's stack values as they were, also when the Lua function
+        // fails; a C# object goes over as one argument; a Lua number reaches a long parameter.
+        [Fact]
+        public void CallsFromCSharpKeepTheCallersStack()
+        {
+            RunOnMain(@"
+                LuaTinker.Using('UnityEngine')
+                LuaTinker.DefineClass('GameObject')
+                LuaTinker.Using('System')
+                LuaTinker.DefineClass('Math'):smethod('long Abs(long)')
+                function Nop() end
+                function Fails() error('broken on purpose') end
+                function Count(...) return select('#', ...) end
+                function AbsOf(n) return System.Math.Abs(n) end");
+            GameObject go = new GameObject("Arg");
+            L.PushString("mine");
+            int top = L.GetTop();
+
+            LuaTinker.VCall(L, "Nop");
+            Capture(() => Assert.Equal(0, LuaTinker.RCall<int>(L, "Fails")));
+            Assert.Equal(2, LuaTinker.RCall<int, GameObject, int>(L, "Count", go, 7));
+            Assert.Equal(5, LuaTinker.RCall<int, int>(L, "AbsOf", -5));
+
+            Assert.Equal(top, L.GetTop());
+            Assert.Equal("mine", L.ToString(-1));
+            L.Pop(1);
+            UnityEngine.Object.DestroyImmediate(go);
+        }
+
         // An error raised from C# outside any Lua call (a dataset that is not there) reaches the
         // C# caller, which reports it; nothing aborts.
         [Fact]
