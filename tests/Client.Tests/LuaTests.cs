@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.CompilerServices;
 using Common;
 using Common.GameManager;
 using UniLua;
@@ -112,6 +113,29 @@ namespace ClientTests
             Assert.Null(LuaTasker.GetThread(id));
         }
 
+        // Failed runs say so, chunk results leave the main stack, a request posted by a posted
+        // script runs on the next pass, and an unset thread-local reads as nil.
+        [Fact]
+        public void TaskerReportsFailuresAndRunsChainedPostedScripts()
+        {
+            int top = L.GetTop(), id = 0;
+            RunOnMain("return 1, 2");
+            Assert.Equal(top, L.GetTop());
+            Capture(() =>
+            {
+                Assert.Equal(LuaTasker.ResultCode.Failed, LuaTasker.RunStringOnMainThread("error('broken')", EnvType.None));
+                Assert.Equal(LuaTasker.ResultCode.CompileError, LuaTasker.RunString("function main(", ref id));
+                Assert.Equal(LuaTasker.ResultCode.Failed, LuaTasker.RunString("error('broken')", ref id));
+            });
+            LuaTasker.GetContext().PostRunSource("function main() LuaThread.PostRunSource("
+                + "'function main() chained = LuaThread.TlsGetValue(\"unset\") == nil end') end", null, EnvType.None);
+            LuaTasker.Run(1);
+            LuaTasker.Run(1);
+            L.GetGlobal("chained");
+            Assert.True(L.ToBoolean(-1));
+            L.Pop(1);
+        }
+
         // A C# class exposed through LuaTinker: Lua builds and drives a GameObject, C# gets it back.
         [Fact]
         public void ClassExposedThroughLuaTinkerIsCalledFromLua()
@@ -199,6 +223,35 @@ namespace ClientTests
             Assert.Equal(top, L.GetTop());
         }
 
+        // Calls from C# leave the caller's stack values as they were, also when the Lua function
+        // fails; a C# object goes over as one argument; a Lua number reaches a long parameter.
+        [Fact]
+        public void CallsFromCSharpKeepTheCallersStack()
+        {
+            RunOnMain(@"
+                LuaTinker.Using('UnityEngine')
+                LuaTinker.DefineClass('GameObject')
+                LuaTinker.Using('System')
+                LuaTinker.DefineClass('Math'):smethod('long Abs(long)')
+                function Nop() end
+                function Fails() error('broken on purpose') end
+                function Count(...) return select('#', ...) end
+                function AbsOf(n) return System.Math.Abs(n) end");
+            GameObject go = new GameObject("Arg");
+            L.PushString("mine");
+            int top = L.GetTop();
+
+            LuaTinker.VCall(L, "Nop");
+            Capture(() => Assert.Equal(0, LuaTinker.RCall<int>(L, "Fails")));
+            Assert.Equal(2, LuaTinker.RCall<int, GameObject, int>(L, "Count", go, 7));
+            Assert.Equal(5, LuaTinker.RCall<int, int>(L, "AbsOf", -5));
+
+            Assert.Equal(top, L.GetTop());
+            Assert.Equal("mine", L.ToString(-1));
+            L.Pop(1);
+            UnityEngine.Object.DestroyImmediate(go);
+        }
+
         // An error raised from C# outside any Lua call (a dataset that is not there) reaches the
         // C# caller, which reports it; nothing aborts.
         [Fact]
@@ -210,6 +263,67 @@ namespace ClientTests
 
             Assert.Contains("Database: load dataset failed", log);
             Assert.Equal(top, L.GetTop());
+        }
+
+        // Two datasets under one namespace: Lua's Load returns each, unloading one keeps the
+        // other's entry, and a global set by a query chunk keeps its number type.
+        [Fact]
+        public void DottedDatasetsLoadAndUnloadApart()
+        {
+            LuaDatabase db = LuaDatabase.sharedInstance;
+            string dir = Path.Combine(FileUtils.DataBaseFile_DB_ROOT, "probe");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "a.lua"), "return { v = 1 }");
+            File.WriteAllText(Path.Combine(dir, "b.lua"), "return { v = 2 }");
+            try
+            {
+                RunOnMain("function ProbeLoad(n) local t = DBLib.Load(n) return t and t.v or -1 end");
+                Assert.Equal(1, LuaTinker.RCall<int, string>(L, "ProbeLoad", "probe.a"));
+                Assert.Equal(2, LuaTinker.RCall<int, string>(L, "ProbeLoad", "probe.b"));
+
+                Assert.True(db.Unload("probe.a"));
+                Assert.Equal(2, db.QueryValue<int>("Database.probe.b.v"));
+                Assert.Equal("number", db.QueryStringValue<string>("x = 5 return type(x)"));
+            }
+            finally
+            {
+                db.Unload("probe.b");
+                Directory.Delete(dir, true);
+            }
+        }
+
+        // A LuaTable left to the collector: the finalizer thread leaves the registry alone, and the
+        // slot is freed by the next LuaTable made on the script's thread.
+        [Fact]
+        public void CollectedLuaTableFreesItsSlotOnTheScriptThread()
+        {
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            new UniLuax.LuaTable(L).Dispose();
+            L.NewTable();
+            int slot = L.L_Ref(LuaDef.LUA_REGISTRYINDEX);
+            L.L_Unref(LuaDef.LUA_REGISTRYINDEX, slot);
+            MakeAndDrop();
+
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.True(SlotHoldsTable(slot));
+            new UniLuax.LuaTable(L).Dispose();
+            Assert.False(SlotHoldsTable(slot));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void MakeAndDrop()
+        {
+            new UniLuax.LuaTable(L);
+        }
+
+        private static bool SlotHoldsTable(int slot)
+        {
+            L.RawGetI(LuaDef.LUA_REGISTRYINDEX, slot);
+            bool held = L.IsTable(-1);
+            L.Pop(1);
+            return held;
         }
     }
 }
