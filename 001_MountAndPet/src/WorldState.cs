@@ -7,7 +7,7 @@ using PelnoTra;
 /// The game world, entered with the map the GS put the player on (arg). It makes the scene of the
 /// map and the local player from the GS's pushes, keeps LPersistentData filled, and ticks the scene
 /// each frame. Leaving it drops the scene and clears LPersistentData. The characters the player sees
-/// come and go in WorldState.2.cs.
+/// come and go in WorldState.Sight.cs.
 /// </summary>
 public partial class WorldState : LoginModule
 {
