@@ -508,9 +508,8 @@ public class RechargeActivityPanel : UIScene {
 				}
 			}
 
-            // This also re-runs ResetUI every second once _total reaches zero is not the case: the
-            // outer check requires _total > 0 before this point, so this fires on the last second
-            // of the countdown or when a campaign expired.
+            // The outer check requires _total > 0 before this point, so this fires on the last second
+            // of the countdown or when a campaign expired, not every second once _total is zero.
             if(_total <= 0 || refresh)
 			{
 				ResetUI();
