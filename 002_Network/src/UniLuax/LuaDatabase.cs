@@ -261,8 +261,7 @@ namespace UniLuax
 
             using (var q = CreateQuery(cmd))
             {
-                // After construction the query leaves the stack unchanged, so -1 here is the
-                // caller's slot, not the queried table.
+                // Construction pushes the queried table, so -1 here is that table.
                 if (q != null && L.IsTable(-1))
                 {
                     var dist = L.RawLen(-1);

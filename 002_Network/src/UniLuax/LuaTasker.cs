@@ -492,8 +492,7 @@ namespace UniLuax
 				resultCode = ResultCode.CompileError;
 			}
 
-			// Any non-OK result, including a failed load or a missing entry function, destroys the
-			// new thread.
+			// A finished run or any non-OK result, such as a failed load, destroys the new thread.
 			if (done || resultCode != ResultCode.OK) {
 				thread.Destroy ();
 			}
