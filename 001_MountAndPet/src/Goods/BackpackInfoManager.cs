@@ -58,7 +58,7 @@ namespace Goods
             return info;
         }
 
-        // The slot list runs in container order from the bag (1).
+        // The slot list runs in container order from the bag.
         void OnNetMessage(GS2U_InitSlot msg)
         {
             if (msg.m_slots == null)
@@ -67,7 +67,7 @@ namespace Goods
             }
             for (int i = 0; i < msg.m_slots.Count; i++)
             {
-                GetBackpack((ContainerType)(i + 1)).m_maxNum = msg.m_slots[i].m_max;
+                GetBackpack(ContainerType.Item_Location_Bag + i).m_maxNum = msg.m_slots[i].m_max;
             }
         }
 
