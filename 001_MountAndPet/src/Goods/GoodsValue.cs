@@ -17,7 +17,7 @@ namespace Goods
             return data.setpara.Get<T>(0);
         }
 
-        // NGUI colour code ("rrggbb") of an item quality, white (0) to orange (5).
+        // NGUI colour code ("rrggbb") of an item quality, white (0) to gold (5).
         static readonly string[] s_qualityColors = { "ffffff", "1eff00", "0070dd", "a335ee", "ff8000", "e6cc80" };
 
         public static string GetRGBColor(int quality)
