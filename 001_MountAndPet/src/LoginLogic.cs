@@ -326,7 +326,7 @@ public class LoginLogic : Singleton<LoginLogic>
     #endregion Ticker
 
     /// <summary>
-    /// Drops the GS replies and then the link, so the close is not taken for a lost connection.
+    /// Drops the LS and GS replies and then the link, so the close is not taken for a lost connection.
     /// </summary>
     public void DeleteNetStateListener()
     {
@@ -344,7 +344,8 @@ public class LoginLogic : Singleton<LoginLogic>
         loginInfo.ClearData();
     }
 
-    // Reconnecting goes through the login again; the reconnect mask is lifted and its tips closed.
+    // Reconnecting goes through the login again: closeTips closes the step box, and the updating
+    // mask is put up (mask) or lifted; showTips is not read.
     public void MaskConstReconnectTipsPanel(bool mask, bool showTips, bool closeTips)
     {
         if (closeTips)
