@@ -2,8 +2,8 @@ using Common;
 using UnityEngine;
 
 /// <summary>
-/// Where to get an item: opened when a screen is short of it. The screens named in from stay open
-/// below it, so closing it goes back to them.
+/// Where to get an item: opened when a screen is short of it. The screens below stay shown, so
+/// closing it goes back to them; from names them but is not read.
 /// </summary>
 public class ItemJumpPanel : UIScene
 {
