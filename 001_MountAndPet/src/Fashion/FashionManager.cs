@@ -141,7 +141,7 @@ namespace Fashion
             return ret;
         }
 
-        // The slot property of a fashion type: the three follow _FashionBegin in type order.
+        // The slot property of a fashion type: the three run from _FashionBegin in type order.
         private static RolebaseAttribute SlotOf(FashionType type)
         {
             return (RolebaseAttribute)((int)RolebaseAttribute._FashionBegin + (type - FashionType.Weapon));
