@@ -7,7 +7,8 @@ using System.Threading;
 using Common;
 using UnityEngine;
 
-// Base of the launch modules (update, login): what a game state runs while it is current.
+// Base of the modules the game states run (update, login, player creation and selection, scene
+// loading, world): what a state runs while it is current.
 public class LoginModule
 {
     public IGameScene gameScene;
