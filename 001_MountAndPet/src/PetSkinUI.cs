@@ -16,7 +16,7 @@ public class PetSkinUI
     public PetSkinUI(ushort petID)
     {
         GameObject prefab = ResourcesManager.sharedInstance.SyncLoadUIAsset<GameObject>(ModelRoot + petID);
-        GameObject go = (GameObject)Object.Instantiate(prefab);
+        GameObject go = Object.Instantiate(prefab);
         Common.UnityUtils.SetLayer(go, UniScene.LayerUtils.UIRole);
         root = go.transform;
     }

@@ -22,7 +22,7 @@ namespace PelnoTra
         {
             m_equips = new int[] { weapon, offhand, body };
             GameObject prefab = ResourcesManager.sharedInstance.SyncLoadUIAsset<GameObject>(ModelRoot + (int)career);
-            GameObject go = (GameObject)Object.Instantiate(prefab);
+            GameObject go = Object.Instantiate(prefab);
             Common.UnityUtils.SetLayer(go, UniScene.LayerUtils.UIRole);
             root = go.transform;
         }

@@ -20,7 +20,7 @@ namespace UniScene
 
         public GameObject Instantiate()
         {
-            GameObject model = (GameObject)UnityEngine.Object.Instantiate(m_prefab);
+            GameObject model = UnityEngine.Object.Instantiate(m_prefab);
             model.name = m_prefab.name;
             if (m_onLoaded != null)
             {

@@ -21,7 +21,7 @@ namespace UniScene
         public uint Play(string path, Transform parent, Vector3 offset, int layer)
         {
             GameObject prefab = ResourcesManager.sharedInstance.SyncLoadUIAsset<GameObject>(Root + path);
-            GameObject go = (GameObject)UnityEngine.Object.Instantiate(prefab);
+            GameObject go = UnityEngine.Object.Instantiate(prefab);
             go.name = prefab.name;
             if (parent != null)
             {
