@@ -1,7 +1,5 @@
 namespace PelnoTra.TurnBasedActor
 {
-    using UnityEngine;
-
     using UniScene;
 
     /// <summary>
@@ -62,8 +60,7 @@ namespace PelnoTra.TurnBasedActor
         {
             ActiveSkin(true);
 
-            Vector3 pos = BaseScene.GetTerrainPosition(initInfo.m_x, initInfo.m_z);
-            transform.position = pos;
+            transform.position = BaseScene.GetTerrainPosition(initInfo.m_x, initInfo.m_z);
             props.SetBattleProp(AllBattleProp.Movespeed, initInfo.m_speed);
         }
 

@@ -18,8 +18,7 @@ namespace UniScene.VFX
         public void Play(string path, bool follow, Transform parent, Transform lookAt, int layer, float scale, float time, Vector3 offset, bool autoStop = true, bool loop = false)
         {
             Transform at = parent != null ? parent : m_target;
-            uint id = Singleton<VFXManager>.Instance.Play(path, at, offset, layer);
-            m_ids.Add(id);
+            m_ids.Add(Singleton<VFXManager>.Instance.Play(path, at, offset, layer));
         }
 
         public void StopAll()
