@@ -19,7 +19,7 @@ public static class OperateCD
     }
 
     // True, and the cooldown starts, when the key's last use is cd seconds ago or more; a refused
-    // use tells the player when showTip is set.
+    // use is logged when showTip is set.
     public static bool OpCdHandle(OpKey key, bool showTip, float cd)
     {
         float now = Time.realtimeSinceStartup;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace PelnoTra
 {
-    // Resource paths of the panels and models; puts the equips of a model together.
+    // The view paths of the login panels, and the layer a model is put on.
     public static class EquipTool
     {
         // What a model is shown for, and the layer it goes on.

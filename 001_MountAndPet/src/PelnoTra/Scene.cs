@@ -32,8 +32,9 @@ namespace PelnoTra
             return go != null ? go.GetComponent<CameraControl>() : null;
         }
 
-        // Starts loading the model of the entity; each model made from the returned holder is
-        // passed to onLoaded with userData first. A model not shipped loads as a blank one.
+        // Loads the model of the entity at once; each model made from the returned holder is
+        // passed to onLoaded, with userData, before it is handed out. A model not shipped loads
+        // as a blank one.
         public static ResHolder LoadModelAsyncEx(EntityInitInfo info, object userData, Action<GameObject, object> onLoaded, ModelLODLevel lod, AssetLoadOption option)
         {
             string path = info.GetModelPath();

@@ -1,7 +1,7 @@
 namespace Welfare
 {
     // Sign-in slots (SignInInfo.m_signType, the index into WelfareManager.m_checkInInfo): the daily
-    // sign-in, the seven-day slots SevenDay..7, and the phone binding (below 9 slots).
+    // sign-in, the seven-day slots SevenDay..7, and the phone binding (the last of the 9 slots).
     public enum CheckType
     {
         EveryDay = 0,

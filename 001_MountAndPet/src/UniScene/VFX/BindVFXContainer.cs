@@ -14,7 +14,7 @@ namespace UniScene.VFX
             m_target = target;
         }
 
-        // The effect goes under parent (the bound model when null) at offset, scaled.
+        // The effect goes under parent (the bound model when null) at offset.
         public void Play(string path, bool follow, Transform parent, Transform lookAt, int layer, float scale, float time, Vector3 offset, bool autoStop = true, bool loop = false)
         {
             Transform at = parent != null ? parent : m_target;
