@@ -7,7 +7,7 @@ using Network.Messages;
 
 public partial class GameServer
 {
-    private const byte BagContainer = 1;
+    private const byte BagContainer = (byte)Goods.ContainerType.Item_Location_Bag;
 
     private class ItemCount
     {
