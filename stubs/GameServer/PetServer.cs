@@ -38,13 +38,13 @@ public class PetServer
     {
         pets[1001] = new PetBaseInfo
         {
-            m_petID = 1001, m_petStar = 3, m_status = 2, m_petTime = 0,
+            m_petID = 1001, m_petStar = 3, m_status = (byte)TState.Battle, m_petTime = 0,
             m_skillList = new List<PetSkillBaseInfo> { Skill(0, 601, 1), Skill(1, 602, 1), Skill(2, 603, 0) },
             m_petProps = new List<AddProp> { new AddProp { m_prop = 30 }, new AddProp { m_prop = 31 } },
         };
         pets[1002] = new PetBaseInfo
         {
-            m_petID = 1002, m_petStar = 1, m_status = 0,
+            m_petID = 1002, m_petStar = 1, m_status = (byte)TState.Normal,
             m_skillList = new List<PetSkillBaseInfo> { Skill(0, 602, 1) },
             m_petProps = new List<AddProp> { new AddProp { m_prop = 30 } },
         };
@@ -207,13 +207,13 @@ public class PetServer
             case MessageType.MSG_PetSwitch:
                 foreach (PetBaseInfo other in pets.Values)
                 {
-                    if (other.m_status == 2)
+                    if (other.m_status == (byte)TState.Battle)
                     {
-                        other.m_status = 0;
+                        other.m_status = (byte)TState.Normal;
                         answers.Add(Status(other));
                     }
                 }
-                pet.m_status = 2;
+                pet.m_status = (byte)TState.Battle;
                 answers.Add(Status(pet));
                 break;
             // The new star costs the pet's EnhCost at its star, and opens the first skill still shut.
@@ -257,7 +257,7 @@ public class PetServer
             // 1 makes a kept pet an assist pet, 0 sends an assist pet back.
             case MessageType.MSG_U2GS_PetBattle:
                 byte status = MessageSerializer.Read_Byte(r);
-                if (pet.m_status != 2 && status <= 1)
+                if (pet.m_status != (byte)TState.Battle && status <= (byte)TState.Assist)
                 {
                     pet.m_status = status;
                     answers.Add(Status(pet));
