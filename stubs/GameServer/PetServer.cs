@@ -70,7 +70,7 @@ public class PetServer
     {
         yield return Frame(MessageType.MSG_GS2U_InitItem, w =>
         {
-            MessageSerializer.Write_Byte(w, 1);
+            MessageSerializer.Write_Byte(w, (byte)Goods.ContainerType.Item_Location_Bag);
             MessageSerializer.WriteList_NormalItemInfo(w, new List<NormalItemInfo>
             {
                 new NormalItemInfo { m_itemID = 10001, m_itemUID = 1, m_itemSum = 10 },
