@@ -548,7 +548,7 @@ public partial class GameServer
         sbyte camp = MessageSerializer.Read_SByte(r);
         sbyte career = MessageSerializer.Read_SByte(r);
 
-        pbc.ErrorCode error = 0;
+        pbc.ErrorCode error = pbc.ErrorCode.OK;
         if (string.IsNullOrWhiteSpace(name) || name.Length > MaxNameLength)
         {
             error = pbc.ErrorCode.RoleInvalidName;
@@ -573,7 +573,7 @@ public partial class GameServer
         }
 
         ulong roleID = 0;
-        if (error == 0)
+        if (error == pbc.ErrorCode.OK)
         {
             UserPlayerData player = new UserPlayerData();
             player.m_roleID = roleID = m_nextRoleId++;
@@ -594,7 +594,7 @@ public partial class GameServer
             MessageSerializer.Write_Int32(w, (int)error);
             MessageSerializer.Write_UInt64(w, roleID);
         });
-        if (error == 0)
+        if (error == pbc.ErrorCode.OK)
         {
             SendPlayerList(stream, account);
         }

@@ -130,11 +130,11 @@ public partial class GameServer
             else
             {
                 level = ++levels[slot];
-                code = 0;
+                code = pbc.ErrorCode.OK;
                 Log("GS player {0} refined gear slot {1} to +{2}", player.m_roleID, slot, level);
             }
         }
-        if (code != 0)
+        if (code != pbc.ErrorCode.OK)
         {
             Log("GS refining of gear slot {0} by player {1} refused: {2}", slot, player.m_roleID, code);
         }
