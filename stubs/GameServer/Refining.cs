@@ -10,7 +10,7 @@ public partial class GameServer
 {
     // Gear slots 0..7 are refined; the daily type under which copy map entries are counted.
     private const int GearSlots = 8;
-    private const uint MapEnterDaily = 1;
+    private const uint MapEnterDaily = Daily.DailyManager.MapEnterType;
 
     private class SweepMap
     {
