@@ -206,7 +206,7 @@ public partial class GameServer
         WelfareData data = WelfareOf(player);
         DateTime today = GameDay();
         List<SignInInfo> slots = new List<SignInInfo>();
-        slots.Add(new SignInInfo { m_signType = 0, m_signState = (byte)(data.signedDay == today ? CheckState.Checked : CheckState.UnCheck) });
+        slots.Add(new SignInInfo { m_signType = (byte)CheckType.EveryDay, m_signState = (byte)(data.signedDay == today ? CheckState.Checked : CheckState.UnCheck) });
         for (int day = 1; day <= SevenDaySlots; ++day)
         {
             CheckState state = CheckState.Check;
