@@ -10,7 +10,7 @@ public partial class GameServer
 {
     // Gear slots 0..7 are refined; the daily type under which copy map entries are counted.
     private const int GearSlots = 8;
-    private const uint MapEnterDaily = 1;
+    private const uint MapEnterDaily = Daily.DailyManager.MapEnterType;
 
     private class SweepMap
     {
@@ -130,11 +130,11 @@ public partial class GameServer
             else
             {
                 level = ++levels[slot];
-                code = 0;
+                code = pbc.ErrorCode.OK;
                 Log("GS player {0} refined gear slot {1} to +{2}", player.m_roleID, slot, level);
             }
         }
-        if (code != 0)
+        if (code != pbc.ErrorCode.OK)
         {
             Log("GS refining of gear slot {0} by player {1} refused: {2}", slot, player.m_roleID, code);
         }
