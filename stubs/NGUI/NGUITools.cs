@@ -10,7 +10,7 @@ public static class NGUITools
 
     public static GameObject AddChild(GameObject parent, GameObject prefab)
     {
-        return Attach(parent, (GameObject)Object.Instantiate(prefab));
+        return Attach(parent, Object.Instantiate(prefab));
     }
 
     public static T AddMissingComponent<T>(GameObject go) where T : Component
