@@ -12,8 +12,7 @@ namespace UnityEngine
 
         internal void CallMessage(string name)
         {
-            object r = SendToScript(name);
-            if (r is IEnumerator e && m_gameObject.activeInHierarchy) StartCoroutine(e);
+            if (SendToScript(name) is IEnumerator e && m_gameObject.activeInHierarchy) StartCoroutine(e);
         }
 
         internal void Reconcile()
