@@ -286,7 +286,7 @@ namespace UniLua
             return n.HasValue ? (ulong)n.Value : (ulong)m_lua.ToNumber(index);
         }
 
-        // null for nil and other non-strings, as in UniLua
+        // a number reads as its text; null for nil and other non-strings, as in UniLua
         public string ToString(int index) { return m_lua.ToString(index, false); }
 
         public ThreadStatus Status { get { return ToStatus(m_lua.Status); } }
