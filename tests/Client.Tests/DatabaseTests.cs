@@ -104,11 +104,11 @@ namespace ClientTests
             Assert.Equal(10f, slot0[1].valueTwo);
             Assert.Null(EquipNewInten.GetEquipImproInfoByCareerType(1, 7));
 
-            List<Dailyrecharge> monday = Dailyrecharge.GetDailyItemByGay(DayOfWeek.Monday);
+            List<Dailyrecharge> monday = Dailyrecharge.GetDailyItemByDay(DayOfWeek.Monday);
             Assert.Equal(new[] { 60, 300 }, monday.ConvertAll(d => d.diamond));
             Assert.True(monday[1].reward[1].effect);
             Assert.False(monday[1].reward[0].effect);
-            Assert.Null(Dailyrecharge.GetDailyItemByGay((DayOfWeek)7));
+            Assert.Null(Dailyrecharge.GetDailyItemByDay((DayOfWeek)7));
 
             Assert.Equal("Double rewards", ServerStrings.ParseNotice("1001"));
             Assert.Equal("1003", ServerStrings.ParseNotice("1003"));

@@ -178,7 +178,7 @@ namespace Welfare
             // leaves an empty list with dayWeek unchanged.
             this.ClearObjs();
 
-            var dayItems = Dailyrecharge.GetDailyItemByGay(day);
+            var dayItems = Dailyrecharge.GetDailyItemByDay(day);
             if (dayItems == null) return;
             this.dayWeek = day;
             this.recharge = rechargeMoney;

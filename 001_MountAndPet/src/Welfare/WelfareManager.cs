@@ -660,7 +660,7 @@ namespace Welfare
             {
                 return WelfareShowType.NoShow;
             }
-            var values = Dailyrecharge.GetDailyItemByGay(dailyDay);
+            var values = Dailyrecharge.GetDailyItemByDay(dailyDay);
             if (values != null)
             {
                 for (int i = 0; i < values.Count; i++)

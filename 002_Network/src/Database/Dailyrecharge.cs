@@ -154,7 +154,7 @@ namespace Database
         /// <summary>
         /// The tiers of one weekday in id order, or null when the day has none.
         /// </summary>
-        public static List<Dailyrecharge> GetDailyItemByGay(DayOfWeek day)
+        public static List<Dailyrecharge> GetDailyItemByDay(DayOfWeek day)
         {
             List<Dailyrecharge> list = null;
             var keys = GetKeys(true);
