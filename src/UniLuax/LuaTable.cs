@@ -23,7 +23,6 @@ namespace UniLuax
 			if(L != null)
 			{
 				this.L = L;
-				ReleasePending(L);
 				L.NewTable();
 				m_ref = L.L_Ref(LuaDef.LUA_REGISTRYINDEX);
 			}
@@ -34,7 +33,6 @@ namespace UniLuax
 			if(L != null)
 			{
 				this.L = L;
-				ReleasePending(L);
 				if(L.IsTable(index))
 				{
 					L.PushValue(index);
@@ -68,6 +66,7 @@ namespace UniLuax
 				if(value != null)
 				{
 					m_pending = s_pending.GetOrCreateValue(value);
+					ReleasePending(value);
 					if(m_L == null)
 					{
 						m_L = new WeakReference(value);
@@ -134,16 +133,15 @@ namespace UniLuax
 			}
 		}
 
-		private static void ReleasePending(ILuaState L)
+		private void ReleasePending(ILuaState L)
 		{
-			var pending = s_pending.GetOrCreateValue(L);
-			lock(pending)
+			lock(m_pending)
 			{
-				foreach(int r in pending)
+				foreach(int r in m_pending)
 				{
 					L.L_Unref(LuaDef.LUA_REGISTRYINDEX, r);
 				}
-				pending.Clear();
+				m_pending.Clear();
 			}
 		}
 		/// <summary>
