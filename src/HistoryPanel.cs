@@ -46,27 +46,40 @@ class HistoryPanel : UIScene
     private GameObject m_refGo;
     private bool m_started;
 
+    // Builds the rows from the chat history afresh, so a reopened panel shows the newest messages.
     private void RefreshList()
     {
-        Transform tmpTrans = transform.FindChild("Anchor/List/Grid");
+        Transform gridTrans = transform.FindChild("Anchor/List");
+
+        UnityEngine.Transform tmpTrans = gridTrans != null ? gridTrans.FindChild("Grid") : null;
+        UIScrollView sv = gridTrans != null ? gridTrans.GetComponent<UIScrollView>() : null;
         UIGrid grid = tmpTrans != null ? tmpTrans.GetComponent<UIGrid>() : null;
-        if (grid == null) return;
-        for (int i = grid.transform.childCount - 1; i >= 0; --i)
+
+        if (grid)
         {
-            GameObject child = grid.transform.GetChild(i).gameObject;
-            child.transform.parent = null;
-            Destroy(child);
+            for (int i = grid.transform.childCount - 1; i >= 0; --i)
+            {
+                GameObject child = grid.transform.GetChild(i).gameObject;
+                child.transform.parent = null;
+                Destroy(child);
+            }
         }
+
         List<List<CNode>> messages = ChatPanel.GetHistory();
-        if (messages != null)
+        if (grid && messages != null)
         {
+            // Walks the history from last to first so the newest message becomes the first grid
+            // child and sits at the top; the index still records the original position.
             for (int i = messages.Count - 1; i >= 0; --i)
             {
                 AddHistory(messages[i], grid, i);
             }
+
+            // Rows are added in one pass, so the grid is asked to lay them out once at the end
+            // rather than after each row.
+            grid.repositionNow = true;
         }
-        grid.repositionNow = true;
-        UIScrollView sv = transform.FindChild("Anchor/List").GetComponent<UIScrollView>();
+
         if (sv)
             sv.ResetPosition();
     }
@@ -89,29 +102,7 @@ class HistoryPanel : UIScene
         GameObject go = transform.FindChild("Anchor/Close").gameObject;
         EventDelegate.Add(go.GetComponent<UIButton>().onClick, OnClose);
 
-        Transform gridTrans = transform.FindChild("Anchor/List");
-
-        UnityEngine.Transform tmpTrans = gridTrans != null ? gridTrans.FindChild("Grid") : null;
-        UIScrollView sv = gridTrans != null ? gridTrans.GetComponent<UIScrollView>() : null;
-        UIGrid grid = tmpTrans != null ? tmpTrans.GetComponent<UIGrid>() : null;
-
-        List<List<CNode>> messages = ChatPanel.GetHistory();
-        if (grid && messages != null)
-        {
-            // Walks the history from last to first so the newest message becomes the first grid
-            // child and sits at the top; the index still records the original position.
-            for (int i = messages.Count - 1; i >= 0; --i)
-            {
-                AddHistory(messages[i], grid, i);
-            }
-
-            // Rows are added in one pass, so the grid is asked to lay them out once at the end
-            // rather than after each row.
-            grid.repositionNow = true;
-        }
-
-        if (sv)
-            sv.ResetPosition();
+        RefreshList();
 
         GameObject bgGo = transform.FindChild("Anchor/Bg").gameObject;
         BoxCollider bc = Common.UnityUtils.RequireComponent<BoxCollider>(bgGo);
