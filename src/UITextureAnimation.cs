@@ -37,9 +37,9 @@ public class UITextureAnimation : MonoBehaviour {
 		
 		m_clipTime += Time.deltaTime;
 		
-		// Index 0 shows without waiting, so the first texture, and the first of each loop, appears
-		// on the next step.
-		if( m_clipTime >= m_clipPeriod || m_texIndex == 0 )
+		// While nothing is shown the next texture shows without waiting, so the first texture
+		// appears on the next step; the first of each later loop waits its period like the others.
+		if( m_clipTime >= m_clipPeriod || m_texture.mainTexture == null )
 		{
 			if ( m_texIndex < m_textures.Count
                 && m_texIndex >= 0 )

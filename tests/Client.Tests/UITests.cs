@@ -143,8 +143,8 @@ namespace ClientTests
             Assert.Empty(queue.GetShowEffectList());
         }
 
-        // The flipbook shows its first texture at once, then one per period (1 s); the first of the
-        // next loop follows the last at once.
+        // The flipbook shows its first texture at once, then one per period (1 s); the last stays its
+        // full period before the next loop begins.
         [Fact]
         public void FlipbookCyclesItsTextures()
         {
@@ -159,16 +159,20 @@ namespace ClientTests
             UITexture tex = go.GetComponent<UITexture>();
 
             List<string> seen = new List<string>();
-            for (int frame = 0; frame < 90; ++frame)
+            List<int> frames = new List<int>();
+            for (int frame = 0; frame < 100; ++frame)
             {
                 EngineLoop.RunFrame();
                 string name = tex.mainTexture.name;
                 if (seen.Count == 0 || seen[seen.Count - 1] != name)
                 {
                     seen.Add(name);
+                    frames.Add(0);
                 }
+                frames[frames.Count - 1]++;
             }
             Assert.Equal(new[] { "frame0", "frame1", "frame2", "frame0" }, seen);
+            Assert.Equal(frames[1], frames[2]);
             Assert.Equal(8, tex.width);
         }
     }
