@@ -117,6 +117,28 @@ namespace ClientTests
             Assert.Equal("坐骑 é", MessageSerializer.Read_String(new BinaryReader(mem)));
         }
 
+        // An incoming chat line carries its fields in the order they are declared: content, then VIP.
+        [Fact]
+        public void ChatLineReadsContentBeforeVip()
+        {
+            MemoryStream mem = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(mem);
+            w.Write((ushort)MessageType.MSG_GS2U_Chatinfo);
+            MessageSerializer.Write_SByte(w, 2);
+            MessageSerializer.Write_UInt64(w, 7UL);
+            MessageSerializer.Write_UInt32(w, 9u);
+            MessageSerializer.Write_String(w, "Ann");
+            MessageSerializer.Write_String(w, "hello");
+            MessageSerializer.Write_SByte(w, 5);
+            mem.Position = 0;
+
+            GS2U_Chatinfo chat = (GS2U_Chatinfo)BaseMessage.Create(new BinaryReader(mem));
+
+            Assert.Equal("hello", chat.m_content);
+            Assert.Equal(5, chat.m_senderVip);
+            Assert.Equal(mem.Length, mem.Position);
+        }
+
         [Fact]
         public void RecordListRoundTripsIntoItsListClass()
         {

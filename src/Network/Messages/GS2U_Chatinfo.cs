@@ -56,11 +56,9 @@ namespace Network.Messages
             m_channel = MessageSerializer.Read_SByte(reader);
             m_senderID = MessageSerializer.Read_UInt64(reader);
             m_senderCode = MessageSerializer.Read_UInt32(reader);
-            // The VIP byte is read before the content, though declared after it; wire order wins.
             m_senderName = MessageSerializer.Read_String(reader);
-            m_senderVip = MessageSerializer.Read_SByte(reader);
-            // Content is last.
             m_content = MessageSerializer.Read_String(reader);
+            m_senderVip = MessageSerializer.Read_SByte(reader);
 
             return (int)(reader.BaseStream.Position - position);
         }
